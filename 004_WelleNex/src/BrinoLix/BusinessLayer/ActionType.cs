@@ -1,0 +1,26 @@
+using System;
+using WelleNex.Access;
+
+namespace WelleNex.BrinoLix.BusinessLayer
+{
+	/// <summary>
+	/// Enum für die Aktionstypen der Auswertungen
+	/// </summary>
+	[Serializable]
+	public enum ActionType
+	{
+		/// <summary>
+		/// No explicit values, so members are numbered by position from 0. Inserting one shifts
+		/// every later value.
+		/// </summary>
+		WerteAktualisieren,
+		Umsatz,
+		Eingang,
+		UmsatzEingang,
+		OP,
+		Ausgangsrechnungen,
+		Artikel,
+		ArtikelGruppe,
+        Chefuebersicht
+	}
+}

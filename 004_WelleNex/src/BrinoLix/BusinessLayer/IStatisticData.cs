@@ -1,0 +1,22 @@
+using System.Data;
+using System.ServiceModel;
+
+namespace WelleNex.BrinoLix.BusinessLayer
+{
+	/// <summary>
+	/// Interface for Statistic data.
+	/// </summary>
+	public interface IStatisticData
+	{
+		/// <summary>
+		/// CloseConnection chooses whether the connection is closed after the query or left open
+		/// for further calls.
+		/// </summary>
+		DataTable GetDataTable(string SqlQuery, bool CloseConnection);
+
+		void OpenConnection();
+
+		void CloseConnection();
+
+	}
+}

@@ -1,0 +1,28 @@
+using System.Windows.Forms;
+using WelleNex.KingInvoice;
+using WelleNex.KingLib;
+using WelleNexBusinessLayerInteropLibrary;
+using WelleNexData;
+using WelleNexDataInteropLibrary;
+
+using WelleNex.KingStock;
+
+namespace WelleNex.KingPayments
+{
+    /// <summary>
+    /// Contains common functionality for WelleNex.
+    /// </summary>
+    public static class Common
+    {
+        static MainForm _FormMain = null;
+        /// <summary>
+        /// Each set replaces the shared main window reference; null is accepted and stored
+        /// unchanged.
+        /// </summary>
+        public static MainForm FormMain
+        {
+            set { _FormMain = value; }
+        }
+    }
+
+}
