@@ -16,9 +16,8 @@ namespace WelleNex.IniSettings
 		/// <param name="lineData">the line holding the key/value pair</param>
 		protected internal INIKey(string lineData) : base(lineData, LINE_TYPE_KEY_VALUE) 
 		{
-			// Splits on every '='; with "a = b = c" the key is "a" and the value is "b", and "c"
-			// is dropped.
-			string[] vals = LineValue.Split('=');
+			// Splits on the first '='; with "a = b = c" the key is "a" and the value is "b = c".
+			string[] vals = LineValue.Split(new char[] { '=' }, 2);
 			if (vals.Length == 1) 
 			{
 				// value Specified without key
