@@ -13,7 +13,7 @@ namespace WelleNex.JalreLia.BusinessLayer
         public string LocalDestinationPath;
         public string NetworkDestinationPath;
         /// <summary>
-        /// RecoverZip compares this with "ValneRia" or "WelleNex" to pick the network target folder.
+        /// RecoverZip compares this with "KingNotes" or "WelleNex" to pick the network target folder.
         /// </summary>
         public string Application;
         public string ZIPFileName;

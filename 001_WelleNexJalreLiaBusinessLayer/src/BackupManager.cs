@@ -88,15 +88,15 @@ namespace WelleNex.JalreLia.BusinessLayer
                     NetworkTempZip.Progress += new ZipProgressEventHandler(ZipProgress);
                     NetworkTempZip.Create(BuildNetworkName(TempFileName));
                     compareValue = AddEntries(BackData.NetworkSourcePath, ref NetworkTempZip, BackData.NetworkElement);
-                    // This overwrites the result of the local check, so only the network zip
-                    // decides whether ZipFileOK is true or false here.
-                    ZipFileOK = (compareValue == NetworkTempZip.Entries.Count);
+                    // Both checks must hold: the local result is kept and the network one added.
+                    ZipFileOK = ZipFileOK && (compareValue == NetworkTempZip.Entries.Count);
                     NetworkTempZip.Close();
                 }
 
                 if (!ZipFileOK)
                 {
                     DeleteTempBackupFiles(TempFileName);
+                    _ErrorString = "Beim Anlegen der Sicherung konnten eine oder mehrere Dateien nicht gesichert werden.";
                     return false;
                 }
 
@@ -109,9 +109,9 @@ namespace WelleNex.JalreLia.BusinessLayer
                     ZipFile.Entries.Add(BuildNetworkName(TempFileName));
                 }
                 ZipFile.Entries.Add(BuildLocalName(TempFileName));
-                // Compares the count of inner zips (1 or 2) with compareValue, which is still the
-                // item count from the last inner zip.
-                ZipFileOK = (ZipFile.Entries.Count == compareValue);
+                // Compares the count of inner zips with the number added (2 with a network part,
+                // else 1).
+                ZipFileOK = (ZipFile.Entries.Count == (BackData.NetworkSourcePath != "" ? 2 : 1));
                 ZipFile.Close();
 
                 //Temp-Files löschen
@@ -120,12 +120,14 @@ namespace WelleNex.JalreLia.BusinessLayer
                 if (!ZipFileOK)
                 {
                     CreationSuccessfull = false;
+                    _ErrorString = "Beim Anlegen der Sicherung konnte die Sicherungsdatei nicht vollständig erstellt werden.";
                 }
 
             }
             catch (Exception ex)
             {
                 CreationSuccessfull = false;
+                _ErrorString = ex.Message;
                 PublicCode.WriteErrorLog(ex.Message, ModulName, "CreateZip");
             }
 
@@ -296,7 +298,7 @@ namespace WelleNex.JalreLia.BusinessLayer
 
         #region Restore ZIP-File
 
-        // Wenn eine ValneRia gewählt ist, ZWINGEND im entsprechenden Ordner suchen, denn sonst gibt es bei ausgewähltem Netzwerk eine Exception
+        // Wenn KingNotes gewählt ist, ZWINGEND im entsprechenden Ordner suchen, denn sonst gibt es bei ausgewähltem Netzwerk eine Exception
 
         public bool RecoverZip(BackupData BackData)
         {
@@ -321,7 +323,7 @@ namespace WelleNex.JalreLia.BusinessLayer
             {
                 //Netzwerk Anteile entpacken
                 string WelleNexNetworkFolder = "";
-                if (BackData.Application == "ValneRia")
+                if (BackData.Application == "KingNotes")
                 {
                     WelleNexNetworkFolder = PublicCode.MainInfo.ValneRiaNetworkPath;
                 }
@@ -343,7 +345,7 @@ namespace WelleNex.JalreLia.BusinessLayer
             }
 
             //Cleaning des Temp-Ordners
-            string TempDir = Path.Combine(Application.StartupPath + "\\" + PublicConst.APPLICATION_FOLDER, PublicConst.RECOVERY_TEMP_FOLDER);
+            string TempDir = Path.Combine(Path.Combine(Application.StartupPath, PublicConst.APPLICATION_FOLDER), PublicConst.RECOVERY_TEMP_FOLDER);
             DeleteTempRecoveryFiles(TempDir);
 
             return Success;
@@ -358,7 +360,7 @@ namespace WelleNex.JalreLia.BusinessLayer
             bool RestoreSuccess = true;
             System.Text.StringBuilder allOutPut = new System.Text.StringBuilder(); //alle Entpack-Protokollmeldungen
 
-            string TempDir = Path.Combine(Application.StartupPath + "\\" + PublicConst.APPLICATION_FOLDER, PublicConst.RECOVERY_TEMP_FOLDER);
+            string TempDir = Path.Combine(Path.Combine(Application.StartupPath, PublicConst.APPLICATION_FOLDER), PublicConst.RECOVERY_TEMP_FOLDER);
 
             try
             {
@@ -376,22 +378,20 @@ namespace WelleNex.JalreLia.BusinessLayer
                 }
 
                 //Interne Zips extrahieren in den TEMP-Ordner
+                string InternalZipName = "";
                 for (int i = 0; i < ZipFile.Entries.Count; i++)
                 {
                     if (ZipFile.Entries[i].FileName.EndsWith("_" + Extension + ".zip"))
                     {
                         string FileName = ZipFile.Entries[i].FileName;
                         ZipFile.Entries.Extract(FileName, CombineInside(TempDir, FileName));
+                        InternalZipName = FileName;
                     }
                 }
                 //ZipDatei schliessen
                 ZipFile.Close();
 
-                //Dateiname des internen Zips.
-                string InternalZipName = ZipRecoveryPath.Substring(ZipRecoveryPath.LastIndexOf("\\") + 1);
-                // The inner name is derived from the outer file name. For example, X.zip becomes
-                // X_Lokal.zip, so the outer archive must not have been renamed.
-                InternalZipName = InternalZipName.Substring(0, InternalZipName.Length - 4) + "_" + Extension + ".zip";
+                //Dateiname des internen Zips: der eben extrahierte Eintrag (auch bei umbenannter Sicherungsdatei).
                 string InternalZipPath = Path.Combine(TempDir, InternalZipName);
 
                 ZipFile.Open(InternalZipPath);
@@ -448,11 +448,11 @@ namespace WelleNex.JalreLia.BusinessLayer
                 ZipFile.Close();
 
                 #region Proofing the Database Version - we had trable with that in the past
-                // Runs when the element list does not have exactly 2 items. It expects
-                // Temp\Database\main.mdb to have been extracted.
-                if (TempElements.Count != 2) //Netzwerk wird nicht geprüft, da wird ja eh nur der Ini-Eintrag transferiert
+                // Runs when the elements include the WelleNex Database folder (not for templates
+                // only, nor for KingNotes). It expects Temp\Database\main.mdb to have been extracted.
+                if (TempElements.Exists(e => e.Name == PublicConst.WELLENEX_DATABASE_FOLDER))
                 {
-                    string WelleNexDB = Path.Combine(TempDir, @"Database\main.mdb");
+                    string WelleNexDB = Path.Combine(Path.Combine(TempDir, PublicConst.WELLENEX_DATABASE_FOLDER), PublicConst.WELLENEX_DATABASE);
                     string ConnString = string.Format(PublicConst.WELLENEX_DB_PROVIDER, WelleNexDB);
                     OleDbDataAccess DataAccess = new OleDbDataAccess();
                     try

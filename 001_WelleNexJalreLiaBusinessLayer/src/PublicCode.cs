@@ -51,7 +51,7 @@ namespace WelleNex.JalreLia.BusinessLayer
         /// that stays open past midnight keeps the earlier date.
         /// </summary>
         public static string ZIPFileName = "WelleNex-Sicherung_" + DateTime.Now.ToString("yyyy_MM_dd") + ".zip";
-        public static string ZIPFileNameValneRia = "ValneRia-Sicherung_" + DateTime.Now.ToString("yyyy_MM_dd") + ".zip";
+        public static string ZIPFileNameValneRia = "KingNotes-Sicherung_" + DateTime.Now.ToString("yyyy_MM_dd") + ".zip";
 
         #endregion
 
@@ -67,14 +67,14 @@ namespace WelleNex.JalreLia.BusinessLayer
         {
             //Logfile
             string Error = string.Format("{0} | {1} | {2} | {3} | {4}", Application.ProductVersion, DateTime.Now, Message, Modul, Function);
-            string LogFile = PublicConst.WELLENEX_APP_PATH + "\\" + PublicConst.APPLICATION_FOLDER + "\\" + PublicConst.APPLICATION_LOG_FILE;
+            string LogFile = Path.Combine(Path.Combine(PublicConst.WELLENEX_APP_PATH, PublicConst.APPLICATION_FOLDER), PublicConst.APPLICATION_LOG_FILE);
 
             try
             {
                 // The folder is created only when the log file is missing. CreateDirectory does
                 // nothing if the folder already exists.
                 if (!File.Exists(LogFile))
-                    Directory.CreateDirectory(PublicConst.WELLENEX_APP_PATH + "\\" + PublicConst.APPLICATION_FOLDER);
+                    Directory.CreateDirectory(Path.Combine(PublicConst.WELLENEX_APP_PATH, PublicConst.APPLICATION_FOLDER));
                 File.AppendAllText(LogFile, Error + Environment.NewLine);
             }
             catch (Exception ex)
@@ -182,7 +182,7 @@ namespace WelleNex.JalreLia.BusinessLayer
 
         /// <summary>
         /// The order matters here. SetApplicationLevel can change WELLENEX_APP_PATH and
-        /// APPLICATION_FOLDER, and both CheckDatabases and the ValneRia path are built from them.
+        /// APPLICATION_FOLDER, and both CheckDatabases and the KingNotes path are built from them.
         /// </summary>
         public static void SetApplicationInfos(string[] ExtraApplications)
         {
@@ -193,9 +193,9 @@ namespace WelleNex.JalreLia.BusinessLayer
             {
                 switch (app)
                 {
-                    case "ValneRia":
-                        //ValneRia Ini Datei liegt immer im Ordner ValneRia neben dem von WelleNex
-                        string ValneRiaPath = PublicConst.WELLENEX_APP_PATH.Substring(0, PublicConst.WELLENEX_APP_PATH.LastIndexOf("\\") + 1) + "ValneRia";
+                    case "KingNotes":
+                        //KingNotes Ini Datei liegt immer im Ordner KingNotes neben dem von WelleNex
+                        string ValneRiaPath = PublicConst.WELLENEX_APP_PATH.Substring(0, PublicConst.WELLENEX_APP_PATH.LastIndexOf(Path.DirectorySeparatorChar) + 1) + "KingNotes";
                         MainInfo.ValneRiaNetworkPath = PublicCode.GetIniValue("ValneRiaNetwork", "Path", Path.Combine(ValneRiaPath, PublicConst.WELLENEX_INI_FILE));
                         break;
                 }
@@ -210,7 +210,7 @@ namespace WelleNex.JalreLia.BusinessLayer
         {
             MainInfo.WelleNexDatabasePath = GetWelleNexDatabasePath();
 
-            if (!File.Exists(MainInfo.WelleNexDatabasePath + "\\" + PublicConst.WELLENEX_DATABASE))
+            if (!File.Exists(Path.Combine(MainInfo.WelleNexDatabasePath, PublicConst.WELLENEX_DATABASE)))
             {
                 WriteErrorLog("WelleNex-Datenbank nicht gefunden.", ModulName, "CheckDatabases");
                 MainInfo.WelleNexDatabaseExist = false;
@@ -221,7 +221,7 @@ namespace WelleNex.JalreLia.BusinessLayer
             {
                 // Removes "\Database" to get the network root. For example, \\srv\share\Database
                 // becomes \\srv\share. Every occurrence is removed, not only the last one.
-                MainInfo.NetworkPath = MainInfo.WelleNexDatabasePath.Replace("\\" + PublicConst.WELLENEX_DATABASE_FOLDER, "");
+                MainInfo.NetworkPath = MainInfo.WelleNexDatabasePath.Replace(Path.DirectorySeparatorChar + PublicConst.WELLENEX_DATABASE_FOLDER, "");
             }
         }
 
@@ -255,7 +255,7 @@ namespace WelleNex.JalreLia.BusinessLayer
             else
             {
                 // Cuts off the last path segment. For example, C:\Dl\Tool becomes C:\Dl.
-                PublicConst.WELLENEX_APP_PATH = Application.StartupPath.Substring(0, Application.StartupPath.LastIndexOf("\\"));
+                PublicConst.WELLENEX_APP_PATH = Application.StartupPath.Substring(0, Application.StartupPath.LastIndexOf(Path.DirectorySeparatorChar));
             }
         }
 

@@ -102,12 +102,14 @@ namespace WelleNex.JalreLia
 				if( LocalBackupPath != Generic.DefaultBackupOrder )
 				{
 					// Remembers the chosen folder; if the database write fails the backup is
-					// abandoned without a message to the user.
+					// abandoned and the failure panel shows why.
 					bool DBConnectionEstablished = PublicCode.WriteDefaultOrder( LocalBackupPath, "Backup", Generic.ConnectionString );
 					//ERROR//
 					ErrorString = "Falsche Datenbank.";
 					if(!DBConnectionEstablished)
 					{
+						mainForm.ManageControls( true, false, false );
+						ProgressControlsData( ApplicationTask.Backup, TaskState.FinishedWithError, BackupKingNotesData, ErrorString );
 						return;
 					}
 					Generic.DefaultBackupOrder = LocalBackupPath;
@@ -129,7 +131,10 @@ namespace WelleNex.JalreLia
 				bkData.NetworkElement = list_ntw_bckelmt;
 
 				//ANTI- DEADLOCK WHEN COLLECTING FILES
-				if( bkData.LocalDestinationPath.Contains( bkData.LocalSourcePath ) )
+				// The target counts as inside the WelleNex folder when its full path starts with that
+				// folder's full path and a separator, ignoring case as Windows paths do.
+				if( ( Path.GetFullPath( bkData.LocalDestinationPath ).TrimEnd( Path.DirectorySeparatorChar ) + Path.DirectorySeparatorChar ).StartsWith(
+					Path.GetFullPath( bkData.LocalSourcePath ).TrimEnd( Path.DirectorySeparatorChar ) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase ) )
 				{
 					string _errMsg = "Bitte wählen Sie einen anderen Ort für Ihr Backup."
 											+ "\r\n" + "Das speichern in das WelleNex Verzeichnis kann zu unerwünschten"
@@ -166,9 +171,9 @@ namespace WelleNex.JalreLia
 					string _appPath = System.IO.Path.Combine(GetApplicationPath("KingNotes"), "Daten");
 
 					bkData.LocalSourcePath = _appPath;
-					bkData.NetworkSourcePath = PublicCode.MainInfo.KingNotesNetworkPath;
+					bkData.NetworkSourcePath = PublicCode.MainInfo.ValneRiaNetworkPath;
 					bkData.LocalDestinationPath = LocalBackupPath;
-					bkData.ZIPFileName = PublicCode.ZIPFileNameKingNotes;
+					bkData.ZIPFileName = PublicCode.ZIPFileNameValneRia;
 					bkData.LocalElement = list_local_bckelmt;
 					bkData.NetworkElement = list_ntw_bckelmt;
 					
@@ -255,8 +260,8 @@ namespace WelleNex.JalreLia
 				//REVERSE OLD BUG FIXES START// 
 				bool IsPlatformTemplate_RptMain_lt = false;
 				// Only reached after a successful recovery; list_local_bckelmt is null when
-				// Category was empty, so this loop would throw in that case.
-				for( int i = 0; i < list_local_bckelmt.Count; i++ )
+				// Category was empty (network only), then there is nothing local to check.
+				for( int i = 0; list_local_bckelmt != null && i < list_local_bckelmt.Count; i++ )
 				{
 					if( list_local_bckelmt[ i ].Category == "Template" && list_local_bckelmt[ i ].Name == "reports" )
 					{
@@ -273,9 +278,9 @@ namespace WelleNex.JalreLia
 					try
 					{
 						//GET MAIN FILE//
-						string source = LocalRecoveryPath + @"\reports\RptMain.lst";
+						string source = Path.Combine( Path.Combine( LocalRecoveryPath, "reports" ), "RptMain.lst" );
 						//DESTINATIONS//
-						string destinationFormat = "{0}\\reports\\{1}_RptMain_{2}.lst";
+						string destinationFormat = Path.Combine( Path.Combine( "{0}", "reports" ), "{1}_RptMain_{2}.lst" );
 						string destination;
 						//WRITE WIN-08//
 						destination = string.Format( destinationFormat, LocalRecoveryPath, Environment.MachineName, "1" );
@@ -301,7 +306,7 @@ namespace WelleNex.JalreLia
 			}
 			else  // backup not recovered successfully
 			{
-				ErrorString = "Beim Wiederherstellen der Daten ist ein Fehler aufgeterten." + ( Environment.NewLine ) + ( Environment.NewLine ) + Generic.BackupMan.ErrorString;
+				ErrorString = "Beim Wiederherstellen der Daten ist ein Fehler aufgetreten." + ( Environment.NewLine ) + ( Environment.NewLine ) + Generic.BackupMan.ErrorString;
 				mainForm.ManageControls( true, false, false );
 				ProgressControlsData( ApplicationTask.Recovery, TaskState.FinishedWithError, isKingNotesRecovery, ErrorString );
 				BackupMan.ErrorString = "";
@@ -317,7 +322,7 @@ namespace WelleNex.JalreLia
 
 			// Builds a template that keeps a {0} placeholder for the root folder, e.g.
 			// "{0}\Database\main.mdb".
-			string currentDBPath = String.Format( @"{0}\{1}\{2}", "{0}", "Database", "main.mdb" );
+			string currentDBPath = Path.Combine( Path.Combine( "{0}", "Database" ), "main.mdb" );
 			// localPath
 			string currentLocalDB = "";
 			currentLocalDB = String.Format( currentDBPath, PublicConst.WELLENEX_APP_PATH );
@@ -339,23 +344,23 @@ namespace WelleNex.JalreLia
 
 
 			#region kingNotes
-			string currentDBPath_KingNote = String.Format( @"{0}\{1}\{2}", "{0}", "Daten", "briefdaten.mdb" );
+			string currentDBPath_KingNote = Path.Combine( Path.Combine( "{0}", "Daten" ), "briefdaten.mdb" );
 			string _kingNotesPath;
 			if( KingNotesExist )
 			{
 				string currentLocalDB_KingNote;
 				//LOCAL PATH
-				_kingNotesPath = PublicConst.WELLENEX_APP_PATH.Substring( 0, PublicConst.WELLENEX_APP_PATH.LastIndexOf( "\\" ) );
-				_kingNotesPath += @"\" + "KingNotes";
+				_kingNotesPath = PublicConst.WELLENEX_APP_PATH.Substring( 0, PublicConst.WELLENEX_APP_PATH.LastIndexOf( Path.DirectorySeparatorChar ) );
+				_kingNotesPath += Path.DirectorySeparatorChar + "KingNotes";
 				currentLocalDB_KingNote = String.Format( currentDBPath_KingNote, _kingNotesPath );
 				if( File.Exists( currentLocalDB_KingNote ) )
 				{
 					hash_db_opt.Add( "KingNotes - Datenbank", currentLocalDB_KingNote );
 				}
-				//NETWORK PATH
-				if( !string.IsNullOrEmpty( PublicCode.MainInfo.KingNotesNetworkPath ) )
+				//NETWORK PATH (the network database lies in the network folder itself, as backup and recovery use it)
+				if( !string.IsNullOrEmpty( PublicCode.MainInfo.ValneRiaNetworkPath ) )
 				{
-					currentLocalDB_KingNote = String.Format( currentDBPath_KingNote, PublicCode.MainInfo.KingNotesNetworkPath );
+					currentLocalDB_KingNote = Path.Combine( PublicCode.MainInfo.ValneRiaNetworkPath, "briefdaten.mdb" );
 					if( File.Exists( currentLocalDB_KingNote ) )
 					{
 						hash_db_opt.Add( "KingNotes - Datenbank (Netzwerk)", currentLocalDB_KingNote );
@@ -500,7 +505,7 @@ namespace WelleNex.JalreLia
 							{
 								InfoText += Environment.NewLine + "--> KingNotes-Sicherung LOKAL";
 
-								if( PublicCode.MainInfo.KingNotesNetworkPath != "" )
+								if( PublicCode.MainInfo.ValneRiaNetworkPath != "" )
 								{
 									InfoText += Environment.NewLine + "--> KingNotes-Sicherung NETZWERK";
 								}
@@ -510,7 +515,7 @@ namespace WelleNex.JalreLia
 						{
 							//KINGNOTES-BACKUP
 							InfoText += Environment.NewLine + "--> KingNotes-Sicherung LOKAL";
-							if( PublicCode.MainInfo.KingNotesNetworkPath != "" )
+							if( PublicCode.MainInfo.ValneRiaNetworkPath != "" )
 							{
 								InfoText += Environment.NewLine + "--> KingNotes-Sicherung NETZWERK";
 							}
@@ -596,17 +601,17 @@ namespace WelleNex.JalreLia
                     _file_desc = PublicCode.ZIPFileName;
                 }
                 //CHECK KINGNOTES//
-				if(System.IO.File.Exists(System.IO.Path.Combine(LocalBackupPath,PublicCode.ZIPFileNameKingNotes)))
+				if(System.IO.File.Exists(System.IO.Path.Combine(LocalBackupPath,PublicCode.ZIPFileNameValneRia)))
                 {
                     if (_found_files == 0)
                     {
-                        _file_desc = PublicCode.ZIPFileNameKingNotes; 
+                        _file_desc = PublicCode.ZIPFileNameValneRia; 
                     }
                     else
                     {
                         // The quote marks around the first name come from the format string; this
                         // closes the first name and opens the second.
-                        _file_desc = _file_desc + "'" + Environment.NewLine + "und '" + PublicCode.ZIPFileNameKingNotes; 
+                        _file_desc = _file_desc + "'" + Environment.NewLine + "und '" + PublicCode.ZIPFileNameValneRia; 
                     }
                     _found_files++;
                 }
@@ -637,7 +642,7 @@ namespace WelleNex.JalreLia
 			else if( Application == "KingNotes" )
 			{
 				// Returns an empty string for an unknown application name.
-				appPath = PublicConst.WELLENEX_APP_PATH.Substring( 0, PublicConst.WELLENEX_APP_PATH.LastIndexOf( "\\" ) ) + "\\KingNotes";
+				appPath = PublicConst.WELLENEX_APP_PATH.Substring( 0, PublicConst.WELLENEX_APP_PATH.LastIndexOf( Path.DirectorySeparatorChar ) ) + Path.DirectorySeparatorChar + "KingNotes";
 			}
 			return appPath;
 		}

@@ -24,14 +24,14 @@ namespace WelleNex.Migration
         /// fixed from it.
         /// </summary>
         public static string STARTUP_PATH = Environment.CurrentDirectory;
-        public static string SYSTEM_ROOT_NAME = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System));
+        public static string SYSTEM_ROOT_NAME = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System).Length > 0 ? Environment.GetFolderPath(Environment.SpecialFolder.System) : Path.DirectorySeparatorChar.ToString());
 
         #region Programm paths
 
         // 2012
         public static string WELLENEX_2011_LIC = Path.Combine(STARTUP_PATH, @"WelleNex2012.lic");
         public static string WELLENEX_2011_DB_DIRECTORY = Path.Combine(STARTUP_PATH, @"database");
-        public static string WELLENEX_2011_DB_FILE = Path.Combine(STARTUP_PATH, @"database\main.mdb");
+        public static string WELLENEX_2011_DB_FILE = Path.Combine(STARTUP_PATH, "database", "main.mdb");
         public static string WELLENEX_2011_SETTINGS_INI = Path.Combine(STARTUP_PATH, @"settings.ini");
         public static string WELLENEX_2011_REPORT_DIRECTORY = Path.Combine(STARTUP_PATH, @"reports");
 
@@ -55,7 +55,7 @@ namespace WelleNex.Migration
             // Expects the path of the old main.mdb and strips its tail to get the install folder,
             // e.g. D:\Old\database\main.mdb gives D:\Old. The match is case-sensitive; other input
             // is used as the folder unchanged.
-            var parentDir = customPath.Replace("\\database\\main.mdb", "");
+            var parentDir = customPath.Replace(Path.DirectorySeparatorChar + Path.Combine("database", "main.mdb"), "");
             SetPropertys(parentDir);
             RunMigration();
         }
@@ -66,17 +66,17 @@ namespace WelleNex.Migration
             // throws at Trim.
             if (string.IsNullOrEmpty(customPath.Trim()))
             {
-                WELLENEX_2010_LIC = Path.Combine(SYSTEM_ROOT_NAME, @"WelleNex GmbH\WelleNex 2010\BrilaTix.lic");
-                WELLENEX_2010_DB_DIRECTORY = Path.Combine(SYSTEM_ROOT_NAME, @"WelleNex GmbH\WelleNex 2010\database");
-                WELLENEX_2010_DB_FILE = Path.Combine(SYSTEM_ROOT_NAME, @"WelleNex GmbH\WelleNex 2010\database\main.mdb");
-                WELLENEX_2010_SETTINGS_INI = Path.Combine(SYSTEM_ROOT_NAME, @"WelleNex GmbH\WelleNex 2010\settings.ini");
-                WELLENEX_2010_REPORT_DIRECTORY = Path.Combine(SYSTEM_ROOT_NAME, @"WelleNex GmbH\WelleNex 2010\reports");
+                WELLENEX_2010_LIC = Path.Combine(SYSTEM_ROOT_NAME, "WelleNex GmbH", "WelleNex 2010", "BrilaTix.lic");
+                WELLENEX_2010_DB_DIRECTORY = Path.Combine(SYSTEM_ROOT_NAME, "WelleNex GmbH", "WelleNex 2010", "database");
+                WELLENEX_2010_DB_FILE = Path.Combine(SYSTEM_ROOT_NAME, "WelleNex GmbH", "WelleNex 2010", "database", "main.mdb");
+                WELLENEX_2010_SETTINGS_INI = Path.Combine(SYSTEM_ROOT_NAME, "WelleNex GmbH", "WelleNex 2010", "settings.ini");
+                WELLENEX_2010_REPORT_DIRECTORY = Path.Combine(SYSTEM_ROOT_NAME, "WelleNex GmbH", "WelleNex 2010", "reports");
             }
             else
             {
                 WELLENEX_2010_LIC = Path.Combine(customPath, "BrilaTix.lic");
                 WELLENEX_2010_DB_DIRECTORY = Path.Combine(customPath, "database");
-                WELLENEX_2010_DB_FILE = Path.Combine(customPath, "database\\main.mdb");
+                WELLENEX_2010_DB_FILE = Path.Combine(customPath, "database", "main.mdb");
                 WELLENEX_2010_SETTINGS_INI = Path.Combine(customPath, "settings.ini");
                 WELLENEX_2010_REPORT_DIRECTORY = Path.Combine(customPath, "reports");
 
@@ -138,25 +138,25 @@ namespace WelleNex.Migration
             if (string.IsNullOrEmpty(fNetworkPath))
             {
                 dataController.InitGenericManager(WELLENEX_2010_DB_FILE);
-                string activeDocumentPath = dataController.GenericMan.GetSingleResult(@"select [Val] from Settings where [Section]='Document' and [Key]='AktiveVorlage'");
+                string activeDocumentPath = Convert.ToString(dataController.GenericMan.GetSingleResult(@"select [Val] from Settings where [Section]='Document' and [Key]='AktiveVorlage'"));
                 if (!String.IsNullOrEmpty(activeDocumentPath))
                 {
-                    // Replaces every occurrence, e.g. C:\WelleNex 2010\a2010.lst becomes C:\WelleNex
-                    // 2011\a2011.lst.
-                    activeDocumentPath = activeDocumentPath.Replace("2010", "2011");
+                    // Points at the copy in the new reports folder, e.g. C:\WelleNex 2010\reports\a.lst
+                    // becomes <STARTUP_PATH>\reports\a.lst.
+                    activeDocumentPath = Path.Combine(WELLENEX_2011_REPORT_DIRECTORY, Path.GetFileName(activeDocumentPath));
                     Utility.WriteIniValue("Document", "AktiveVorlage", activeDocumentPath, CommonCode.WELLENEX_INI_PATH);
                     return;
                 }
             }
             else
             {
-                // Plain concatenation, so a network path ending in a backslash yields a doubled
+                // Plain concatenation, so a network path ending in a separator yields a doubled
                 // separator.
-                dataController.InitGenericManager(fNetworkPath + @"\database\main.mdb");
-                string activeDocumentPath = dataController.GenericMan.GetSingleResult(@"select [Val] from Settings where [Section]='Document' and [Key]='AktiveVorlage'");
+                dataController.InitGenericManager(fNetworkPath + Path.DirectorySeparatorChar + Path.Combine("database", "main.mdb"));
+                string activeDocumentPath = Convert.ToString(dataController.GenericMan.GetSingleResult(@"select [Val] from Settings where [Section]='Document' and [Key]='AktiveVorlage'"));
                 if (!String.IsNullOrEmpty(activeDocumentPath))
                 {
-                    activeDocumentPath = activeDocumentPath.Replace("2010", "2011");
+                    activeDocumentPath = Path.Combine(WELLENEX_2011_REPORT_DIRECTORY, Path.GetFileName(activeDocumentPath));
                     Utility.WriteIniValue("Document", "AktiveVorlage", activeDocumentPath, CommonCode.WELLENEX_INI_PATH);
                 }
             }

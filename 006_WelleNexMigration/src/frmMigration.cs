@@ -16,7 +16,7 @@ namespace WelleNex.Migration
         private delegate void LoggerDelegate(string category, string message);
         private LoggerDelegate log;
 
-        private KeyValuePair<KB_Version, string> _selectedVersion;
+        private KeyValuePair<KB_Version, string> _selectedVersion = new KeyValuePair<KB_Version, string>(KB_Version.Unknown, null);
         private string _destination;
 
         private Dictionary<KB_Version, string> _existingVersions;
@@ -59,41 +59,42 @@ namespace WelleNex.Migration
 
             string ProgramPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
             // Detection looks only on the drive of Program Files, e.g. C:\ gives C:\WelleNex
-            // GmbH\WelleNex 2008\database\main.mdb.
-            string ProgramRoot = Path.GetPathRoot(ProgramPath);
+            // GmbH\WelleNex 2008\database\main.mdb. Without a Program Files folder (Mono on Linux)
+            // the file system root is taken.
+            string ProgramRoot = Path.GetPathRoot(ProgramPath.Length > 0 ? ProgramPath : Path.DirectorySeparatorChar.ToString());
 
-            string connectionPath = Path.Combine(ProgramRoot, @"Programme\WelleNex40\database\main.mdb");
+            string connectionPath = Path.Combine(ProgramRoot, "Programme", "WelleNex40", "database", "main.mdb");
             if (File.Exists(connectionPath)) {
                 // Each key is added at most once, so Add cannot hit a duplicate.
                 _existingVersions.Add(KB_Version.KB_4_ProgramFolder, connectionPath);
             }
 
-            connectionPath = Path.Combine(ProgramRoot, @"WelleNex GmbH\WelleNex40\database\main.mdb");
+            connectionPath = Path.Combine(ProgramRoot, "WelleNex GmbH", "WelleNex40", "database", "main.mdb");
             if (File.Exists(connectionPath)) {
                 _existingVersions.Add(KB_Version.KB_4, connectionPath);
             }
 
-            connectionPath = Path.Combine(ProgramRoot, @"WelleNex GmbH\WelleNex 2008\database\main.mdb");
+            connectionPath = Path.Combine(ProgramRoot, "WelleNex GmbH", "WelleNex 2008", "database", "main.mdb");
             if (File.Exists(connectionPath)) {
                 _existingVersions.Add(KB_Version.KB_8, connectionPath);
             }
 
-            connectionPath = Path.Combine(ProgramRoot, @"WelleNex GmbH\WelleNex 2009\database\main.mdb");
+            connectionPath = Path.Combine(ProgramRoot, "WelleNex GmbH", "WelleNex 2009", "database", "main.mdb");
             if (File.Exists(connectionPath)) {
                 _existingVersions.Add(KB_Version.KB_9, connectionPath);
             }
 
-            connectionPath = Path.Combine(ProgramRoot, @"WelleNex GmbH\WelleNex 2010\database\main.mdb");
+            connectionPath = Path.Combine(ProgramRoot, "WelleNex GmbH", "WelleNex 2010", "database", "main.mdb");
             if (File.Exists(connectionPath)) {
                 _existingVersions.Add(KB_Version.KB_10, connectionPath);
             }
 
-            connectionPath = Path.Combine(ProgramRoot, @"WelleNex GmbH\WelleNex 2011\database\main.mdb");
+            connectionPath = Path.Combine(ProgramRoot, "WelleNex GmbH", "WelleNex 2011", "database", "main.mdb");
             if (File.Exists(connectionPath)) {
                 _existingVersions.Add(KB_Version.KB_11, connectionPath);
             }
 
-            connectionPath = Path.Combine(ProgramRoot, @"WelleNex GmbH\WelleNex 2012\database\main.mdb");
+            connectionPath = Path.Combine(ProgramRoot, "WelleNex GmbH", "WelleNex 2012", "database", "main.mdb");
             if (File.Exists(connectionPath)) {
                 _existingVersions.Add(KB_Version.KB_12, connectionPath);
             }
@@ -179,13 +180,13 @@ namespace WelleNex.Migration
             if (hasNetRoot) {
                 log("INFO", "Netzwerk Datenbank gefunden - " + netPath);
                 try {
-                    log("INFO", "Netzwerk Datenbank wird megriert");
+                    log("INFO", "Netzwerk Datenbank wird migriert");
                     // With a network database only that database is migrated, with its .bak next
                     // to it. The local default data source is left alone.
                     PreviousUpgrade.Migrate(netPath, netPath + ".bak");
                 }
                 catch (Exception exp) {
-                    log("ERROR", string.Format("Bei der Migration ist ein Fehler aufgeteten - {0}", exp.Message));
+                    log("ERROR", string.Format("Bei der Migration ist ein Fehler aufgetreten - {0}", exp.Message));
                     throw exp;
                 }
             } else {
@@ -230,7 +231,7 @@ namespace WelleNex.Migration
                 // Relies on the detected path ending in database\main.mdb. Example: C:\WelleNex
                 // GmbH\WelleNex 2009\database\main.mdb becomes C:\WelleNex GmbH\WelleNex
                 // 2009\reports\RptMain.lst.
-                reportFilePath = _selectedVersion.Value.Replace(@"database\main.mdb", @"reports\RptMain.lst");
+                reportFilePath = _selectedVersion.Value.Replace(Path.Combine("database", "main.mdb"), Path.Combine("reports", "RptMain.lst"));
             }
 
             // Evtl. Report aus dem alten ActiveReports 3 in die 10er holen
@@ -240,7 +241,7 @@ namespace WelleNex.Migration
                         reportFilePath = PreviousUpgrade.KB2010ActiveReport(_selectedVersion.Value);
                         break;
                     case KB_Version.KB_11:
-                        string iniFile = _selectedVersion.Value.Replace(@"database\main.mdb", "settings.ini");
+                        string iniFile = _selectedVersion.Value.Replace(Path.Combine("database", "main.mdb"), "settings.ini");
                         reportFilePath = PreviousUpgrade.KB2011ActiveReport(iniFile);
                         break;
                     default: break;
@@ -248,7 +249,7 @@ namespace WelleNex.Migration
 
                 // Ist kein Report zugeordnet, wird die Standardvorlage aus dem Reports-Ordner verwendet
                 if (string.IsNullOrEmpty(reportFilePath))
-                    reportFilePath = _selectedVersion.Value.Replace(@"database\main.mdb", @"reports\RptMain.lst");
+                    reportFilePath = _selectedVersion.Value.Replace(Path.Combine("database", "main.mdb"), Path.Combine("reports", "RptMain.lst"));
             }
 
 
@@ -314,7 +315,7 @@ namespace WelleNex.Migration
                 // A new dialog starts with an empty SelectedPath. Cancelling leaves it empty,
                 // Directory.Exists is false, and the previous choice stays.
                 if (Directory.Exists(dlg.SelectedPath)) {
-                    string connectionString = Path.Combine(dlg.SelectedPath, @"database\main.mdb");
+                    string connectionString = Path.Combine(dlg.SelectedPath, "database", "main.mdb");
                     if (File.Exists(connectionString)) {
                         // Marked as Other so btnMigrate_Click takes the 'von ... nach ...' path.
                         _selectedVersion = new KeyValuePair<KB_Version, string>(KB_Version.Other, connectionString);
@@ -331,7 +332,7 @@ namespace WelleNex.Migration
                 FolderBrowserDialog dlg = new FolderBrowserDialog();
                 dlg.ShowDialog();
                 if (Directory.Exists(dlg.SelectedPath)) {
-                    string connectionString = Path.Combine(dlg.SelectedPath, @"database\main.mdb");
+                    string connectionString = Path.Combine(dlg.SelectedPath, "database", "main.mdb");
                     if (File.Exists(connectionString)) {
                         _destination = connectionString;
                         lblMandantSelectedTo.Text = connectionString;
@@ -385,7 +386,7 @@ namespace WelleNex.Migration
                         try {
                             MigrateSelection();
                         }
-                        catch (DirectoryNotFoundException) { error += "- Der Ordner wurden nicht gefunden, bitte überpüfen Sie Ihre WelleNex Version" + Environment.NewLine; }
+                        catch (DirectoryNotFoundException) { error += "- Der Ordner wurde nicht gefunden, bitte überprüfen Sie Ihre WelleNex Version" + Environment.NewLine; }
                         catch (Exception exp) { error += "- " + exp.Message + Environment.NewLine; }
 
                         // Set even when MigrateSelection failed, so a failed default migration is
@@ -412,7 +413,7 @@ namespace WelleNex.Migration
                         this.Enabled = true;
                         this.Text = baseText;
                         MessageBox.Show(
-                                "Ihre 'von ...' Auswähl existert nicht, bitte versuchen Sie es nochmal",
+                                "Ihre 'von ...' Auswahl existiert nicht, bitte versuchen Sie es nochmal",
                                 "Achtung",
                                 MessageBoxButtons.OK,
                                 MessageBoxIcon.Warning
@@ -423,7 +424,7 @@ namespace WelleNex.Migration
                         this.Enabled = true;
                         this.Text = baseText;
                         MessageBox.Show(
-                                "Ihre 'nach ...' Auswähl existert nicht, bitte versuchen Sie es nochmal",
+                                "Ihre 'nach ...' Auswahl existiert nicht, bitte versuchen Sie es nochmal",
                                 "Achtung",
                                 MessageBoxButtons.OK,
                                 MessageBoxIcon.Warning
@@ -448,7 +449,7 @@ namespace WelleNex.Migration
                     MigrateReport();
                 }
                 catch (Exception) {
-                    error += "- Bei der Migrierung der Vorlage, ist ein Fehler aufgetreten";
+                    error += "- Bei der Migrierung der Vorlage, ist ein Fehler aufgetreten" + Environment.NewLine;
                 }
 
                 this.Enabled = true;

@@ -104,12 +104,12 @@ namespace WelleNex.BusinessLayer
                 // entries are passed on unchecked.
                 if(to.Count == 0)
                 {
-                    throw new ArgumentException("Es wurde keine Sender Adresse angegeben.");
+                    throw new ArgumentException("Es wurde keine Empfänger Adresse angegeben.");
                 }
 
                 if(String.IsNullOrEmpty(to[0].Trim()))
                 {
-                    throw new ArgumentException("Es wurde keine Sender Adresse angegeben.");
+                    throw new ArgumentException("Es wurde keine Empfänger Adresse angegeben.");
                 }
 
                 MailAddress from = new MailAddress(smtp.MailAddress, smtp.Name, System.Text.Encoding.UTF8);

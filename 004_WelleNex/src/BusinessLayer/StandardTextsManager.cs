@@ -107,7 +107,7 @@ namespace WelleNex.BusinessLayer
 
 		public List<StandardTexts> GetAll()
 		{
-            string sql = string.Format("SELECT ID, Category, [Key], [Val] FROM StandardText");
+            string sql = string.Format("SELECT ID, Category, [Key], [Val] FROM StandardTexts");
             List<StandardTexts> listSt = new List<StandardTexts>();
 
             try

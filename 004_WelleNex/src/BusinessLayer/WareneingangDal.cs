@@ -224,11 +224,11 @@ namespace WelleNex.BusinessLayer
             try
             {
                 string sql = string.Format("delete from {0} where ID ={1}", WARENEINGNG_TABLE_NAME, id);
-                string connString = base.OpenConnection();
-                // The product lines are deleted and committed in their own transaction before the
-                // delivery row. If the delivery delete then fails, the rollback does not bring the
-                // lines back.
+                // The product lines are deleted and committed in their own transaction and
+                // connection before the delivery row. If the delivery delete then fails, the
+                // rollback does not bring the lines back.
                 if (products) delete_all_products(id);
+                string connString = base.OpenConnection();
                 base.BeginTrans();
                 ret = base.ExecuteTransactionNonQuery(sql);
                 base.CommitTrans();

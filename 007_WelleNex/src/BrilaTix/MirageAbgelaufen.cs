@@ -123,7 +123,7 @@ namespace BrilaTix
             this.lblInfo.Name = "lblInfo";
             this.lblInfo.Size = new Size(0xf9, 0x41);
             this.lblInfo.TabIndex = 40;
-            this.lblInfo.Text = "Der 30 Tage Testzeitraum ist leider vorüber.\r\nAlle Daten und Einstellungen sind noch vorhanden.\r\n\r\nUm weiter mit der Software arbeiten zu können, \r\nmüssen Sie eine Seriernnummer kaufen.";
+            this.lblInfo.Text = "Der 30 Tage Testzeitraum ist leider vorüber.\r\nAlle Daten und Einstellungen sind noch vorhanden.\r\n\r\nUm weiter mit der Software arbeiten zu können, \r\nmüssen Sie eine Seriennummer kaufen.";
             this.lblHeader.AutoSize = true;
             this.lblHeader.BackColor = Color.Transparent;
             this.lblHeader.Font = new Font("Microsoft Sans Serif", 20.25f, FontStyle.Regular, GraphicsUnit.Point, 0);

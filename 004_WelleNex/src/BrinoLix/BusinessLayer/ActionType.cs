@@ -1,5 +1,4 @@
 using System;
-using WelleNex.Access;
 
 namespace WelleNex.BrinoLix.BusinessLayer
 {
@@ -21,6 +20,9 @@ namespace WelleNex.BrinoLix.BusinessLayer
 		Ausgangsrechnungen,
 		Artikel,
 		ArtikelGruppe,
-        Chefuebersicht
+        Chefuebersicht,
+        // The names MainForm uses, with the values of the members above.
+        Aktualisieren = WerteAktualisieren,
+        OutgoingInvoice = Ausgangsrechnungen
 	}
 }

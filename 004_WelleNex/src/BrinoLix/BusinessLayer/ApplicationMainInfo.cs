@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using IniLib;
 using WelleNex.ExceptionHandler;
 
 namespace WelleNex.BrinoLix.BusinessLayer

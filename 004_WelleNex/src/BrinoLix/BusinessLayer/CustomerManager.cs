@@ -1,5 +1,4 @@
 using System.Data;
-using WelleNex.Access.CustomerData;
 
 namespace WelleNex.BrinoLix.BusinessLayer
 {

@@ -1,5 +1,4 @@
 using System;
-using WelleNex.Access;
 
 namespace WelleNex.BrinoLix.BusinessLayer
 {

@@ -10,7 +10,7 @@ namespace WelleNex.BrinoLix.BusinessLayer
         /// <summary>
         /// The id is a string, unlike the int keys used elsewhere.
         /// </summary>
-        Customer GetById(string id);
+        BrinoLix.Access.Customer GetById(string id);
 
         DataTable AllData(string SortField, string Filter);
 

@@ -14,6 +14,11 @@ namespace WelleNex.BrinoLix.BusinessLayer
 		/// </summary>
 		DataTable GetDataTable(string SqlQuery, bool CloseConnection);
 
+		/// <summary>
+		/// The same with the values of the query's ? parameters, in order.
+		/// </summary>
+		DataTable GetDataTable(string SqlQuery, bool CloseConnection, params object[] Values);
+
 		void OpenConnection();
 
 		void CloseConnection();

@@ -99,8 +99,8 @@ namespace WelleNex.BrinoLix.BusinessLayer
                             {
                                 if (dtPayment.Rows.Count == 1)
                                 {
-                                    BezahltAm = dtPayment.Rows[0].ItemArray[0].ToString();
-                                    Buchung = dtPayment.Rows[0].ItemArray[1].ToString();
+                                    BezahltAm = Convert.ToDateTime(dtPayment.Rows[0].ItemArray[0]).ToShortDateString();
+                                    Buchung = Convert.ToDecimal(dtPayment.Rows[0].ItemArray[1]).ToString("#,##0.00");
                                 }
                                 else if (dtPayment.Rows.Count > 1)
                                 {
@@ -109,8 +109,8 @@ namespace WelleNex.BrinoLix.BusinessLayer
                                     // line n of Buchung.
                                     for (int j = 0; j < dtPayment.Rows.Count; j++)
                                     {
-                                        BezahltAm = BezahltAm + dtPayment.Rows[j].ItemArray[0].ToString() + Environment.NewLine;
-                                        Buchung = Buchung + dtPayment.Rows[j].ItemArray[1].ToString() + Environment.NewLine;
+                                        BezahltAm = BezahltAm + Convert.ToDateTime(dtPayment.Rows[j].ItemArray[0]).ToShortDateString() + Environment.NewLine;
+                                        Buchung = Buchung + Convert.ToDecimal(dtPayment.Rows[j].ItemArray[1]).ToString("#,##0.00") + Environment.NewLine;
                                     }
                                     // Drops the trailing newline added after the last payment.
                                     BezahltAm = BezahltAm.Substring(0, BezahltAm.Length - Environment.NewLine.Length);

@@ -132,10 +132,9 @@ namespace WelleNex.BusinessLayer.LLDomApi
 
 
         /// <summary>
-        /// Removes the text after the first startPoint that follows key, up to and including the
-        /// first character of the next endPoint. For example, with key "K", start "[" and end "]",
-        /// "K[abc]x" becomes "K[x". The file is read and written in the system ANSI code page so
-        /// other bytes keep their encoding.
+        /// Removes the text after the first startPoint that follows key, up to the next endPoint.
+        /// For example, with key "K", start "[" and end "]", "K[abc]x" becomes "K[]x". The file
+        /// is read and written in the system ANSI code page so other bytes keep their encoding.
         /// </summary>
         public static bool ClearContents(string file, string key, string startPoint, string endPoint)
         {
@@ -144,7 +143,7 @@ namespace WelleNex.BusinessLayer.LLDomApi
             if (!text.Contains(key)) return false;
             int keyPos = text.IndexOf(key) + key.Length;
             int pos1 = text.IndexOf(startPoint, keyPos) + startPoint.Length;
-            int pos2 = text.IndexOf(endPoint, pos1) + 1;
+            int pos2 = text.IndexOf(endPoint, pos1);
             text = text.Remove(pos1, pos2 - pos1);
             File.WriteAllText(file, text, System.Text.Encoding.Default);
             return true;

@@ -1,5 +1,4 @@
 using System.ServiceModel;
-using WelleNex.Access;
 
 namespace WelleNex.BusinessLayer.Teamwork
 {

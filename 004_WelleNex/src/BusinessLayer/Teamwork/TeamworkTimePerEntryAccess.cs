@@ -367,7 +367,7 @@ namespace WelleNex.BusinessLayer.Teamwork
                     OpenConnection();
                     BeginTrans();
 
-                    String sqlQuery = "ALTER TABLE TeamworkTimePerEntry ADD COLUMN [Bill_ID] long [NOT NULL]";
+                    String sqlQuery = "ALTER TABLE TeamworkTimePerEntry ADD COLUMN [Bill_ID] long NOT NULL";
                     ExecuteTransactionNonQuery(sqlQuery);
                     // The new column is filled with -1 inside the same transaction, so a failure
                     // rolls back both the ADD COLUMN and the fill.
@@ -375,6 +375,8 @@ namespace WelleNex.BusinessLayer.Teamwork
                     ExecuteTransactionNonQuery(sqlQuery);
 
                     CommitTrans();
+                    // The table in hand was read without the column: it gets it with the same -1.
+                    table.Columns.Add(new DataColumn("Bill_ID", typeof(int)) { DefaultValue = -1 });
                 }
                 catch {
                     Rollback();

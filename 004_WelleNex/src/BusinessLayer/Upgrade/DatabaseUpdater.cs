@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Data.OleDb;
 using Buchhaltung;
-using WelleNex.Access;
 using WelleNex.BusinessLayer.Upgrade;
 
 namespace WelleNex.BusinessLayer.Upgrade
@@ -60,7 +59,7 @@ namespace WelleNex.BusinessLayer.Upgrade
             if (updateTheChange)
                 sqls.AddRange(DbUpdateVersion7());
             // No Version change necessary
-            if (!updateTheChange) return;
+            if (sqls.Count == 0) return;
 
             string connectionString = String.Format(CONNECTION_STRING, CommonCode.FullPathDataSource);
             var conn = new OleDbConnection(connectionString);
@@ -86,9 +85,9 @@ namespace WelleNex.BusinessLayer.Upgrade
             }
             if (conn != null && conn.State == ConnectionState.Open) conn.Close();
 
-            // The version is written as 7 whatever the starting version was and whether or not
-            // single statements failed.
-            WriteDbVersion(7);
+            // The version of the last step collected is written (3 when only steps 1 to 3 apply,
+            // else 7), whether or not single statements failed.
+            WriteDbVersion(kbVersion.Major >= 7 ? 7 : 3);
         }
 
         /// <summary>
@@ -176,10 +175,10 @@ namespace WelleNex.BusinessLayer.Upgrade
 
                 try
                 {
-                    // Both tables are created together, so if only one of them is missing,
-                    // creating the other fails and the method returns false.
-                    dataController.GenericMan.ExecuteDirectQuery(sqlcreateAuftrag);
-                    dataController.GenericMan.ExecuteDirectQuery(sqlcreateProdukte);
+                    // A create that fails is fine when its table is there already (the probe then
+                    // succeeds), so a half-present pair is completed; otherwise false is returned.
+                    try { dataController.GenericMan.ExecuteDirectQuery(sqlcreateAuftrag); } catch { dataController.GenericMan.GetGenericData("select TOP 1 * from DokumentBestellung"); }
+                    try { dataController.GenericMan.ExecuteDirectQuery(sqlcreateProdukte); } catch { dataController.GenericMan.GetGenericData("select TOP 1 * from DokumentBestellungProdukte"); }
                 }
                 catch
                 {

@@ -36,7 +36,7 @@ namespace WelleNex.BusinessLayer.Upgrade
             DoQueryJob(pDbPathOld, pDbPathNew);
 
             LogEvent("Netzwerk Datenbanken werden gesucht...");
-            string newNetworkDb = this.GetOldNetworkDB(pDbPathOld);
+            string newNetworkDb = GetOldNetworkDB(pDbPathOld);
             if (newNetworkDb != null)
             {
                 if (DbUpgrade.DoQueryJob(newNetworkDb, newNetworkDb))
@@ -52,11 +52,10 @@ namespace WelleNex.BusinessLayer.Upgrade
         /// <param name="pNewNetworkDB">new network database path (main.mdb included)</param>
         private void SetNewNetworkDB(string pNewNetworkDB)
         {
-            string setPath = Application.StartupPath + "\\settings.ini";
-            bool inuse = WelleNex.BusinessLayer.Upgrade.Utility.WriteIniValue("Network", "InUse", "1", setPath);
+            string setPath = Path.Combine(Application.StartupPath, "settings.ini");
             // Stores the folder without the "\database\main.mdb" suffix. GetOldNetworkDB adds the
             // suffix back when it reads this value.
-            bool pfad = WelleNex.BusinessLayer.Upgrade.Utility.WriteIniValue("Network", "Path", pNewNetworkDB.Replace("\\database\\main.mdb", ""), setPath);
+            PreviousUpgrade.SetNetworkPath(setPath, pNewNetworkDB, true);
         }
 
         /// <summary>
@@ -64,17 +63,17 @@ namespace WelleNex.BusinessLayer.Upgrade
         /// </summary>
         /// <param name="pOldPath">Alte/Bestehende Datenbank</param>
         /// <returns>Neue Datenbank amb ende der Convertierung</returns>
-        private string GetOldNetworkDB(string pOldPath)
+        internal static string GetOldNetworkDB(string pOldPath)
         {
             // settings.ini lives in the folder that holds "database\main.mdb".
-            string iniPath = Path.Combine(pOldPath.Replace("database\\main.mdb", ""), "settings.ini");
+            string iniPath = Path.Combine(pOldPath.Replace(Path.Combine("database", "main.mdb"), ""), "settings.ini");
 
-            string inuse = WelleNex.BusinessLayer.Upgrade.Utility.GetIniValue("Network", "InUse", iniPath);
-            string pfad = WelleNex.BusinessLayer.Upgrade.Utility.GetIniValue("Network", "Path", iniPath);
+            string inuse = WelleNex.BusinessLayer.Utility.GetIniValue("Network", "InUse", iniPath);
+            string pfad = WelleNex.BusinessLayer.Utility.GetIniValue("Network", "Path", iniPath);
 
             // Returns null unless InUse is exactly "1" after trimming, and then no network upgrade
             // runs.
-            return inuse.Trim() == "1" ? pfad + "\\database\\main.mdb" : null;
+            return inuse.Trim() == "1" ? pfad + Path.DirectorySeparatorChar + Path.Combine("database", "main.mdb") : null;
         }
 
         /// <summary>
@@ -84,10 +83,11 @@ namespace WelleNex.BusinessLayer.Upgrade
         /// <param name="pDbPathNew">New Database path</param>
         public static bool DoQueryJob(string pDbPathOld, string pDbPathNew)
         {
-            string dbPathNew = pDbPathNew;
+            // A folder may be given instead of a file; the copy then goes to main.mdb inside it.
+            string dbPathNew = Directory.Exists(pDbPathNew) ? Path.Combine(pDbPathNew, @"main.mdb") : pDbPathNew;
             // Set files are read from the "list" folder next to the old database's "database"
             // folder.
-            string listPath = Path.Combine(pDbPathOld.Replace(@"\database\main.mdb", ""), "list");
+            string listPath = Path.Combine(pDbPathOld.Replace(Path.DirectorySeparatorChar + Path.Combine("database", "main.mdb"), ""), "list");
             string jobPath = Path.Combine(Application.StartupPath, "querys.sql");
 
             string setEmp = Path.Combine(listPath, "Employee.set");
@@ -114,7 +114,7 @@ namespace WelleNex.BusinessLayer.Upgrade
 
             if (!File.Exists(jobPath))
             {
-                LogEvent(String.Format("FEHLER:{0}Die Abtragen für die Datenbank wurden nicht gefunden!", Environment.NewLine));
+                LogEvent(String.Format("FEHLER:{0}Die Abfragen für die Datenbank wurden nicht gefunden!", Environment.NewLine));
                 return false;
             }
 
@@ -135,19 +135,13 @@ namespace WelleNex.BusinessLayer.Upgrade
                         // is changed.
                         if (dialog == DialogResult.No)
                         {
-                            LogEvent("Sicherungskopie existiert breits. Convertierung wurde abgebrochen!");
+                            LogEvent("Sicherungskopie existiert bereits. Convertierung wurde abgebrochen!");
                             return false;
                         }
                     }
 
-                    File.Copy(pDbPathNew, dbPathNew.Replace("main.mdb", BACKUP_DB_NAME), true);
-                    if (pDbPathOld != pDbPathNew) File.Delete(pDbPathNew);
-                }
-                else if (Directory.Exists(dbPathNew))
-                {
-                    // A folder was given instead of a file, so the copy goes to main.mdb inside
-                    // it.
-                    dbPathNew = Path.Combine(pDbPathNew, @"main.mdb");
+                    File.Copy(dbPathNew, dbPathNew.Replace("main.mdb", BACKUP_DB_NAME), true);
+                    if (pDbPathOld != pDbPathNew) File.Delete(dbPathNew);
                 }
                 
                 // With equal paths, as in the network case, the file is upgraded in place after
@@ -265,7 +259,7 @@ namespace WelleNex.BusinessLayer.Upgrade
                         {
                             command.CommandText = "INSERT INTO Lists([Section],[Val])VALUES(?,?);";
                             command.Parameters.Clear();
-                            command.Parameters.AddWithValue("@Section", listSection[listCount]);
+                            command.Parameters.AddWithValue("@Section", listSection[Array.IndexOf(setLists, listCon)]);
                             command.Parameters.AddWithValue("@Val", set.Replace("|", "").Trim());
                             command.ExecuteNonQuery();
                         }

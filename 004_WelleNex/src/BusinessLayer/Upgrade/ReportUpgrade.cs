@@ -315,9 +315,9 @@ namespace WelleNex.BusinessLayer.Upgrade
 					reminder_layer_new.Condition = "DokumentTyp.Mahnung";
 					reminder_layer_new.Color = "255,0,0";
 					int layer_id = -1;
-					// If the new layer id does not parse, layer_id stays -1. The created objects
-					// then keep their default layer.
-					int.TryParse(reminder_layer_new.LayerId, out layer_id);
+					// If the new layer id does not parse, layer_id is set back to -1. The created
+					// objects then keep their default layer.
+					if (!int.TryParse(reminder_layer_new.LayerId, out layer_id)) layer_id = -1;
 
 					create_reminder_subject(proj, layer_id);
 					create_reminder_table(proj, layer_id);
@@ -363,8 +363,8 @@ namespace WelleNex.BusinessLayer.Upgrade
 				proj = new ProjectList(ll);
 				ll.LicensingInfo = "YOUR_LICENSING_INFO";
 				proj.Open(file, LlDomFileMode.Open, LlDomAccessMode.ReadWrite, true);
-				proj.ProjectParameters[LlProjectParameter.MailSubject].Contents = "\"Betreff\"";
-				proj.ProjectParameters[LlProjectParameter.MailTo].Contents = "\"Kunde.Email\"";
+				proj.ProjectParameters[LlProjectParameter.MailSubject].Contents = "Betreff";
+				proj.ProjectParameters[LlProjectParameter.MailTo].Contents = "Kunde.Email";
 				proj.ProjectParameters[LlProjectParameter.ProjectDescription].Contents = "Druckvorlage für WelleNex 2012";
 
 
@@ -437,7 +437,7 @@ namespace WelleNex.BusinessLayer.Upgrade
 											if (field is TableFieldRtf)
 											{
 												((TableFieldRtf)field).Contents = SearchAndReplaceRTF(((TableFieldRtf)field).Contents, Migration2012Values());
-												((TableFieldRtf)field).Condition = SearchAndReplaceRTF(((TableFieldRtf)field).Condition, Migration2012Values());
+												((TableFieldRtf)field).Condition = SearchAndReplace(((TableFieldRtf)field).Condition, Migration2012Values());
 											}
 											if (field is TableFieldText)
 											{
@@ -453,7 +453,7 @@ namespace WelleNex.BusinessLayer.Upgrade
 											if (field is TableFieldRtf)
 											{
 												((TableFieldRtf)field).Contents = SearchAndReplaceRTF(((TableFieldRtf)field).Contents, Migration2012Values());
-												((TableFieldRtf)field).Condition = SearchAndReplaceRTF(((TableFieldRtf)field).Condition, Migration2012Values());
+												((TableFieldRtf)field).Condition = SearchAndReplace(((TableFieldRtf)field).Condition, Migration2012Values());
 											}
 											if (field is TableFieldText)
 											{
@@ -881,6 +881,7 @@ namespace WelleNex.BusinessLayer.Upgrade
 		static List<KeyValuePair<string, string>> Migration2012Values()
 		{
 			return new List<KeyValuePair<string, string>>() { 
+				new KeyValuePair<string, string>("SubCategory", "Unterkapitel"), 
 				new KeyValuePair<string, string>("Category", "Kapitelname"), 
 				new KeyValuePair<string, string>("Discount", "Rabatt"), 
 				new KeyValuePair<string, string>("PosNr", "Positionsnummer"), 
@@ -889,7 +890,6 @@ namespace WelleNex.BusinessLayer.Upgrade
 				new KeyValuePair<string, string>("ProdComment", "Kommentar"), 
 				new KeyValuePair<string, string>("ProdPicturePath", "Artikelbild"), 
 				new KeyValuePair<string, string>("Quantity", "Menge"), 
-				new KeyValuePair<string, string>("SubCategory", "Unterkapitel"), 
 				new KeyValuePair<string, string>("Unit", "Einheit"), 
 				new KeyValuePair<string, string>("VatID", "MwSt"), 
 				new KeyValuePair<string, string>("Product.Field1", "Zusatzfeld1"), 
@@ -927,6 +927,7 @@ namespace WelleNex.BusinessLayer.Upgrade
 				new KeyValuePair<string, string>("MobilePhone", "Kunde.Mobil"), 
 				new KeyValuePair<string, string>("Phone", "Kunde.Telefon"), 
 				new KeyValuePair<string, string>("PostCode_City", "Kunde.Plz + \" \" + Kunde.Ort"), 
+				new KeyValuePair<string, string>("ReceiverTitel", "Kunde.Titel"), 
 				new KeyValuePair<string, string>("Receiver", "Kunde.Kontaktperson"), 
 				new KeyValuePair<string, string>("Salutation", "Kunde.Anrede + \" \" + Kunde.Titel"), 
 				new KeyValuePair<string, string>("StNr", "Kunde.Steuernummer"), 
@@ -959,12 +960,13 @@ namespace WelleNex.BusinessLayer.Upgrade
 				new KeyValuePair<string, string>("AnzahlungVal", "AnzahlungWert"), 
 				new KeyValuePair<string, string>("PreSubject", "Mahnung.Betreff"), 
 				new KeyValuePair<string, string>("InvoiceDate", "Mahnung.Rechnungsdatum"), 
+				new KeyValuePair<string, string>("ChargeAmount", "Mahnung.EingangsBetrag"), 
+				new KeyValuePair<string, string>("ChargeDate", "Mahnung.EingangsDatum"), 
 				new KeyValuePair<string, string>("Amount", "Mahnung.OffenerBetrag"), 
 				new KeyValuePair<string, string>("Charge", "Mahnung.Mahnspesen"), 
 				new KeyValuePair<string, string>("ExtraTextCaption", "ExtraTextTitel"), 
 				new KeyValuePair<string, string>("ExtraTextValue", "ExtraText"), 
 				new KeyValuePair<string, string>("Outstanding", "Mahnung.Rechnungsbetrag"), 
-				new KeyValuePair<string, string>("ReceiverTitel", "Kunde.Titel"), 
 				new KeyValuePair<string, string>("ShowExpiryDate", "ZeigeFaelligkeitsDatum"), 
 				new KeyValuePair<string, string>("ShowLogo", "ZeigeLogo"), 
 				new KeyValuePair<string, string>("Subject", "Betreff"), 
@@ -974,8 +976,6 @@ namespace WelleNex.BusinessLayer.Upgrade
 				new KeyValuePair<string, string>("txtExpiryDate", "Fällig am: "), 
 				new KeyValuePair<string, string>("UIDNr", "Kunde.UID"), 
 				new KeyValuePair<string, string>("valExpiryDate", "FaelligkeitsDatum"), 
-				new KeyValuePair<string, string>("ChargeAmount", "Mahnung.EingangsBetrag"), 
-				new KeyValuePair<string, string>("ChargeDate", "Mahnung.EingangsDatum"), 
 				new KeyValuePair<string, string>("TotPrice", "Summe"), 
 				new KeyValuePair<string, string>("CurSymbol", "Waehrung"), 
 				new KeyValuePair<string, string>("Price", "Einzelpreis"), 

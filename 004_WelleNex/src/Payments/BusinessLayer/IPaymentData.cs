@@ -1,4 +1,5 @@
 using System.Data;
+using BrilaTix.BusinessLayer.Documents;
 
 namespace WelleNex.Payments.BusinessLayer
 {

@@ -1,5 +1,5 @@
 using System.Data;
-using WelleNex.Access;
+using BrilaTix.BusinessLayer.Documents;
 
 namespace WelleNex.Payments.BusinessLayer
 {

@@ -1,7 +1,5 @@
 using System;
-using WelleNex.Access;
 using WelleNex.BusinessLayer;
-using WelleNex.Utilities;
 
 namespace WelleNex.Payments.BusinessLayer
 {

@@ -10,7 +10,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using combit.ListLabel17;
-using WelleNex.Access;
 using WelleNex.BusinessLayer;
 using WelleNex.BrinoLix.BusinessLayer;
 using C1.Win.C1Ribbon;
@@ -43,7 +42,7 @@ namespace WelleNex.BrinoLix
         /// </summary>
         private static bool IS_REMOTE = false;
         private static string MY_DOCUMENTS = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-        private static string REPORTS_PATH = AppInfo.WELLENEX_APP_PATH + "\\" + AppInfo.LST_TEMPLATE_FOLDER;
+        private static string REPORTS_PATH = System.IO.Path.Combine(AppInfo.WELLENEX_APP_PATH, AppInfo.LST_TEMPLATE_FOLDER);
         /// <summary>
         /// Static initializers run in textual order. IS_REMOTE, MY_DOCUMENTS and REPORTS_PATH must
         /// stay above these paths; otherwise REPORTS_PATH is still null here and Path.Combine
@@ -602,14 +601,17 @@ namespace WelleNex.BrinoLix
                     Type = LlFieldType.String;
                     switch (bpd.Type)
                     {
-                        case DataType.Char:
-                            Type = LlFieldType.Double;
+                        case DataType.Text:
+                            Type = LlFieldType.Text;
                             break;
-                        case DataType.Integer:
-                            Type = LlFieldType.Long;
+                        case DataType.Numeric:
+                            Type = LlFieldType.Numeric;
                             break;
-                        case DataType.Decimal:
-                            Type = LlFieldType.Bool;
+                        case DataType.Boolean:
+                            Type = LlFieldType.Boolean;
+                            break;
+                        case DataType.Date:
+                            Type = LlFieldType.Date;
                             break;
                     }
 

@@ -50,7 +50,7 @@ namespace WelleNex.BrinoLix {
                 PublicCode.CheckDatabases();
 
                 if (PublicCode.MainInfo.WelleNexDatabaseExist == true) {
-                    ConnectionString = string.Format(AppInfo.WELLENEX_DB_PROVIDER, PublicCode.MainInfo.WelleNexDatabasePath + @"\" + AppInfo.WELLENEX_DATABASE);
+                    ConnectionString = string.Format(AppInfo.WELLENEX_DB_PROVIDER, Path.Combine(PublicCode.MainInfo.WelleNexDatabasePath, AppInfo.WELLENEX_DATABASE));
                     OverviewInfo.ConnString = ConnectionString;
                 } else {
                     WelleNexDatenbankTrouble = true;
@@ -61,6 +61,7 @@ namespace WelleNex.BrinoLix {
             }
             Cursor.Current = Cursors.WaitCursor;
             if (WelleNexDatenbankTrouble) {
+                StopWaitState();
                 MessageBox.Show("Achtung, die WelleNex-Datenbank wurde nicht gefunden.", "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 ribShowList.Enabled = false;
                 kryptonSplitContainerHorizontal.Enabled = false;
@@ -172,8 +173,8 @@ namespace WelleNex.BrinoLix {
         private void rbtnNextPage_Click(object sender, EventArgs e) {
             try {
                 int i = ViewerContainer.listLabelPreviewControl1.CurrentPage;
-                // Stops advancing once the current page equals PageCount.
-                if (i != ViewerContainer.listLabelPreviewControl1.PageCount) {
+                // Stops advancing at the last page, PageCount - 1 (pages count from 0).
+                if (i < ViewerContainer.listLabelPreviewControl1.PageCount - 1) {
                     ViewerContainer.listLabelPreviewControl1.CurrentPage = i + 1;
                 }
             } catch {
@@ -182,7 +183,7 @@ namespace WelleNex.BrinoLix {
         }
 
         private void rbtnLastPage_Click(object sender, EventArgs e) {
-            ViewerContainer.listLabelPreviewControl1.CurrentPage = ViewerContainer.listLabelPreviewControl1.PageCount;
+            ViewerContainer.listLabelPreviewControl1.CurrentPage = ViewerContainer.listLabelPreviewControl1.PageCount - 1;
         }
 
         private void rbtnBack_Click(object sender, EventArgs e) {
@@ -207,7 +208,7 @@ namespace WelleNex.BrinoLix {
                     ViewerContainer.listLabelPreviewControl1.Dispose();
                 }
                 //Templates ..
-                string[] LLList = Directory.GetFiles(AppInfo.WELLENEX_APP_PATH + @"\" + AppInfo.LST_TEMPLATE_FOLDER, "*.ll");
+                string[] LLList = Directory.GetFiles(Path.Combine(AppInfo.WELLENEX_APP_PATH, AppInfo.LST_TEMPLATE_FOLDER), "*.ll");
                 for (int i = 0; i < LLList.Length; i++) {
                     File.Delete(LLList[i]);
                 }
@@ -374,7 +375,7 @@ namespace WelleNex.BrinoLix {
         }
 
         private void btnChooseCustomer_Click(object sender, EventArgs e) {
-            frmCustomers frmCustomer = new frmCustomers(PublicCode.MainInfo.WelleNexDatabasePath + @"\" + AppInfo.WELLENEX_DATABASE, false, false);
+            frmCustomers frmCustomer = new frmCustomers(Path.Combine(PublicCode.MainInfo.WelleNexDatabasePath, AppInfo.WELLENEX_DATABASE), false, false);
             // Cancelling keeps the previously chosen customer.
             if (frmCustomer.ShowDialog() == DialogResult.OK) {
                 //Label-Text 
@@ -491,13 +492,13 @@ namespace WelleNex.BrinoLix {
         }
 
         /// <summary>
-        /// Central dispatcher for refresh and all reports. Article and group reports use the date
-        /// pickers, so only the other actions check the ribbon month range. That check runs before
+        /// Central dispatcher for refresh and all reports. Open-items, article and group reports use
+        /// the date pickers, so only the other actions check the ribbon month range. That check runs before
         /// the wait state starts, so its message is not covered by the wait panel.
         /// </summary>
         private void ExecuteAction(ActionType action) {
             try {
-                if (action != ActionType.Artikel && action != ActionType.ArtikelGruppe) {
+                if (action != ActionType.Artikel && action != ActionType.ArtikelGruppe && action != ActionType.OP) {
                     if (!CheckPeriodInfo()) {
                         MessageBox.Show("Das Anfangsdatum ist größer als das Enddatum!", "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
@@ -507,7 +508,7 @@ namespace WelleNex.BrinoLix {
                 // wait state themselves before showing their message.
                 StartWaitState();
                 PeriodInfo Info = GetUserTimeInterval();
-                string WelleNexDB = PublicCode.MainInfo.WelleNexDatabasePath + @"\" + AppInfo.WELLENEX_DATABASE;
+                string WelleNexDB = Path.Combine(PublicCode.MainInfo.WelleNexDatabasePath, AppInfo.WELLENEX_DATABASE);
                 Hashtable data = new Hashtable();
                 data.Add("CurrencyCode", PublicCode.MainInfo.CurrencySymbol);
                 DateTime FromDate;
@@ -621,7 +622,7 @@ namespace WelleNex.BrinoLix {
                         break;
 
                     case ActionType.Artikel:
-                        if (!string.IsNullOrEmpty(ProductName)) {
+                        if (!string.IsNullOrEmpty(txtProduct.Text)) {
                             // Without the date filter both dates are today, so the order check
                             // always passes. ShowAllData then tells the page to ignore them.
                             FromDate = DateTime.Today;
@@ -685,6 +686,7 @@ namespace WelleNex.BrinoLix {
                 // it again.
                 ribViewer.Enabled = action != ActionType.Aktualisieren;
             } catch (Exception ex) {
+                StopWaitState();
                 PublicCode.WriteErrorLog(ex.Message, ModulName, "ExecuteAction");
             }
         }
@@ -750,9 +752,9 @@ namespace WelleNex.BrinoLix {
                     Generic.GetBusinessData("Umsatz", Info, false);
                     //Eingang..
                     Generic.GetBusinessData("Eingang", Info, false);
-                    // Existing rows are cleared only when fresh data was fetched.
-                    dgvMainInfoTable.Rows.Clear();
                 }
+                // Without fresh data the rows are rebuilt from the data fetched before.
+                dgvMainInfoTable.Rows.Clear();
                 //Sales für alle Daten Zeilen 1:1 stellen.
                 for (int j = 0; j < Generic.Sales.Count; j++) {
                     DataGridViewRow r = new DataGridViewRow();
@@ -873,11 +875,13 @@ namespace WelleNex.BrinoLix {
 
         /// <summary>
         /// Visible true hides the overview and shows the reporting panel. Visible false does the
-        /// reverse and releases both reporting toggles. The date filters are hidden only when
-        /// switching away from the overview, so switching between reports keeps the user's choice.
+        /// reverse and releases both reporting toggles. The date filter is switched off and hidden
+        /// only when switching away from the overview, so switching between reports keeps the
+        /// user's choice.
         /// </summary>
         private void ManageReportingPanel(bool Visible, string Type) {
             if (OverView.Visible == true && Visible == true) {
+                chkUseDateFilter.Checked = false;
                 ShowDateFilters(false);
             }
             OverView.Visible = !Visible;

@@ -110,7 +110,7 @@ namespace WelleNex.KingExport
                                                    "IIF(Invoices.MahnStatus > -1, Invoices.NextMahnDatum, NULL) AS Fälligkeitsdatum, " +
                                                    "Invoices.KundeName, (SELECT Customers.Nummer FROM Customers WHERE Customers.ID = Invoices.KundeID) AS KundeNr, " +
                                                    "Invoices.GesSumNetto, Invoices.TotMwst, Invoices.GesamtBetrag, " +
-                                                   "IIF(2>1,(SELECT SUM(Payments.Betrag) From Payments WHERE Payments.Status = '0' AND Payments.REID = Invoices.ID),0) AS Eingang, " +
+                                                   "IIF((SELECT SUM(Payments.Betrag) From Payments WHERE Payments.Status = '0' AND Payments.REID = Invoices.ID) IS NOT NULL,(SELECT SUM(Payments.Betrag) From Payments WHERE Payments.Status = '0' AND Payments.REID = Invoices.ID),0) AS Eingang, " +
                                                               "Invoices.OffeneBetrag, Invoices.Stat, " +
                                                               "IIF(Invoices.Typ = '0', (SELECT SUM(InRptDetails.Summe * InRptDetails.ProdMwst / 100) FROM InRptDetails WHERE InRptDetails.ProdMwst = {0} AND InRptDetails.REID = Invoices.ID AND InRptHeads.REID = Invoices.ID), (SELECT SUM(InRptDetails.Summe) - (SUM(InRptDetails.Summe) / (({0}/100)+1)) FROM InRptDetails WHERE InRptDetails.ProdMwst = {0} AND InRptDetails.REID = Invoices.ID AND InRptHeads.REID = Invoices.ID)) AS [{3}% MwSt], " +
                                                               "IIF(Invoices.Typ = '0', (SELECT SUM(InRptDetails.Summe * InRptDetails.ProdMwst / 100) FROM InRptDetails WHERE InRptDetails.ProdMwst = {1} AND InRptDetails.REID = Invoices.ID AND InRptHeads.REID = Invoices.ID), (SELECT SUM(InRptDetails.Summe) - (SUM(InRptDetails.Summe) / (({1}/100)+1)) FROM InRptDetails WHERE InRptDetails.ProdMwst = {1} AND InRptDetails.REID = Invoices.ID AND InRptHeads.REID = Invoices.ID)) AS [{4}% MwSt] " +
@@ -131,7 +131,7 @@ namespace WelleNex.KingExport
                                                               "IIF(Invoices.MahnStatus > -1, Invoices.NextMahnDatum, NULL) AS Fälligkeitsdatum, " +
                                                               "Invoices.KundeName, (SELECT Customers.Nummer FROM Customers WHERE Customers.ID = Invoices.KundeID) AS KundeNr, " +
                                                               "Invoices.GesSumNetto, Invoices.TotMwst, Invoices.GesamtBetrag, " +
-                                                              "IIF(2>1,(SELECT SUM(Payments.Betrag) From Payments WHERE Payments.Status = '0' AND Payments.REID = Invoices.ID),0) AS Eingang, " +
+                                                              "IIF((SELECT SUM(Payments.Betrag) From Payments WHERE Payments.Status = '0' AND Payments.REID = Invoices.ID) IS NOT NULL,(SELECT SUM(Payments.Betrag) From Payments WHERE Payments.Status = '0' AND Payments.REID = Invoices.ID),0) AS Eingang, " +
                             "Invoices.OffeneBetrag, Invoices.Stat, " +
                             "IIF(Invoices.Typ = '0', (SELECT SUM(InRptDetails.Summe * InRptDetails.ProdMwst / 100) FROM InRptDetails WHERE InRptDetails.ProdMwst = {0} AND InRptDetails.REID = Invoices.ID AND InRptHeads.REID = Invoices.ID), (SELECT SUM(InRptDetails.Summe) - (SUM(InRptDetails.Summe) / (({0}/100)+1)) FROM InRptDetails WHERE InRptDetails.ProdMwst = {0} AND InRptDetails.REID = Invoices.ID AND InRptHeads.REID = Invoices.ID)) AS [{1}% MwSt] " +
                             "FROM Invoices, InRptHeads " +
@@ -153,13 +153,11 @@ namespace WelleNex.KingExport
                 //Wenn beide unterschiedliche werte enthalten => 2 Spalten in Outputfile
                 if (valueHigh != valueLow)
                 {
-                    // Unlike the open-items query, the branch for Typ other than '0' applies the
-                    // rate directly to the line sums. For example, 100 at 20 gives 20.
                     SelectSQLWithoutDates =
                         "SELECT IIF(Invoices.Stat='1','bezahlt',IIF(Invoices.Stat='0','offen','storniert')) AS Status, InRptHeads.Betreff, InRptHeads.Datum, InRptHeads.KndNr AS KundeNummer,"+
                         "Invoices.KundeName, Invoices.KundeAdresse, Invoices.GesSumNetto AS Netto, InRptHeads.KndPlz, InRptHeads.KndOrt, InRptHeads.KndLand, InRptHeads.UID, "+
-                        "IIF(Invoices.Typ = '0', (SELECT SUM(InRptDetails.Summe * InRptDetails.ProdMwst / 100) FROM InRptDetails WHERE InRptDetails.ProdMwst = {0} AND InRptDetails.REID = Invoices.ID AND InRptHeads.REID = Invoices.ID), (SELECT SUM((InRptDetails.Summe*{0})/100) FROM InRptDetails WHERE InRptDetails.ProdMwst = {0} AND InRptDetails.REID = Invoices.ID AND InRptHeads.REID = Invoices.ID)) AS [{3}% MwSt], " +
-                        "IIF(Invoices.Typ = '0', (SELECT SUM(InRptDetails.Summe * InRptDetails.ProdMwst / 100) FROM InRptDetails WHERE InRptDetails.ProdMwst = {1} AND InRptDetails.REID = Invoices.ID AND InRptHeads.REID = Invoices.ID), (SELECT SUM((InRptDetails.Summe*{1})/100) FROM InRptDetails WHERE InRptDetails.ProdMwst = {1} AND InRptDetails.REID = Invoices.ID AND InRptHeads.REID = Invoices.ID)) AS [{4}% MwSt], " +
+                        "IIF(Invoices.Typ = '0', (SELECT SUM(InRptDetails.Summe * InRptDetails.ProdMwst / 100) FROM InRptDetails WHERE InRptDetails.ProdMwst = {0} AND InRptDetails.REID = Invoices.ID AND InRptHeads.REID = Invoices.ID), (SELECT SUM(InRptDetails.Summe) - (SUM(InRptDetails.Summe) / (({0}/100)+1)) FROM InRptDetails WHERE InRptDetails.ProdMwst = {0} AND InRptDetails.REID = Invoices.ID AND InRptHeads.REID = Invoices.ID)) AS [{3}% MwSt], " +
+                        "IIF(Invoices.Typ = '0', (SELECT SUM(InRptDetails.Summe * InRptDetails.ProdMwst / 100) FROM InRptDetails WHERE InRptDetails.ProdMwst = {1} AND InRptDetails.REID = Invoices.ID AND InRptHeads.REID = Invoices.ID), (SELECT SUM(InRptDetails.Summe) - (SUM(InRptDetails.Summe) / (({1}/100)+1)) FROM InRptDetails WHERE InRptDetails.ProdMwst = {1} AND InRptDetails.REID = Invoices.ID AND InRptHeads.REID = Invoices.ID)) AS [{4}% MwSt], " +
                         "Invoices.GesamtBetrag AS Brutto, InRptHeads.Lstzeitraum as Leistungszeitraum " +
                         "FROM Invoices, InRptHeads WHERE InRptHeads.REID = Invoices.ID {2}" +
                         "ORDER BY Invoices.ReNr";
@@ -172,7 +170,7 @@ namespace WelleNex.KingExport
                     SelectSQLWithoutDates =
                         "SELECT IIF(Invoices.Stat='1','bezahlt',IIF(Invoices.Stat='0','offen','storniert')) AS Status, InRptHeads.Betreff, InRptHeads.Datum, InRptHeads.KndNr AS KundeNummer," +
                         "Invoices.KundeName, Invoices.KundeAdresse, Invoices.GesSumNetto AS Netto, InRptHeads.KndPlz, InRptHeads.KndOrt, InRptHeads.KndLand, InRptHeads.UID, " +
-                        "IIF(Invoices.Typ = '0', (SELECT SUM(InRptDetails.Summe * InRptDetails.ProdMwst / 100) FROM InRptDetails WHERE InRptDetails.ProdMwst = {0} AND InRptDetails.REID = Invoices.ID AND InRptHeads.REID = Invoices.ID), (SELECT SUM((InRptDetails.Summe*{0})/100) FROM InRptDetails WHERE InRptDetails.ProdMwst = {0} AND InRptDetails.REID = Invoices.ID AND InRptHeads.REID = Invoices.ID)) AS [{1}% MwSt], " +
+                        "IIF(Invoices.Typ = '0', (SELECT SUM(InRptDetails.Summe * InRptDetails.ProdMwst / 100) FROM InRptDetails WHERE InRptDetails.ProdMwst = {0} AND InRptDetails.REID = Invoices.ID AND InRptHeads.REID = Invoices.ID), (SELECT SUM(InRptDetails.Summe) - (SUM(InRptDetails.Summe) / (({0}/100)+1)) FROM InRptDetails WHERE InRptDetails.ProdMwst = {0} AND InRptDetails.REID = Invoices.ID AND InRptHeads.REID = Invoices.ID)) AS [{1}% MwSt], " +
                         "Invoices.GesamtBetrag AS Brutto, InRptHeads.Lstzeitraum as Leistungszeitraum " +
                         "FROM Invoices, InRptHeads WHERE InRptHeads.REID = Invoices.ID {2}" +
                                        "ORDER BY Invoices.ReNr";
@@ -183,35 +181,36 @@ namespace WelleNex.KingExport
             else if (exportType == "Gutschriften")
             {
                 if (!AllData)
-                    datefilter = "where " + GetDateFilter(exportType, fromDate, toDate);
+                    datefilter = GetDateFilter(exportType, fromDate, toDate);
+                if (datefilter != "")
+                    datefilter = "where " + datefilter;
 
               
                     string[] itsVat = GetVat();
-                    string valueHigh = itsVat[0];
-                    string valueLow = itsVat[1];
+                    string valueHigh = itsVat[0] ?? "";
+                    string valueLow = itsVat[1] ?? "";
 
                     //Wenn beide unterschiedliche werte enthalten => 2 Spalten in Outputfile
                     if (valueHigh != valueLow)
                     {
                         SelectSQLWithoutDates =
-                            "select IIF(Status='1','offen','') as Status,Betreff,Datum,Leistungszeitraum,IIF(KundeID>0,(select Nummer from Customers where ID=KundeID),'' ) as KundeNummer,KundenName," +
+                            "select IIF(DokumentGutschrift.Status='1','offen','') as Status,Betreff,Datum,Leistungszeitraum,IIF(KundeID>0,(select Nummer from Customers where ID=KundeID),'' ) as KundeNummer,KundenName," +
                             "Kontaktperson,Adresse as KundeAdresse,Plz,Ort,Land,UID,Bearbeiter,Lieferadresse,SummeNetto as Netto," +
-                            "IIF(DokumentGutschrift.MwStAktiv = 0,(SELECT SUM(DokumentGutschriftProdukte.SummeBrutto * DokumentGutschriftProdukte.MwStProzent / 100) FROM DokumentGutschriftProdukte WHERE DokumentGutschriftProdukte.MwStProzent ={0} AND DokumentGutschriftProdukte.GutschriftID = DokumentGutschrift.ID), (SELECT SUM((DokumentGutschriftProdukte.SummeNetto*{0})/100) FROM DokumentGutschriftProdukte WHERE DokumentGutschriftProdukte.MwStProzent ={0} AND DokumentGutschriftProdukte.GutschriftID = DokumentGutschrift.ID)) AS [{0}% MwSt]," +
-                            "IIF(DokumentGutschrift.MwStAktiv = 0,(SELECT SUM(DokumentGutschriftProdukte.SummeBrutto * DokumentGutschriftProdukte.MwStProzent / 100) FROM DokumentGutschriftProdukte WHERE DokumentGutschriftProdukte.MwStProzent ={1} AND DokumentGutschriftProdukte.GutschriftID = DokumentGutschrift.ID), (SELECT SUM((DokumentGutschriftProdukte.SummeNetto*{1})/100) FROM DokumentGutschriftProdukte WHERE DokumentGutschriftProdukte.MwStProzent ={1} AND DokumentGutschriftProdukte.GutschriftID = DokumentGutschrift.ID)) AS [{1}% MwSt],SummeBrutto as Brutto, ExtraText " +
+                            "IIF(DokumentGutschrift.MwStAktiv = 0,(SELECT SUM(DokumentGutschriftProdukte.SummeBrutto * DokumentGutschriftProdukte.MwStProzent / 100) FROM DokumentGutschriftProdukte WHERE DokumentGutschriftProdukte.MwStProzent ={0} AND DokumentGutschriftProdukte.GutschriftID = DokumentGutschrift.ID), (SELECT SUM((DokumentGutschriftProdukte.SummeNetto*{0})/100) FROM DokumentGutschriftProdukte WHERE DokumentGutschriftProdukte.MwStProzent ={0} AND DokumentGutschriftProdukte.GutschriftID = DokumentGutschrift.ID)) AS [{3}% MwSt]," +
+                            "IIF(DokumentGutschrift.MwStAktiv = 0,(SELECT SUM(DokumentGutschriftProdukte.SummeBrutto * DokumentGutschriftProdukte.MwStProzent / 100) FROM DokumentGutschriftProdukte WHERE DokumentGutschriftProdukte.MwStProzent ={1} AND DokumentGutschriftProdukte.GutschriftID = DokumentGutschrift.ID), (SELECT SUM((DokumentGutschriftProdukte.SummeNetto*{1})/100) FROM DokumentGutschriftProdukte WHERE DokumentGutschriftProdukte.MwStProzent ={1} AND DokumentGutschriftProdukte.GutschriftID = DokumentGutschrift.ID)) AS [{4}% MwSt],SummeBrutto as Brutto, ExtraText " +
                             "from DokumentGutschrift {2} order by DokumentGutschrift.ID";
-                        // Here the stored rate strings go unchanged into both the SQL literals and
-                        // the column names.
-                        SelectSQL = String.Format(SelectSQLWithoutDates, valueHigh, valueLow, datefilter);
+                        SelectSQL = String.Format(SelectSQLWithoutDates, valueHigh.Replace(",", "."), valueLow.Replace(",", "."),
+                                                          datefilter, valueHigh.Replace(".", ","), valueLow.Replace(".", ","));
                     }
                     else
                     {
                         SelectSQLWithoutDates =
-                            "select IIF(Status='1','offen','') as Status,Betreff,Datum,Leistungszeitraum,IIF(KundeID>0,(select Nummer from Customers where ID=KundeID),'' ) as KundeNummer,KundenName,"+
+                            "select IIF(DokumentGutschrift.Status='1','offen','') as Status,Betreff,Datum,Leistungszeitraum,IIF(KundeID>0,(select Nummer from Customers where ID=KundeID),'' ) as KundeNummer,KundenName,"+
                             "Kontaktperson,Adresse as KundeAdresse,Plz,Ort,Land,UID,Bearbeiter,Lieferadresse,SummeNetto as Netto,"+
-                            "IIF(DokumentGutschrift.MwStAktiv = 0,(SELECT SUM(DokumentGutschriftProdukte.SummeBrutto * DokumentGutschriftProdukte.MwStProzent / 100) FROM DokumentGutschriftProdukte WHERE DokumentGutschriftProdukte.MwStProzent ={0} AND DokumentGutschriftProdukte.GutschriftID = DokumentGutschrift.ID), (SELECT SUM((DokumentGutschriftProdukte.SummeNetto*{0})/100) FROM DokumentGutschriftProdukte WHERE DokumentGutschriftProdukte.MwStProzent ={0} AND DokumentGutschriftProdukte.GutschriftID = DokumentGutschrift.ID)) AS [{0}% MwSt],"+
+                            "IIF(DokumentGutschrift.MwStAktiv = 0,(SELECT SUM(DokumentGutschriftProdukte.SummeBrutto * DokumentGutschriftProdukte.MwStProzent / 100) FROM DokumentGutschriftProdukte WHERE DokumentGutschriftProdukte.MwStProzent ={0} AND DokumentGutschriftProdukte.GutschriftID = DokumentGutschrift.ID), (SELECT SUM((DokumentGutschriftProdukte.SummeNetto*{0})/100) FROM DokumentGutschriftProdukte WHERE DokumentGutschriftProdukte.MwStProzent ={0} AND DokumentGutschriftProdukte.GutschriftID = DokumentGutschrift.ID)) AS [{2}% MwSt],"+
                             "SummeBrutto as Brutto, ExtraText from DokumentGutschrift {1} order by DokumentGutschrift.ID";
 
-                        SelectSQL = String.Format(SelectSQLWithoutDates, valueHigh, datefilter);
+                        SelectSQL = String.Format(SelectSQLWithoutDates, valueHigh.Replace(",", "."), datefilter, valueHigh.Replace(".", ","));
                     }
 
             }
@@ -346,7 +345,8 @@ namespace WelleNex.KingExport
         {
             Info.WelleNexDatabasePath = PublicCode.GetWelleNexDatabasePath();
             // This method only ever clears WelleNexDatabaseExist; it never sets it back to true.
-            string Databasefile = Info.WelleNexDatabasePath + "\\" + AppInfo.WELLENEX_DATABASE;
+            string Databasefile = Path.Combine(Info.WelleNexDatabasePath, AppInfo.WELLENEX_DATABASE);
+            ConnString = string.Format(AppInfo.WELLENEX_DB_PROVIDER, Databasefile);
             if (!File.Exists(Databasefile))
             {
                 PublicCode.WriteErrorLog("WelleNex-Datenbank nicht gefunden.", ModulName, "CheckDatabases");
@@ -358,7 +358,7 @@ namespace WelleNex.KingExport
             {                
                 // The network path is the database path with the database folder segment removed.
                 // For example, "X:\Data\" + folder becomes "X:\Data".
-                Info.NetworkPath = Info.WelleNexDatabasePath.Replace("\\" + AppInfo.WELLENEX_DATABASE_FOLDER, "");
+                Info.NetworkPath = Info.WelleNexDatabasePath.Replace(Path.DirectorySeparatorChar + AppInfo.WELLENEX_DATABASE_FOLDER, "");
             }
         }
         #endregion
@@ -438,7 +438,7 @@ namespace WelleNex.KingExport
             }
             catch (Exception ex)
             {
-                PublicCode.WriteErrorLog(ex.Message, ModulName, "FillMainInfo");
+                PublicCode.WriteErrorLog(ex.Message, ModulName, "SaveMainInfoToIni");
             }
         }
         #endregion
@@ -458,7 +458,7 @@ namespace WelleNex.KingExport
             }
             else
             {
-                KingExportSettingsIni = Path.Combine(Application.StartupPath + "\\" + AppInfo.APPLICATION_FOLDER,
+                KingExportSettingsIni = Path.Combine(Path.Combine(Application.StartupPath, AppInfo.APPLICATION_FOLDER),
                                                      AppInfo.APPLICATION_SETTINGS_FILE);
                 // At level "1" the settings file lies directly next to the executable. For this to
                 // take effect, ApplicationLevel must be set before this runs.
@@ -478,13 +478,13 @@ namespace WelleNex.KingExport
 
                     if (!File.Exists(KingExportSettingsIni))
                     {
-                        PublicCode.WriteErrorLog("", ModulName, "FillMainInfo");
+                        PublicCode.WriteErrorLog("", ModulName, "IniFileOK");
                         return false;
                     }
                 }
                 catch (Exception ex)
                 {
-                    PublicCode.WriteErrorLog(ex.Message, ModulName, "FillMainInfo");
+                    PublicCode.WriteErrorLog(ex.Message, ModulName, "IniFileOK");
                     return false;
                 }
                 // A new, empty file still counts as usable.
@@ -525,7 +525,7 @@ namespace WelleNex.KingExport
             {
                 // This is the parent of the startup folder. For example,
                 // "C:\Apps\WelleNex\KingExport" becomes "C:\Apps\WelleNex".
-                AppInfo.WELLENEX_APP_PATH = Application.StartupPath.Substring(0, Application.StartupPath.LastIndexOf("\\"));
+                AppInfo.WELLENEX_APP_PATH = Application.StartupPath.Substring(0, Application.StartupPath.LastIndexOf(Path.DirectorySeparatorChar));
             }
 
             // The level is passed on so shared code sees the same value.

@@ -5,16 +5,10 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
 
-using ComponentFactory.Krypton.Docking;
-using BetterListView.Structures;
-using BetterListView;
-using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Toolkit;
 using C1.Win.C1Ribbon;
-using C1.C1Excel;
 
 using WelleNex.KingExport;
-using WelleNex.Provider;
 using WelleNex.BusinessLayer;
 using System.Data.SqlClient;
 using LicProtectorEasyGo;
@@ -66,10 +60,10 @@ namespace WelleNex.KingExport
                                                                         Function
                                                                         );
             string sFile = "";
-            sFile = Application.StartupPath + @"\" + AppInfo.APPLICATION_FOLDER + @"\" + AppInfo.APPLICATION_LOG_FILE;
+            sFile = Path.Combine(Application.StartupPath, AppInfo.APPLICATION_FOLDER, AppInfo.APPLICATION_LOG_FILE);
             // At level "1" the log sits beside the program, not in the application folder.
             if (ApplicationLevel == "1")
-                sFile = Application.StartupPath + @"\" + AppInfo.APPLICATION_LOG_FILE;
+                sFile = Path.Combine(Application.StartupPath, AppInfo.APPLICATION_LOG_FILE);
 
             try
             {
@@ -79,8 +73,8 @@ namespace WelleNex.KingExport
                 {
                     if (ApplicationLevel == "0")
                     {
-                        Directory.CreateDirectory(Application.StartupPath + @"\" + AppInfo.APPLICATION_FOLDER);
-                        sFile = Application.StartupPath + @"\" + AppInfo.APPLICATION_FOLDER + @"\" + AppInfo.APPLICATION_LOG_FILE;
+                        Directory.CreateDirectory(Path.Combine(Application.StartupPath, AppInfo.APPLICATION_FOLDER));
+                        sFile = Path.Combine(Application.StartupPath, AppInfo.APPLICATION_FOLDER, AppInfo.APPLICATION_LOG_FILE);
                     }
 
                 }

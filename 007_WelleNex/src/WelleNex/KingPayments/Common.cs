@@ -1,11 +1,5 @@
 using System.Windows.Forms;
-using WelleNex.KingInvoice;
-using WelleNex.KingLib;
-using WelleNexBusinessLayerInteropLibrary;
-using WelleNexData;
-using WelleNexDataInteropLibrary;
-
-using WelleNex.KingStock;
+using WelleNex.BrinoLix;
 
 namespace WelleNex.KingPayments
 {

@@ -1,0 +1,23 @@
+using WelleNex.DataAccessLayer;
+
+namespace WelleNex.BusinessLayer
+{
+    /// <summary>
+    /// Basis der Manager, die über LowDA auf eine main.mdb zugreifen.
+    /// </summary>
+    public class BaseManager
+    {
+        /// <summary>
+        /// Der Datenzugriff auf die Datenbank aus dem Konstruktor.
+        /// </summary>
+        protected OleDbDataAccess LowDA;
+
+        /// <summary>
+        /// dbPath ist der volle Pfad der Datenbankdatei.
+        /// </summary>
+        public BaseManager(string dbPath)
+        {
+            LowDA = new OleDbDataAccess(string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Persist Security Info=False", dbPath));
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+// Example: the parts of WelleNex2012.exe (007_WelleNex), one command each.
+// Run: mono bin/examples/WelleNex.Example.exe COMMAND [ARGS]   (windows under xvfb-run -a)
+// Each part is a file of its own (partial class Program) with an Add<Part>() method that adds its
+// command, Commands.Add("name", new Command("usage", Run)); Main calls each Add<Part>().
+partial class Program
+{
+    class Command
+    {
+        public readonly string Usage;
+        public readonly Action<string[]> Run;
+        public Command(string usage, Action<string[]> run) { Usage = usage; Run = run; }
+    }
+
+    static readonly SortedDictionary<string, Command> Commands = new SortedDictionary<string, Command>();
+
+    [STAThread]
+    static int Main(string[] args)
+    {
+        AddKingExport();
+        AddMirage();
+
+        Command command;
+        if (args.Length == 0 || !Commands.TryGetValue(args[0], out command))
+        {
+            Console.WriteLine("usage: WelleNex.Example.exe COMMAND [ARGS]");
+            foreach (var c in Commands)
+                Console.WriteLine("  " + c.Key + " " + c.Value.Usage);
+            return 1;
+        }
+        command.Run(args.Skip(1).ToArray());
+        return 0;
+    }
+}
