@@ -1,12 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Globalization;
 using System.Reflection;
 using WelleNex.DataAccessLayer;
 
 /// <summary>
 /// Basis der Datenobjekte für eine Tabelle, deren Spalten die öffentlichen Eigenschaften von T
-/// sind (Eigenschaft ID = Autowert und Primärschlüssel).
+/// sind (Eigenschaft ID = Autowert und Primärschlüssel; Eigenschaften ohne set sind keine Spalten).
 /// </summary>
 public class BaseDal<T>
 {
@@ -35,7 +36,7 @@ public class BaseDal<T>
             return;
 
         var columns = new List<string>();
-        foreach (PropertyInfo property in typeof(T).GetProperties(BindingFlags.Public | BindingFlags.Instance))
+        foreach (PropertyInfo property in Properties())
             columns.Add(string.Format("[{0}] {1}", property.Name, ColumnType(property)));
         string sql = string.Format("CREATE TABLE [{0}] ({1})", TableName, string.Join(", ", columns));
 
@@ -52,12 +53,101 @@ public class BaseDal<T>
         }
     }
 
+    /// <summary>
+    /// Alle Zeilen der Tabelle, nach ID geordnet, wenn T eine ID hat; NULL wird zum Standardwert.
+    /// </summary>
+    public List<T> GetAll()
+    {
+        var list = new List<T>();
+        string error = DataAccess.OpenConnection();
+        if (error.Length > 0)
+            throw new Exception(error);
+        try
+        {
+            string sql = string.Format("SELECT * FROM [{0}]", TableName);
+            if (typeof(T).GetProperty("ID") != null)
+                sql += " ORDER BY ID";
+            DataTable table = DataAccess.GetDataTable(sql);
+            foreach (DataRow row in table.Rows)
+            {
+                T item = Activator.CreateInstance<T>();
+                foreach (PropertyInfo property in Properties())
+                {
+                    if (!table.Columns.Contains(property.Name) || row[property.Name] is DBNull)
+                        continue;
+                    property.SetValue(item, FromColumn(row[property.Name], property.PropertyType), null);
+                }
+                list.Add(item);
+            }
+        }
+        finally
+        {
+            DataAccess.CloseConnection();
+        }
+        return list;
+    }
+
+    /// <summary>
+    /// Schreibt eine neue Zeile (alle Spalten außer ID) und gibt die neue ID zurück; hat T eine
+    /// ID, wird sie im Objekt gesetzt.
+    /// </summary>
+    public int Insert(T item)
+    {
+        var names = new List<string>();
+        var marks = new List<string>();
+        var values = new List<object>();
+        PropertyInfo idProperty = null;
+        foreach (PropertyInfo property in Properties())
+        {
+            if (property.Name == "ID")
+            {
+                idProperty = property;
+                continue;
+            }
+            names.Add("[" + property.Name + "]");
+            marks.Add("?");
+            object value = property.GetValue(item, null);
+            values.Add(value != null && value.GetType().IsEnum ? Convert.ToInt32(value) : value);
+        }
+        string sql = string.Format("INSERT INTO [{0}] ({1}) VALUES ({2})", TableName, string.Join(", ", names), string.Join(", ", marks));
+
+        string error = DataAccess.OpenConnection();
+        if (error.Length > 0)
+            throw new Exception(error);
+        try
+        {
+            int id = DataAccess.InsertDataAndGetIdentity(sql, values.ToArray());
+            if (idProperty != null)
+                idProperty.SetValue(item, id, null);
+            return id;
+        }
+        finally
+        {
+            DataAccess.CloseConnection();
+        }
+    }
+
+    private static IEnumerable<PropertyInfo> Properties()
+    {
+        foreach (PropertyInfo property in typeof(T).GetProperties(BindingFlags.Public | BindingFlags.Instance))
+            if (property.CanRead && property.CanWrite && property.GetIndexParameters().Length == 0)
+                yield return property;
+    }
+
+    private static object FromColumn(object value, Type propertyType)
+    {
+        Type type = Nullable.GetUnderlyingType(propertyType) ?? propertyType;
+        if (type.IsEnum)
+            return Enum.ToObject(type, Convert.ToInt32(value, CultureInfo.InvariantCulture));
+        return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+    }
+
     private static string ColumnType(PropertyInfo property)
     {
         Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
         if (property.Name == "ID" && type == typeof(int))
             return "COUNTER CONSTRAINT PrimaryKey PRIMARY KEY";
-        if (type == typeof(int))
+        if (type == typeof(int) || type.IsEnum)
             return "LONG";
         if (type == typeof(string))
             return "TEXT(255)";

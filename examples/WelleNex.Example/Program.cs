@@ -20,6 +20,7 @@ partial class Program
     [STAThread]
     static int Main(string[] args)
     {
+        AddBuchhaltung();
         AddKingExport();
         AddMirage();
 

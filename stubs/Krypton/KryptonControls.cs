@@ -1,6 +1,6 @@
 // Stand-in for the simple ComponentFactory.Krypton.Toolkit controls as Windows Forms subclasses:
 // KryptonForm, KryptonLabel, KryptonButton, KryptonCheckBox, KryptonRadioButton, KryptonComboBox,
-// KryptonDateTimePicker, KryptonDataGridView and KryptonBorderEdge (a line).
+// KryptonDateTimePicker, KryptonTextBox, KryptonDataGridView and KryptonBorderEdge (a line).
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -110,6 +110,10 @@ namespace ComponentFactory.Krypton.Toolkit
         }
 
         public InputStateValues StateCommon { get; }
+    }
+
+    public class KryptonTextBox : TextBox
+    {
     }
 
     /// <summary>A line: a control filled with StateCommon.Color1.</summary>

@@ -1,7 +1,6 @@
 using ComponentOwl.BetterListView;
 using System.Collections.Generic;
 using System;
-using static WelleNex.Master.ST_Master;
 
 namespace WelleNex.Buchhaltung
 {

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
-using WelleNex.BusinessLayer.CommonCode;
-using WelleNex.BusinessLayer.DataSources;
-using WelleNex.BusinessLayer.Logik;
+using static WelleNex.BusinessLayer.CommonCode;
 
 namespace WelleNex.Buchhaltung
 {

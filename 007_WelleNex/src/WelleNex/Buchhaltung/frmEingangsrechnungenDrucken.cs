@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using combit.ListLabel17;
 using ComponentFactory.Krypton.Toolkit;
-using WelleNexHelper;
 
 namespace WelleNex.Buchhaltung
 {
@@ -139,11 +138,11 @@ namespace WelleNex.Buchhaltung
             switch (feldname)
             {
                 // A negative ID uses the supplier stored on the invoice itself; otherwise the
-                // manager resolves it from ID and type.
-                case "Rechnungssteller" : return eingangsrechnung.RechnungsstellerID < 0 ? eingangsrechnung.Rechnungssteller : _manager.GetRechnungssteller(eingangsrechnung.RechnungsstellerID, eingangsrechnung.RechnungsstellerTyp);
+                // manager resolves it from ID and type and gives its name.
+                case "Rechnungssteller" : return eingangsrechnung.RechnungsstellerID < 0 ? eingangsrechnung.Rechnungssteller : _manager.GetRechnungsstellerName(_manager.GetRechnungssteller(eingangsrechnung.RechnungsstellerID, eingangsrechnung.RechnungsstellerTyp));
                 // Every RechnungsartID must exist in Rechnungsarten; First throws
                 // InvalidOperationException otherwise.
-                case "Rechnungsart" : return _manager.Rechnungsarten.Where(x => x.ID == eingangsrechnung.RechnungsartID).First();
+                case "Rechnungsart" : return _manager.Rechnungsarten.Where(x => x.RechnungsartID == eingangsrechnung.RechnungsartID).First().Name;
                 // Zero-padded to four digits, e.g. 7 becomes "0007".
                 case "Buchungsnummer" : return eingangsrechnung.Buchungsnummer.ToString("D4");
                 case "Rechnungsnummer": return eingangsrechnung.Rechnungsnummer;
@@ -161,7 +160,7 @@ namespace WelleNex.Buchhaltung
                 case "Kto / IBAN": return eingangsrechnung.Konto;
                 case "Blz / BIC": return eingangsrechnung.Blz;
                 case "Verwendungszweck": return eingangsrechnung.Verwendungszweck;
-                case "Fälligkeitsdatum": return eingangsrechnung.DatumFaelligkeit;
+                case "Fälligkeitsdatum": return eingangsrechnung.DatumFaelligkeit.ToShortDateString();
                 // Field names without a mapping here yield null for that column.
                 default: return null;
             }
@@ -194,6 +193,7 @@ namespace WelleNex.Buchhaltung
             foreach (Eingangsrechnung eingangsrechnung in Entrys)
             {
                 System.Data.DataRow row = mainTable.NewRow();
+                row["ID"] = eingangsrechnung.ID;
                 foreach (EingangsrechnungEingabefelder eingabefeld in _manager.Eingabefelder)
                 {
                     EingangsrechnungEingabefelder tmp = eingabefeld;
@@ -269,9 +269,9 @@ namespace WelleNex.Buchhaltung
 
             // All three tables must already be in dataSet, since a relation can only join tables
             // of the same DataSet.
-            dataSet.Relations.Add(tabelleZahlungen.Columns["EingangsrechnungsID"], mainTable.Columns["ID"]);
-            dataSet.Relations.Add(tableSkonto.Columns["EingangsrechnungsID"], mainTable.Columns["ID"]);
-            dataSet.Relations.Add(tabellePositionen.Columns["EingangsrechnungsID"], mainTable.Columns["ID"]);
+            dataSet.Relations.Add(mainTable.Columns["ID"], tabelleZahlungen.Columns["EingangsrechnungsID"]);
+            dataSet.Relations.Add(mainTable.Columns["ID"], tableSkonto.Columns["EingangsrechnungsID"]);
+            dataSet.Relations.Add(mainTable.Columns["ID"], tabellePositionen.Columns["EingangsrechnungsID"]);
 
             return dataSet;
         }
