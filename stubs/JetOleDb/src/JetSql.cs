@@ -715,8 +715,7 @@ namespace System.Data.OleDb
         {
             last = Match(t, open, b);
             string f = t[name].Up;
-            if (!(f == "IIF" || DateParts.ContainsKey(f) || f == "NOW" || f == "DATE" || f == "NZ" || f == "LEN" || f == "UCASE" || f == "LCASE"
-                || f == "MID" || f == "LEFT" || f == "RIGHT" || f == "CSTR" || f == "CLNG" || f == "CINT" || f == "CDBL" || f == "CCUR" || f == "INT"))
+            if (!(f == "IIF" || DateParts.ContainsKey(f) || f == "NOW" || f == "DATE"))
                 return false;
             var args = new List<string>();
             if (!Empty(t, open + 1, last))
@@ -736,28 +735,6 @@ namespace System.Data.OleDb
                 sb.Append("datetime('now','localtime')");
             else if (f == "DATE" && args.Count == 0)
                 sb.Append("datetime(date('now','localtime'))");
-            else if (f == "NZ")
-                sb.Append("IFNULL(").Append(Arg(0)).Append(", ").Append(args.Count > 1 ? args[1] : "0").Append(')');
-            else if (f == "LEN")
-                sb.Append("LENGTH(").Append(Arg(0)).Append(')');
-            else if (f == "UCASE")
-                sb.Append("UPPER(").Append(Arg(0)).Append(')');
-            else if (f == "LCASE")
-                sb.Append("LOWER(").Append(Arg(0)).Append(')');
-            else if (f == "MID")
-                sb.Append("SUBSTR(").Append(string.Join(", ", args)).Append(')');
-            else if (f == "LEFT")
-                sb.Append("SUBSTR(").Append(Arg(0)).Append(", 1, ").Append(Arg(1)).Append(')');
-            else if (f == "RIGHT")
-                sb.Append("SUBSTR(").Append(Arg(0)).Append(", -(").Append(Arg(1)).Append("))");
-            else if (f == "CSTR")
-                sb.Append("CAST(").Append(Arg(0)).Append(" AS TEXT)");
-            else if (f == "CLNG" || f == "CINT")
-                sb.Append("CAST(ROUND(").Append(Arg(0)).Append(") AS INTEGER)");
-            else if (f == "CDBL" || f == "CCUR")
-                sb.Append("CAST(").Append(Arg(0)).Append(" AS REAL)");
-            else if (f == "INT")
-                sb.Append("CAST(FLOOR(").Append(Arg(0)).Append(") AS INTEGER)");
             else
             {
                 last = name;
