@@ -23,7 +23,7 @@ namespace combit.ListLabel17
 
         public void Add(string name, object value, LlFieldType fieldType)
         {
-            string text = ToText(value);
+            string text = ToText(value, fieldType);
             Element element = Items.Find(x => x.Name == name);
             if (element == null)
             {
@@ -55,9 +55,13 @@ namespace combit.ListLabel17
             Items.Clear();
         }
 
-        private static string ToText(object value)
+        /// <summary>A date without time of day (a DateTime, or a date field's text) shows as the short date.</summary>
+        private static string ToText(object value, LlFieldType fieldType)
         {
             if (value == null || value is DBNull) return string.Empty;
+            DateTime date;
+            if (fieldType == LlFieldType.Date && value is string && DateTime.TryParse((string)value, CultureInfo.CurrentCulture, DateTimeStyles.None, out date)) value = date;
+            if (value is DateTime && ((DateTime)value).TimeOfDay == TimeSpan.Zero) return ((DateTime)value).ToShortDateString();
             IFormattable formattable = value as IFormattable;
             return formattable != null ? formattable.ToString(null, CultureInfo.CurrentCulture) : value.ToString();
         }

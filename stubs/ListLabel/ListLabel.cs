@@ -140,12 +140,12 @@ namespace combit.ListLabel17
                     if (table.ParentRelations.Count > 0) continue;
                     foreach (DataRow row in table.Rows) AddRows(job, row);
                 }
-                Finish(job);
             }
             finally
             {
                 Core.IsPrinting = false;
             }
+            Finish(job);
         }
 
         /// <summary>
@@ -174,12 +174,12 @@ namespace combit.ListLabel17
                     job.AddRecord(Fields, Variables);
                     last = args.IsLastRecord;
                 }
-                Finish(job);
             }
             finally
             {
                 Core.IsPrinting = false;
             }
+            Finish(job);
         }
 
         /// <summary>Asks the handlers for the names (design mode) and opens the designer on the project.</summary>

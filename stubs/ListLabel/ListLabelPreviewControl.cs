@@ -168,7 +168,14 @@ namespace combit.ListLabel17
 
         private void ApplyZoom()
         {
-            _grid.Font = new Font(Font.FontFamily, Font.Size * (float)(_zoom[_zoomMode] / 100));
+            Font font = new Font(Font.FontFamily, Font.Size * (float)(_zoom[_zoomMode] / 100));
+            _grid.Font = font;
+            // Cells, headers and row heights follow the scaled font (Mono's grid passes its font on to none of them).
+            _grid.DefaultCellStyle.Font = font;
+            _grid.ColumnHeadersDefaultCellStyle.Font = font;
+            _grid.RowTemplate.Height = font.Height + 9;
+            _grid.ColumnHeadersHeight = font.Height + 9;
+            foreach (DataGridViewRow row in _grid.Rows) row.Height = _grid.RowTemplate.Height;
             _grid.AutoSizeColumnsMode = _zoomMode == LlZoomMode.PageWidth
                 ? DataGridViewAutoSizeColumnsMode.Fill
                 : DataGridViewAutoSizeColumnsMode.DisplayedCells;

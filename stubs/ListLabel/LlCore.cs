@@ -26,7 +26,7 @@ namespace combit.ListLabel17
             _owner = owner;
         }
 
-        /// <summary>True from the start of a print run until its result is shown.</summary>
+        /// <summary>True from the start of a print run until it ends; its result is shown after that (page changes then reach the caller).</summary>
         public bool IsPrinting { get; internal set; }
 
         private PrintJob Job
@@ -112,15 +112,9 @@ namespace combit.ListLabel17
         public int LlPrintEnd()
         {
             PrintJob job = Job;
-            try
-            {
-                _owner.Finish(job);
-            }
-            finally
-            {
-                _job = null;
-                IsPrinting = false;
-            }
+            _job = null;
+            IsPrinting = false;
+            _owner.Finish(job);
             return 0;
         }
 

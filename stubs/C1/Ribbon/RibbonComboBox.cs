@@ -1,5 +1,6 @@
 // Stand-in for C1.Win.C1Ribbon.RibbonComboBox: a Windows Forms ComboBox listing the item texts,
-// with the combo's text part as TextBox (read-only: the text can only be chosen from the list).
+// with the combo's text part as TextBox (read-only: the user can only choose from the list, while
+// text set from code shows even when no item has it).
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -21,12 +22,19 @@ namespace C1.Win.C1Ribbon
             _view.SelectedIndexChanged += (sender, e) => SelectedIndexChanged?.Invoke(this, e);
             _view.TextChanged += (sender, e) => TextChanged?.Invoke(this, e);
             _view.Enter += (sender, e) => GotFocus?.Invoke(this, e);
-            _view.KeyPress += (sender, e) => KeyPress?.Invoke(this, e);
+            _view.KeyPress += (sender, e) =>
+            {
+                KeyPress?.Invoke(this, e);
+                // Typed characters, Backspace and Ctrl+V/X change no read-only text.
+                if (TextBox.ReadOnly) e.Handled = true;
+            };
+            _view.KeyDown += (sender, e) =>
+            {
+                if (TextBox.ReadOnly && e.KeyCode == Keys.Delete) e.SuppressKeyPress = true;
+            };
         }
 
         internal override Control View => _view;
-
-        internal ComboBox Combo => _view;
 
         public RibbonItemCollection Items { get; }
 
@@ -55,11 +63,16 @@ namespace C1.Win.C1Ribbon
                     }
                 }
                 _view.SelectedIndex = index;
-                if (_view.DropDownStyle != ComboBoxStyle.DropDownList)
-                {
-                    _view.Text = value;
-                }
+                _view.Text = value;
+                Measure();
+                Changed?.Invoke();
             }
+        }
+
+        /// <summary>Grows (never shrinks) to show the whole text.</summary>
+        internal override void Measure()
+        {
+            _view.Width = Math.Max(_view.Width, TextWidth(_view.Text, _view.Font) + 30);
         }
 
         public int SelectedIndex => _view.SelectedIndex;
@@ -85,11 +98,9 @@ namespace C1.Win.C1Ribbon
             _owner = owner;
         }
 
-        public bool ReadOnly
-        {
-            get { return _owner.Combo.DropDownStyle == ComboBoxStyle.DropDownList; }
-            set { _owner.Combo.DropDownStyle = value ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown; }
-        }
+        /// <summary>The combo keeps its editable text part (a list-only combo shows no text that no
+        /// item has); typing into it is refused.</summary>
+        public bool ReadOnly { get; set; }
 
         public string Text
         {
