@@ -22,7 +22,7 @@ CREATE TABLE Invoices (ID COUNTER CONSTRAINT PrimaryKey PRIMARY KEY, ReNr long, 
 
 CREATE TABLE InRptHeads (ID COUNTER CONSTRAINT PrimaryKey PRIMARY KEY, REID long, Betreff text(255), Datum DATETIME, Lstzeitraum text(255), MwSt long, UID text(255), KndNr text(255), KndFirma text(255), KndAdrr text(255), KndPlz text(255), KndOrt text(255), KndLand text(255), LieferAdresse memo, Template text(255));
 
-CREATE TABLE InRptDetails (ID COUNTER CONSTRAINT PrimaryKey PRIMARY KEY, REID long, ProdID long, Menge double, Rabatt double, Summe currency, ProdMwst double);
+CREATE TABLE InRptDetails (ID COUNTER CONSTRAINT PrimaryKey PRIMARY KEY, REID long, ProdID long, Menge double, Einheit text(255), Betrag currency, Rabatt double, Summe currency, ProdMwst double);
 
 CREATE TABLE InRepetitions (ID COUNTER CONSTRAINT PrimaryKey PRIMARY KEY, REID long, Zeit text(50), BisGesamt long, TotWiederholung long, [Max] long, DatumBis DATETIME);
 

@@ -21,6 +21,7 @@ partial class Program
     static int Main(string[] args)
     {
         AddBuchhaltung();
+        AddDocumentViewer();
         AddKingExport();
         AddMirage();
 

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using WelleNex.DataAccessLayer;
 
@@ -21,7 +22,7 @@ namespace WelleNex.BusinessLayer
             try
             {
                 OpenConnection();
-                DataTable table = GetDataTable("SELECT ID, Nummer, Firma, Vorname, Nachname FROM Customers WHERE ID = ?", id);
+                DataTable table = GetDataTable("SELECT * FROM Customers WHERE ID = ?", id);
                 if (table.Rows.Count == 0)
                     return null;
                 DataRow row = table.Rows[0];
@@ -31,7 +32,35 @@ namespace WelleNex.BusinessLayer
                     Nummer = row["Nummer"].DBNullStr(),
                     Firma = row["Firma"].DBNullStr(),
                     Vorname = row["Vorname"].DBNullStr(),
-                    Nachname = row["Nachname"].DBNullStr()
+                    Nachname = row["Nachname"].DBNullStr(),
+                    Receiver = row["Kontaktperson"].DBNullStr(),
+                    Titel = row["Titel"].DBNullStr(),
+                    Salutation = row["Anrede"].DBNullStr(),
+                    Address = row["Strasse"].DBNullStr(),
+                    PostCode = row["PLZ"].DBNullStr(),
+                    City = row["Ort"].DBNullStr(),
+                    Country = row["Land"].DBNullStr(),
+                    Telefon = row["Telefon"].DBNullStr(),
+                    Telefax = row["Telefax"].DBNullStr(),
+                    TelefonPrivat = row["Telefon1"].DBNullStr(),
+                    TelefonHandy = row["Telefon2"].DBNullStr(),
+                    Email = row["Email"].DBNullStr(),
+                    Homepage = row["Homepage"].DBNullStr(),
+                    Kommentar = row["Kommentar"].DBNullStr(),
+                    UIDNr = row["UID"].DBNullStr(),
+                    Gruppe = row["Gruppe"].DBNullStr(),
+                    SteuerNr = row["SteuerNr"].DBNullStr(),
+                    DeliveryAddress = row["LieferAdresse"].DBNullStr(),
+                    Zahlungsbedingungen = row["PayConditions"].DBNullStr(),
+                    Discount = Convert.ToDouble(row["Rabatt"].DBNullValue()),
+                    NotApplyReminder = Convert.ToInt32(row["Mahnwesen"].DBNullValue()),
+                    PicID = Convert.ToInt32(row["PicID"].DBNullValue()),
+                    TypID = Convert.ToInt32(row["TypID"].DBNullValue()),
+                    Field1 = row["Field1"].DBNullStr(),
+                    Field2 = row["Field2"].DBNullStr(),
+                    Field3 = row["Field3"].DBNullStr(),
+                    Field4 = row["Field4"].DBNullStr(),
+                    Field5 = row["Field5"].DBNullStr()
                 };
             }
             finally
@@ -51,5 +80,52 @@ namespace WelleNex.BusinessLayer
         public string Firma { get; set; }
         public string Vorname { get; set; }
         public string Nachname { get; set; }
+        /// <summary>
+        /// Anzeigename: die Firma, sonst "Nachname Vorname".
+        /// </summary>
+        public string Name
+        {
+            get { return !string.IsNullOrEmpty(Firma) ? Firma : ((Nachname ?? "") + " " + (Vorname ?? "")).Trim(); }
+        }
+        /// <summary>
+        /// Kontaktperson.
+        /// </summary>
+        public string Receiver { get; set; }
+        public string Titel { get; set; }
+        public string Salutation { get; set; }
+        public string Address { get; set; }
+        public string PostCode { get; set; }
+        public string City { get; set; }
+        public string Country { get; set; }
+        public string Telefon { get; set; }
+        public string Telefax { get; set; }
+        public string TelefonPrivat { get; set; }
+        public string TelefonHandy { get; set; }
+        public string Email { get; set; }
+        public string Homepage { get; set; }
+        public string Kommentar { get; set; }
+        public string UIDNr { get; set; }
+        public string Gruppe { get; set; }
+        public string SteuerNr { get; set; }
+        public string DeliveryAddress { get; set; }
+        public string Zahlungsbedingungen { get; set; }
+        /// <summary>
+        /// Rabatt in %.
+        /// </summary>
+        public double Discount { get; set; }
+        /// <summary>
+        /// Spalte Mahnwesen (im Druck "keineMahnungen").
+        /// </summary>
+        public int NotApplyReminder { get; set; }
+        public int PicID { get; set; }
+        /// <summary>
+        /// Firma oder privat (Spalte TypID).
+        /// </summary>
+        public int TypID { get; set; }
+        public string Field1 { get; set; }
+        public string Field2 { get; set; }
+        public string Field3 { get; set; }
+        public string Field4 { get; set; }
+        public string Field5 { get; set; }
     }
 }

@@ -69,5 +69,13 @@ namespace WelleNex.BusinessLayer
         {
             return vat.ToString("0.##");
         }
+
+        /// <summary>
+        /// Text für den Druck: jeder Zeilenumbruch "\r\n" wird ein "\n"; null bleibt null.
+        /// </summary>
+        public static string ForLL(this string value)
+        {
+            return value == null ? null : value.Replace("\r\n", "\n");
+        }
     }
 }

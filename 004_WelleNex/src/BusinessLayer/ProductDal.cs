@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Data;
 using WelleNex.DataAccessLayer;
 
@@ -44,8 +46,59 @@ namespace WelleNex.BusinessLayer
     /// </summary>
     public class ProductC
     {
+        public ProductC()
+        {
+            DistributorID = new List<int>();
+            DistributorProductNr = new List<string>();
+        }
+
         public int ID { get; set; }
         public string Name { get; set; }
         public string Category { get; set; }
+        /// <summary>
+        /// Artikelnummer.
+        /// </summary>
+        public string CodeNr { get; set; }
+        public string Unit { get; set; }
+        public string Description { get; set; }
+        public string ShortComment { get; set; }
+        public string BarCodeNr { get; set; }
+        public int PicID { get; set; }
+        public string PicturePath { get; set; }
+        public decimal SalesPrice { get; set; }
+        public decimal SalesPriceMin { get; set; }
+        public decimal SalesPriceMax { get; set; }
+        /// <summary>
+        /// Verkaufspreis netto oder brutto.
+        /// </summary>
+        public int SalesPriceType { get; set; }
+        public decimal PurchasePrice { get; set; }
+        /// <summary>
+        /// MwSt-Satz in %.
+        /// </summary>
+        public decimal VAT { get; set; }
+        /// <summary>
+        /// Höchstrabatt in %.
+        /// </summary>
+        public decimal Discount { get; set; }
+        public bool Undiscountable { get; set; }
+        public bool UseStock { get; set; }
+        public string StorehouseName { get; set; }
+        public decimal StockTot { get; set; }
+        public decimal StockMin { get; set; }
+        public decimal StockMax { get; set; }
+        public DateTime RegisterDate { get; set; }
+        public bool Unavailability { get; set; }
+        public DateTime UnavailabilityDate { get; set; }
+        /// <summary>
+        /// Die Lieferanten (Distributors.ID) und, an derselben Stelle, ihre Artikelnummern.
+        /// </summary>
+        public List<int> DistributorID { get; set; }
+        public IList<string> DistributorProductNr { get; set; }
+        public string Field1 { get; set; }
+        public string Field2 { get; set; }
+        public string Field3 { get; set; }
+        public string Field4 { get; set; }
+        public string Field5 { get; set; }
     }
 }

@@ -185,7 +185,7 @@ namespace BrilaTix.DocumentViewer
             }
 
             _listLabel.Variables.Add("KundenNummer", CurrentCustomer.Nummer ?? "");
-            _listLabel.Variables.Add("Firma", CurrentCustomer.Company ?? "");
+            _listLabel.Variables.Add("Firma", CurrentCustomer.Firma ?? "");
             _listLabel.Variables.Add("Titel", CurrentCustomer.Titel ?? "");
             _listLabel.Variables.Add("Straße", CurrentCustomer.Address ?? "");
             _listLabel.Variables.Add("PLZ", CurrentCustomer.PostCode ?? "");
@@ -268,7 +268,7 @@ namespace BrilaTix.DocumentViewer
                     _listLabel.Fields.Add("Kontaktperson", r["Kontaktperson"].ToString(), LlFieldType.Text);
                     _listLabel.Fields.Add("Rabatt", r["Rabatt"].ToString(), LlFieldType.Numeric);
                     _listLabel.Fields.Add("keineMahnungen", r["Mahnwesen"].ToString(), LlFieldType.Numeric);
-                    _listLabel.Variables.Add("Symbol", r["PicID"].ToString(), LlFieldType.Numeric);
+                    _listLabel.Fields.Add("Symbol", r["PicID"].ToString(), LlFieldType.Numeric);
                     _listLabel.Fields.Add("FirmaOderPrivat", r["TypID"].ToString(), LlFieldType.Numeric);
 
                     // The custom field labels come from the settings cache. They are the same for

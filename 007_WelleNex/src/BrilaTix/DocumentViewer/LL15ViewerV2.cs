@@ -87,8 +87,8 @@ namespace BrilaTix.DocumentViewer
                 _listLabel.Variables.Add("DokumentTyp.Bestellung", (_documentObject is Order).ToString(), LlFieldType.Boolean);
                 _listLabel.Variables.Add("DokumentTyp.Mahnung", (_documentObject is DocMahnung).ToString(), LlFieldType.Boolean);
 
-                _listLabel.Variables.Add("DokumentTyp", "DokumentTyp", LlFieldType.Text);
-                _listLabel.Variables.Add("DokumentNummer", "DokumentNummer", LlFieldType.Text);
+                _listLabel.Variables.Add("DokumentTyp", _documentType.ToString(), LlFieldType.Text);
+                _listLabel.Variables.Add("DokumentNummer", betreffNr, LlFieldType.Text);
                
 
                 _listLabel.Variables.Add("Kunde.Adresse", _document.Adress, LlFieldType.Text);
@@ -132,14 +132,14 @@ namespace BrilaTix.DocumentViewer
                 }
                 else
                 {
-                    _listLabel.Variables.Add("Mahnung.Betreff", "1. Mahnung zu ", LlFieldType.Text);
-                    _listLabel.Variables.Add("Mahnung.Rechnungsdatum", "25.11.2011", LlFieldType.Text);
-                    _listLabel.Variables.Add("Mahnung.OffenerBetrag", "asd", LlFieldType.Text);
-                    _listLabel.Variables.Add("Mahnung.Mahnspesen", "asd", LlFieldType.Text);
-                    _listLabel.Variables.Add("Mahnung.Rechnungsbetrag", "asd", LlFieldType.Text);
-                    _listLabel.Variables.Add("Mahnung.Verzugszinsen", "asd", LlFieldType.Text);
-                    _listLabel.Variables.Add("Mahnung.OffeneForderung", "asd", LlFieldType.Text);
-                    _listLabel.Variables.Add("Mahnung.SummeEingaenge", "asd", LlFieldType.Text);
+                    _listLabel.Variables.Add("Mahnung.Betreff", "", LlFieldType.Text);
+                    _listLabel.Variables.Add("Mahnung.Rechnungsdatum", "", LlFieldType.Text);
+                    _listLabel.Variables.Add("Mahnung.OffenerBetrag", "", LlFieldType.Text);
+                    _listLabel.Variables.Add("Mahnung.Mahnspesen", "", LlFieldType.Text);
+                    _listLabel.Variables.Add("Mahnung.Rechnungsbetrag", "", LlFieldType.Text);
+                    _listLabel.Variables.Add("Mahnung.Verzugszinsen", "", LlFieldType.Text);
+                    _listLabel.Variables.Add("Mahnung.OffeneForderung", "", LlFieldType.Text);
+                    _listLabel.Variables.Add("Mahnung.SummeEingaenge", "", LlFieldType.Text);
                 }
                 string KapitelSumme = String.Empty;
                 string Kapitelbezeichnung = String.Empty;

@@ -162,7 +162,7 @@ namespace BrilaTix.BusinessLayer.Documents
                     // A cash discount (Skonto) settles the invoice just like a payment. For
                     // example, Brutto 100 with a payment of 97 and a Skonto of 3 leaves an open
                     // amount of 0.
-                    amonut += Convert.ToDecimal(row["Betrag"].ToString()) + Convert.ToDecimal(row["Skonto"]);
+                    amonut += Convert.ToDecimal(row["Betrag"].ToString()) + (row["Skonto"] == DBNull.Value ? 0m : Convert.ToDecimal(row["Skonto"]));
                     
                 }
                 OffenerBetrag = Brutto - amonut;
