@@ -44,6 +44,14 @@ public class JetSqlTests : IDisposable
     }
 
     [Fact]
+    public void QuestionMarksTakeTheValuesInOrder()
+    {
+        _da.ExecuteNonQuery("INSERT INTO Lists ([Section], [Val]) VALUES (?, ?)", "CustomerGroup", "O'Brien & Söhne");
+        Assert.Equal("O'Brien & Söhne", _da.GetSingleResult("SELECT [Val] FROM Lists WHERE [Section] = ?", "CustomerGroup"));
+        Assert.ThrowsAny<Exception>(() => _da.GetSingleResult("SELECT [Val] FROM Lists WHERE [Section] = ? AND [Val] = ?", "CustomerGroup"));
+    }
+
+    [Fact]
     public void SlashDividesAsReal()
     {
         Assert.Equal(1.07, Convert.ToDouble(_da.GetSingleResult("SELECT (7/100)+1")), 10);

@@ -151,4 +151,31 @@ public class ViewerReportTests : IDisposable, IClassFixture<ViewerReportTests.La
         Assert.Equal(new[] { "RE-2", "RE-1" }, saved.Skip(1).Select(r => r[0]));
         Assert.Equal(new[] { "Beta KG", 19m.ToString(), "EUR", "Alle Daten" }, saved[1].Skip(3));
     }
+
+    [Fact]
+    public void BossOverviewReadsTheProgramDatabase()
+    {
+        _data.Invoice(1, "0", "3/10/2024", 100, 119, 119);
+        _data.Invoice(2, "0", "3/12/2024", 100, 200, 150);
+        _data.Payment(2, "3/20/2024", 50);
+        _data.Sql("INSERT INTO Products (ID, Name, Category, SalesPrice, StockTot) VALUES (1, 'Bohrer', 'Werkzeug', 10, 5)");
+        _data.Line(1, 1, 10, 100, 19);
+        string ini = WelleNex.BusinessLayer.CommonCode.WELLENEX_INI_PATH;
+        WelleNex.BusinessLayer.Utility.WriteIniValue("Network", "InUse", "1", ini);
+        WelleNex.BusinessLayer.Utility.WriteIniValue("Network", "Path", _data.Db.Folder, ini);
+        try
+        {
+            PageMaker pageMaker = new PageManager();
+            pageMaker.DataSource = _data.Db.MdbPath;
+            BusinessPage page = pageMaker.CreateBusinessPage("Ausgangsrechnungen", ReportData.Options("ShowAllData", true));
+            ContainerViewer viewer = Viewer();
+
+            viewer.ShowChefuebersicht(page);
+
+            string[][] saved = Saved(viewer, "StatistikChefübersicht");
+            int column = Array.IndexOf(saved[0], "OffenePosten.Brutto");
+            Assert.Equal(269m.ToString(), saved[1][column]);
+        }
+        finally { File.Delete(ini); }
+    }
 }
