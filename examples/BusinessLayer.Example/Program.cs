@@ -2,11 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using WelleNex.BusinessLayer;
-using WelleNex.BusinessLayer.Common;
 using WelleNex.BusinessLayer.Teamwork;
 
 // Example: the business layer's services on a copy of the empty main.mdb: a Teamwork time booking, a
-// goods receipt, a default text block for invoices and the licence flags.
+// goods receipt and a default text block for invoices.
 // Run: mono bin/examples/BusinessLayer.Example.exe [folder]   (the copy goes to folder/main.mdb)
 class Program
 {
@@ -31,8 +30,5 @@ class Program
         StandardTexts text = texts.Insert(new StandardTexts { Category = "PayCondition", Key = "30 Tage", Val = "Zahlbar binnen 30 Tagen netto." });
         texts.SaveDefaultText(StandardTextsManager.Documents.DocumentRechnung, StandardTextsManager.Categorys.PayCondition, text.Key);
         Console.WriteLine("Zahlungsbedingung '" + text.Key + "' ist Standard für " + texts.GetSettingsSection(text));
-
-        Credential.Instance.SetLicenceWithCode(17);
-        Console.WriteLine(Credential.Instance.LicenceString + " (Teamwork: " + Credential.Instance.Teamwork + ")");
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using WelleNex.BusinessLayer;
+using WelleNex.DataAccessLayer;
 using Xunit;
 
 public class GenericManagerTests : IDisposable
@@ -20,6 +21,14 @@ public class GenericManagerTests : IDisposable
     private void Sql(params string[] statements)
     {
         foreach (var s in statements) _man.ExecuteDirectQuery(s);
+    }
+
+    private void Row(string statement, params object[] values)
+    {
+        var da = new OleDbDataAccess(_db.ConnectionString);
+        da.OpenConnection();
+        try { da.ExecuteNonQuery(statement, values); }
+        finally { da.CloseConnection(); }
     }
 
     [Fact]
@@ -71,31 +80,31 @@ public class GenericManagerTests : IDisposable
     [Fact]
     public void CountsDueReminders()
     {
-        string past = DateTime.Today.AddDays(-1).ToString("M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture);
-        string future = DateTime.Today.AddDays(2).ToString("M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture);
-        Sql("INSERT INTO Invoices (Stat, NextMahnDatum, MahnStatus) VALUES ('0', #" + past + "#, 1)",      // due
-            "INSERT INTO Invoices (Stat, NextMahnDatum, MahnStatus) VALUES ('0', #" + future + "#, 1)",    // not yet
-            "INSERT INTO Invoices (Stat, NextMahnDatum, MahnStatus) VALUES ('0', #" + past + "#, -1)",     // no dunning
-            "INSERT INTO Invoices (Stat, NextMahnDatum, MahnStatus) VALUES ('0', #" + past + "#, 5)",      // last level
-            "INSERT INTO Invoices (Stat, NextMahnDatum, MahnStatus) VALUES ('1', #" + past + "#, 1)");     // paid
+        DateTime past = DateTime.Today.AddDays(-1);
+        DateTime future = DateTime.Today.AddDays(2);
+        Row("INSERT INTO Invoices (Stat, NextMahnDatum, MahnStatus) VALUES ('0', ?, 1)", past);      // due
+        Row("INSERT INTO Invoices (Stat, NextMahnDatum, MahnStatus) VALUES ('0', ?, 1)", future);    // not yet
+        Row("INSERT INTO Invoices (Stat, NextMahnDatum, MahnStatus) VALUES ('0', ?, -1)", past);     // no dunning
+        Row("INSERT INTO Invoices (Stat, NextMahnDatum, MahnStatus) VALUES ('0', ?, 5)", past);      // last level
+        Row("INSERT INTO Invoices (Stat, NextMahnDatum, MahnStatus) VALUES ('1', ?, 1)", past);      // paid
         Assert.Equal(1, _man.GetTaskInfo()["Mahnungen"]);
     }
 
     [Fact]
     public void CountsDueRepeatsByCountOrEndDate()
     {
-        string past = DateTime.Today.AddDays(-1).ToString("M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture);
-        string future = DateTime.Today.AddDays(30).ToString("M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture);
-        Sql("INSERT INTO Invoices (ID, Stat, WiederholungStatus, Wiederholung) VALUES (1, '0', 1, #" + past + "#)",
-            "INSERT INTO InRepetitions (REID, BisGesamt, TotWiederholung, [Max]) VALUES (1, 0, 1, 3)",            // count left
-            "INSERT INTO Invoices (ID, Stat, WiederholungStatus, Wiederholung) VALUES (2, '0', 1, #" + past + "#)",
-            "INSERT INTO InRepetitions (REID, BisGesamt, TotWiederholung, [Max]) VALUES (2, 0, 3, 3)",            // count used up
-            "INSERT INTO Invoices (ID, Stat, WiederholungStatus, Wiederholung) VALUES (3, '1', 1, #" + past + "#)",
-            "INSERT INTO InRepetitions (REID, BisGesamt, DatumBis) VALUES (3, 1, #" + future + "#)",              // end date ahead
-            "INSERT INTO Invoices (ID, Stat, WiederholungStatus, Wiederholung) VALUES (4, '2', 1, #" + past + "#)",
-            "INSERT INTO InRepetitions (REID, BisGesamt, DatumBis) VALUES (4, 1, #" + future + "#)",              // cancelled
-            "INSERT INTO Invoices (ID, Stat, WiederholungStatus, Wiederholung) VALUES (5, '0', 1, #" + future + "#)",
-            "INSERT INTO InRepetitions (REID, BisGesamt, TotWiederholung, [Max]) VALUES (5, 0, 0, 3)");           // not due
+        DateTime past = DateTime.Today.AddDays(-1);
+        DateTime future = DateTime.Today.AddDays(30);
+        Row("INSERT INTO Invoices (ID, Stat, WiederholungStatus, Wiederholung) VALUES (1, '0', 1, ?)", past);
+        Sql("INSERT INTO InRepetitions (REID, BisGesamt, TotWiederholung, [Max]) VALUES (1, 0, 1, 3)");            // count left
+        Row("INSERT INTO Invoices (ID, Stat, WiederholungStatus, Wiederholung) VALUES (2, '0', 1, ?)", past);
+        Sql("INSERT INTO InRepetitions (REID, BisGesamt, TotWiederholung, [Max]) VALUES (2, 0, 3, 3)");            // count used up
+        Row("INSERT INTO Invoices (ID, Stat, WiederholungStatus, Wiederholung) VALUES (3, '1', 1, ?)", past);
+        Row("INSERT INTO InRepetitions (REID, BisGesamt, DatumBis) VALUES (3, 1, ?)", future);                     // end date ahead
+        Row("INSERT INTO Invoices (ID, Stat, WiederholungStatus, Wiederholung) VALUES (4, '2', 1, ?)", past);
+        Row("INSERT INTO InRepetitions (REID, BisGesamt, DatumBis) VALUES (4, 1, ?)", future);                     // cancelled
+        Row("INSERT INTO Invoices (ID, Stat, WiederholungStatus, Wiederholung) VALUES (5, '0', 1, ?)", future);
+        Sql("INSERT INTO InRepetitions (REID, BisGesamt, TotWiederholung, [Max]) VALUES (5, 0, 0, 3)");            // not due
         Assert.Equal(2, _man.GetTaskInfo()["RechnungsWiederholung"]);
     }
 

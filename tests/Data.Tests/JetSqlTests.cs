@@ -64,7 +64,7 @@ public class JetSqlTests : IDisposable
                             "Datum DATETIME NOT NULL DEFAULT NOW(), [Kommentar] text(255), Notiz memo, Menge decimal(9,4), " +
                             "Preis CURRENCY, Faktor DOUBLE, [Cleared] YESNO, Aktiv BIT DEFAULT TRUE, Stufe smallint DEFAULT 0)");
         int id = _da.InsertDataAndGetIdentity("INSERT INTO Wareneingang (Bestellung_ID, [Kommentar], Menge, [Cleared]) VALUES (4, 'Lieferung', 2.5, True)");
-        DataTable t = _da.GetDataTable("SELECT * FROM Wareneingang WHERE ID=" + id + " AND [Cleared]=True AND Aktiv=True");
+        DataTable t = _da.GetDataTable("SELECT * FROM Wareneingang WHERE ID=? AND [Cleared]=True AND Aktiv=True", id);
         Assert.Equal(1, t.Rows.Count);
         Assert.IsType<DateTime>(t.Rows[0]["Datum"]);
         Assert.Equal(2.5m, Convert.ToDecimal(t.Rows[0]["Menge"]));

@@ -85,7 +85,7 @@ public class OleDbDataAccessTests : IDisposable
         int first = _da.InsertDataAndGetIdentity("INSERT INTO StandardTexts (Category,[Key],[Val]) VALUES ('PayCondition','Key','a')");
         int second = _da.InsertDataAndGetIdentity("INSERT INTO StandardTexts (Category,[Key],[Val]) VALUES ('PayCondition','Key','b')");
         Assert.Equal(first + 1, second);
-        Assert.Equal("b", _da.GetSingleResult("SELECT [Val] FROM StandardTexts WHERE ID=" + second));
+        Assert.Equal("b", _da.GetSingleResult("SELECT [Val] FROM StandardTexts WHERE ID=?", second));
     }
 
     [Fact]

@@ -31,9 +31,9 @@ public class SettingsCacheTests : IDisposable
         Assert.Equal(_db.MdbPath, CommonCode.FullPathDataSource);
         var da = new OleDbDataAccess(_db.ConnectionString);
         da.OpenConnection();
-        foreach (var row in new[] { "'VAT','Val1','19'", "'VAT','Val2','7'", "'VAT','Val3','0'", "'VAT','Default','19'",
-                                    "'Extra','MicroEnterprice','1'", "'UserVariables','ExtraText','Projekt'", "'Druckvorlage','NettoText','Netto'" })
-            da.ExecuteNonQuery("INSERT INTO Settings ([Section],[Key],[Val]) VALUES (" + row + ")");
+        foreach (var row in new[] { new[] { "VAT", "Val1", "19" }, new[] { "VAT", "Val2", "7" }, new[] { "VAT", "Val3", "0" }, new[] { "VAT", "Default", "19" },
+                                    new[] { "Extra", "MicroEnterprice", "1" }, new[] { "UserVariables", "ExtraText", "Projekt" }, new[] { "Druckvorlage", "NettoText", "Netto" } })
+            da.ExecuteNonQuery("INSERT INTO Settings ([Section],[Key],[Val]) VALUES (?, ?, ?)", row);
         da.CloseConnection();
 
         Assert.Equal("Netto", CommonCode.SettingsCache.GetValue("Druckvorlage", "NettoText"));

@@ -102,11 +102,11 @@ public class MigrationTests : IDisposable
         File.WriteAllText(path, text);
     }
 
-    static object Sql(string mdb, string sql)
+    static object Sql(string mdb, string sql, params object[] values)
     {
         var da = new OleDbDataAccess(string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Persist Security Info=False", mdb));
         da.OpenConnection();
-        try { return da.GetSingleResult(sql); }
+        try { return da.GetSingleResult(sql, values); }
         finally { da.CloseConnection(); }
     }
 
@@ -233,7 +233,7 @@ public class MigrationTests : IDisposable
         string old2010 = OldInstall(Path.Combine(root, "WelleNex 2010"));
         string template2010 = Path.Combine(root, "Vorlage2010.lst");
         File.WriteAllText(template2010, File.ReadAllText(Path.Combine(Data, "RptMain.lst")).Replace("Empfänger", "Empfänger2010"));
-        Sql(old2010, "INSERT INTO Settings ([Section],[Key],[Val]) VALUES ('Document','AktiveVorlage','" + template2010 + "')");
+        Sql(old2010, "INSERT INTO Settings ([Section],[Key],[Val]) VALUES ('Document','AktiveVorlage',?)", template2010);
         string old2011 = OldInstall(Path.Combine(root, "WelleNex 2011"));
         string template2011 = Path.Combine(root, "Vorlage2011.lst");
         File.WriteAllText(template2011, File.ReadAllText(Path.Combine(Data, "RptMain.lst")).Replace("Empfänger", "Empfänger2011"));

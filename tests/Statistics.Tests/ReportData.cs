@@ -23,25 +23,33 @@ public sealed class ReportData : IDisposable
         finally { da.CloseConnection(); }
     }
 
-    private static string N(decimal d) { return d.ToString(CultureInfo.InvariantCulture); }
+    private void Row(string statement, params object[] values)
+    {
+        var da = new OleDbDataAccess(Db.ConnectionString);
+        da.OpenConnection();
+        try { da.ExecuteNonQuery(statement, values); }
+        finally { da.CloseConnection(); }
+    }
+
+    private static DateTime D(string date) { return DateTime.Parse(date, CultureInfo.InvariantCulture); }
 
     /// <summary>An invoice with its print header; date as M/D/YYYY.</summary>
     public void Invoice(int id, string stat, string date, decimal netto, decimal brutto, decimal open, int customer = 1, string client = "Alpha GmbH", string land = "Deutschland")
     {
-        Sql(string.Format("INSERT INTO Invoices (ID, ReNr, Stat, Typ, Datum, KundeID, KundeName, GesSumNetto, GesamtBetrag, OffeneBetrag, MahnStatus) VALUES ({0}, {0}, '{1}', '0', #{2}#, {3}, '{4}', {5}, {6}, {7}, 0)",
-                id, stat, date, customer, client, N(netto), N(brutto), N(open)),
-            string.Format("INSERT INTO InRptHeads (REID, Betreff, Datum, MwSt, KndNr, KndLand, KndAdrr, KndPlz, KndOrt) VALUES ({0}, 'RE-{0}', #{1}#, 1, 'K{2}', '{3}', 'Weg 1', '12345', 'Stadt')",
-                id, date, customer, land));
+        Row("INSERT INTO Invoices (ID, ReNr, Stat, Typ, Datum, KundeID, KundeName, GesSumNetto, GesamtBetrag, OffeneBetrag, MahnStatus) VALUES (?, ?, ?, '0', ?, ?, ?, ?, ?, ?, 0)",
+            id, id, stat, D(date), customer, client, netto, brutto, open);
+        Row("INSERT INTO InRptHeads (REID, Betreff, Datum, MwSt, KndNr, KndLand, KndAdrr, KndPlz, KndOrt) VALUES (?, ?, ?, 1, ?, ?, 'Weg 1', '12345', 'Stadt')",
+            id, "RE-" + id, D(date), "K" + customer, land);
     }
 
-    public void Line(int invoice, int product, decimal menge, decimal summe, decimal vat, string rabatt = "NULL")
+    public void Line(int invoice, int product, decimal menge, decimal summe, decimal vat, decimal? rabatt = null)
     {
-        Sql(string.Format("INSERT INTO InRptDetails (REID, ProdID, Menge, Rabatt, Summe, ProdMwst) VALUES ({0}, {1}, {2}, {3}, {4}, {5})", invoice, product, N(menge), rabatt, N(summe), N(vat)));
+        Row("INSERT INTO InRptDetails (REID, ProdID, Menge, Rabatt, Summe, ProdMwst) VALUES (?, ?, ?, ?, ?, ?)", invoice, product, menge, rabatt, summe, vat);
     }
 
     public void Payment(int invoice, string date, decimal amount, string status = "0")
     {
-        Sql(string.Format("INSERT INTO Payments (REID, Datum, Betrag, Status) VALUES ({0}, #{1}#, {2}, '{3}')", invoice, date, N(amount), status));
+        Row("INSERT INTO Payments (REID, Datum, Betrag, Status) VALUES (?, ?, ?, ?)", invoice, D(date), amount, status);
     }
 
     public static Hashtable Options(params object[] keyValues)

@@ -125,7 +125,7 @@ public class ReportPagesTests : IDisposable
             "INSERT INTO Products (ID, [Name], Category) VALUES (2, 'Schraube M5', 'Kleinteile')",
             "INSERT INTO Products (ID, [Name], Category) VALUES (3, 'Bohrer', 'Werkzeug')");
         _data.Invoice(1, "1", "1/15/2024", 140, 140, 0);
-        _data.Line(1, 1, 10, 90, 19, "10");
+        _data.Line(1, 1, 10, 90, 19, 10);
         _data.Line(1, 3, 1, 50, 19);
         _data.Invoice(2, "0", "2/10/2024", 70, 70, 70);
         _data.Line(2, 1, 5, 50, 19);

@@ -6,7 +6,7 @@ using Mono.Data.Sqlite;
 
 namespace System.Data.OleDb
 {
-    internal sealed class OleDbCommand : DbCommand, ICloneable
+    internal sealed class OleDbCommand : DbCommand
     {
         private string commandText = "";
         private OleDbConnection connection;
@@ -76,26 +76,11 @@ namespace System.Data.OleDb
 
         public override UpdateRowSource UpdatedRowSource { get; set; } = UpdateRowSource.Both;
 
-        public new OleDbParameter CreateParameter() => new OleDbParameter();
-
         protected override DbParameter CreateDbParameter() => new OleDbParameter();
 
         public override void Cancel() { }
 
         public override void Prepare() { }
-
-        public object Clone()
-        {
-            var c = new OleDbCommand(commandText, connection, transaction)
-            {
-                CommandTimeout = CommandTimeout,
-                CommandType = CommandType,
-                UpdatedRowSource = UpdatedRowSource,
-            };
-            foreach (OleDbParameter p in parameters)
-                c.Parameters.Add((OleDbParameter)p.Clone());
-            return c;
-        }
 
         // The SQLite command for this command's text, with the parameters bound.
         private SqliteCommand Build(string caller)

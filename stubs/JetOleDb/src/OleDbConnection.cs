@@ -6,7 +6,7 @@ using Mono.Data.Sqlite;
 
 namespace System.Data.OleDb
 {
-    internal sealed class OleDbConnection : DbConnection, ICloneable
+    internal sealed class OleDbConnection : DbConnection
     {
         private string connectionString = "";
         internal SqliteConnection Inner;
@@ -136,11 +136,6 @@ namespace System.Data.OleDb
         protected override DbCommand CreateDbCommand()
         {
             return CreateCommand();
-        }
-
-        public object Clone()
-        {
-            return new OleDbConnection(connectionString);
         }
 
         // Schema rowsets: Tables and Columns, with the restriction columns of the OLE DB rowsets

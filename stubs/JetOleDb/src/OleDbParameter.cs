@@ -6,7 +6,7 @@ using System.Data.Common;
 
 namespace System.Data.OleDb
 {
-    internal sealed class OleDbParameter : DbParameter, ICloneable
+    internal sealed class OleDbParameter : DbParameter
     {
         private string name = "";
         private string sourceColumn = "";
@@ -150,12 +150,6 @@ namespace System.Data.OleDb
         public override void ResetDbType()
         {
             typeSet = false;
-        }
-
-        public object Clone()
-        {
-            var p = (OleDbParameter)MemberwiseClone();
-            return p;
         }
 
         public override string ToString()

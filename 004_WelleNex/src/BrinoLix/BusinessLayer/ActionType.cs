@@ -20,9 +20,6 @@ namespace WelleNex.BrinoLix.BusinessLayer
 		Ausgangsrechnungen,
 		Artikel,
 		ArtikelGruppe,
-        Chefuebersicht,
-        // The names MainForm uses, with the values of the members above.
-        Aktualisieren = WerteAktualisieren,
-        OutgoingInvoice = Ausgangsrechnungen
+        Chefuebersicht
 	}
 }
