@@ -20,6 +20,9 @@ namespace WelleNex.BrinoLix.BusinessLayer
 		Ausgangsrechnungen,
 		Artikel,
 		ArtikelGruppe,
-        Chefuebersicht
+        Chefuebersicht,
+        // The names MainForm uses, with the values of the members above.
+        Aktualisieren = WerteAktualisieren,
+        OutgoingInvoice = Ausgangsrechnungen
 	}
 }

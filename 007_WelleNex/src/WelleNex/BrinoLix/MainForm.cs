@@ -252,7 +252,7 @@ namespace WelleNex.BrinoLix {
         }
 
         private void btnOutInvoice_Click(object sender, EventArgs e) {
-            ExecuteAction(ActionType.Ausgangsrechnungen);
+            ExecuteAction(ActionType.OutgoingInvoice);
         }
 
         private void btnChefuebersicht_Click(object sender, EventArgs e) {
@@ -264,7 +264,7 @@ namespace WelleNex.BrinoLix {
         }
 
         private void btnOK_Click(object sender, EventArgs e) {
-            ExecuteAction(ActionType.WerteAktualisieren);
+            ExecuteAction(ActionType.Aktualisieren);
         }
 
         /// <summary>
@@ -514,7 +514,7 @@ namespace WelleNex.BrinoLix {
                 DateTime FromDate;
                 DateTime ToDate;
                 switch (action) {
-                    case ActionType.WerteAktualisieren:
+                    case ActionType.Aktualisieren:
                         UpdateMainInfoTable(true, Info);
                         StopWaitState();
                         break;
@@ -585,7 +585,7 @@ namespace WelleNex.BrinoLix {
                         ViewerContainer.OutstandingPayment(page);
                         break;
 
-                    case ActionType.Ausgangsrechnungen:
+                    case ActionType.OutgoingInvoice:
                         // Uses the ribbon month range, where both dates are the first day of their
                         // month.
                         data.Add("FromDate", Info.FromDate);
@@ -684,7 +684,7 @@ namespace WelleNex.BrinoLix {
                 StopWaitState();
                 // The viewer tab is enabled only after a report action. A plain refresh disables
                 // it again.
-                ribViewer.Enabled = action != ActionType.WerteAktualisieren;
+                ribViewer.Enabled = action != ActionType.Aktualisieren;
             } catch (Exception ex) {
                 StopWaitState();
                 PublicCode.WriteErrorLog(ex.Message, ModulName, "ExecuteAction");
