@@ -11,8 +11,6 @@ using WelleNex.DataAccessLayer;
 /// </summary>
 public class BaseDal<T>
 {
-    private const string CONNECTION_STRING = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Persist Security Info=False";
-
     protected readonly OleDbDataAccess DataAccess;
     protected readonly string TableName;
 
@@ -22,7 +20,7 @@ public class BaseDal<T>
     public BaseDal(string connString, string tableName)
     {
         if (!connString.Contains("="))
-            connString = string.Format(CONNECTION_STRING, connString);
+            connString = string.Format(OleDbDataAccess.JET_CONNECTION_STRING, connString);
         DataAccess = new OleDbDataAccess(connString);
         TableName = tableName;
     }
@@ -40,17 +38,7 @@ public class BaseDal<T>
             columns.Add(string.Format("[{0}] {1}", property.Name, ColumnType(property)));
         string sql = string.Format("CREATE TABLE [{0}] ({1})", TableName, string.Join(", ", columns));
 
-        string error = DataAccess.OpenConnection();
-        if (error.Length > 0)
-            throw new Exception(error);
-        try
-        {
-            DataAccess.ExecuteNonQuery(sql);
-        }
-        finally
-        {
-            DataAccess.CloseConnection();
-        }
+        DataAccess.WithConnection(() => DataAccess.ExecuteNonQuery(sql));
     }
 
     /// <summary>
@@ -59,30 +47,20 @@ public class BaseDal<T>
     public List<T> GetAll()
     {
         var list = new List<T>();
-        string error = DataAccess.OpenConnection();
-        if (error.Length > 0)
-            throw new Exception(error);
-        try
+        string sql = string.Format("SELECT * FROM [{0}]", TableName);
+        if (typeof(T).GetProperty("ID") != null)
+            sql += " ORDER BY ID";
+        DataTable table = DataAccess.WithConnection(() => DataAccess.GetDataTable(sql));
+        foreach (DataRow row in table.Rows)
         {
-            string sql = string.Format("SELECT * FROM [{0}]", TableName);
-            if (typeof(T).GetProperty("ID") != null)
-                sql += " ORDER BY ID";
-            DataTable table = DataAccess.GetDataTable(sql);
-            foreach (DataRow row in table.Rows)
+            T item = Activator.CreateInstance<T>();
+            foreach (PropertyInfo property in Properties())
             {
-                T item = Activator.CreateInstance<T>();
-                foreach (PropertyInfo property in Properties())
-                {
-                    if (!table.Columns.Contains(property.Name) || row[property.Name] is DBNull)
-                        continue;
-                    property.SetValue(item, FromColumn(row[property.Name], property.PropertyType), null);
-                }
-                list.Add(item);
+                if (!table.Columns.Contains(property.Name) || row[property.Name] is DBNull)
+                    continue;
+                property.SetValue(item, FromColumn(row[property.Name], property.PropertyType), null);
             }
-        }
-        finally
-        {
-            DataAccess.CloseConnection();
+            list.Add(item);
         }
         return list;
     }
@@ -111,20 +89,10 @@ public class BaseDal<T>
         }
         string sql = string.Format("INSERT INTO [{0}] ({1}) VALUES ({2})", TableName, string.Join(", ", names), string.Join(", ", marks));
 
-        string error = DataAccess.OpenConnection();
-        if (error.Length > 0)
-            throw new Exception(error);
-        try
-        {
-            int id = DataAccess.InsertDataAndGetIdentity(sql, values.ToArray());
-            if (idProperty != null)
-                idProperty.SetValue(item, id, null);
-            return id;
-        }
-        finally
-        {
-            DataAccess.CloseConnection();
-        }
+        int id = DataAccess.WithConnection(() => DataAccess.InsertDataAndGetIdentity(sql, values.ToArray()));
+        if (idProperty != null)
+            idProperty.SetValue(item, id, null);
+        return id;
     }
 
     private static IEnumerable<PropertyInfo> Properties()

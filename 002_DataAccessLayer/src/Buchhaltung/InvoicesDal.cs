@@ -17,10 +17,7 @@ namespace Buchhaltung
         /// </summary>
         public Invoices GetInvoiceByID(int id)
         {
-            string error = DataAccess.OpenConnection();
-            if (error.Length > 0)
-                throw new Exception(error);
-            try
+            return DataAccess.WithConnection(() =>
             {
                 if (DataAccess.GetDataTable("SELECT ID FROM Invoices WHERE ID = ?", id).Rows.Count == 0)
                     return null;
@@ -28,11 +25,7 @@ namespace Buchhaltung
                 foreach (DataRow row in DataAccess.GetDataTable("SELECT ID, Summe FROM InRptDetails WHERE REID = ?", id).Rows)
                     invoice.ItemList.Add(new InRptDetail { ID = Convert.ToInt32(row["ID"]), Summe = Convert.ToDecimal(row["Summe"].DBNullValue()) });
                 return invoice;
-            }
-            finally
-            {
-                DataAccess.CloseConnection();
-            }
+            });
         }
     }
 }

@@ -18,31 +18,21 @@ namespace Buchhaltung
         public List<Provision> GetAll(int invoiceId)
         {
             var list = new List<Provision>();
-            string error = DataAccess.OpenConnection();
-            if (error.Length > 0)
-                throw new Exception(error);
-            try
+            DataTable table = DataAccess.WithConnection(() => invoiceId == 0
+                ? DataAccess.GetDataTable("SELECT * FROM TeamworkProvision")
+                : DataAccess.GetDataTable("SELECT * FROM TeamworkProvision WHERE InvoiceId = ?", invoiceId));
+            foreach (DataRow row in table.Rows)
             {
-                DataTable table = invoiceId == 0
-                    ? DataAccess.GetDataTable("SELECT * FROM TeamworkProvision")
-                    : DataAccess.GetDataTable("SELECT * FROM TeamworkProvision WHERE InvoiceId = ?", invoiceId);
-                foreach (DataRow row in table.Rows)
+                list.Add(new Provision
                 {
-                    list.Add(new Provision
-                    {
-                        ID = Convert.ToInt32(row["ID"]),
-                        InvoiceId = Convert.ToInt32(row["InvoiceId"].DBNullValue()),
-                        InRptDetailId = Convert.ToInt32(row["InRptDetailId"].DBNullValue()),
-                        Prozent = Convert.ToDecimal(row["Prozent"].DBNullValue()),
-                        Provisionsbetrag = Convert.ToDecimal(row["Provisionsbetrag"].DBNullValue()),
-                        ProvisionTyp = Convert.ToInt32(row["ProvisionTyp"].DBNullValue()),
-                        Verrechnet = Convert.ToBoolean(row["Verrechnet"].DBNullValue())
-                    });
-                }
-            }
-            finally
-            {
-                DataAccess.CloseConnection();
+                    ID = Convert.ToInt32(row["ID"]),
+                    InvoiceId = Convert.ToInt32(row["InvoiceId"].DBNullValue()),
+                    InRptDetailId = Convert.ToInt32(row["InRptDetailId"].DBNullValue()),
+                    Prozent = Convert.ToDecimal(row["Prozent"].DBNullValue()),
+                    Provisionsbetrag = Convert.ToDecimal(row["Provisionsbetrag"].DBNullValue()),
+                    ProvisionTyp = Convert.ToInt32(row["ProvisionTyp"].DBNullValue()),
+                    Verrechnet = Convert.ToBoolean(row["Verrechnet"].DBNullValue())
+                });
             }
             return list;
         }

@@ -17,7 +17,7 @@ namespace WelleNex.BusinessLayer
         /// </summary>
         public BaseManager(string dbPath)
         {
-            LowDA = new OleDbDataAccess(string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Persist Security Info=False", dbPath));
+            LowDA = new OleDbDataAccess(string.Format(OleDbDataAccess.JET_CONNECTION_STRING, dbPath));
         }
     }
 }

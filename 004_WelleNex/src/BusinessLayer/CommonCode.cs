@@ -12,8 +12,6 @@ namespace WelleNex.BusinessLayer
     /// </summary>
     public static class CommonCode
     {
-        private const string CONNECTION_STRING = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Persist Security Info=False";
-
         private static readonly string APP_PATH = AppDomain.CurrentDomain.BaseDirectory;
 
         public static readonly string WELLENEX_INI_PATH = Path.Combine(APP_PATH, PublicConst.MAIN_INI_FILE);
@@ -105,23 +103,13 @@ namespace WelleNex.BusinessLayer
                 if (_values != null && _loadedFrom == path)
                     return _values;
 
-                var access = new OleDbDataAccess(string.Format(CONNECTION_STRING, path));
-                string error = access.OpenConnection();
-                if (error.Length > 0)
-                    throw new Exception(error);
-                try
-                {
-                    DataTable table = access.GetDataTable("SELECT [Section], [Key], [Val] FROM Settings");
-                    var values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-                    foreach (DataRow row in table.Rows)
-                        values[row["Section"] + "-" + row["Key"]] = row["Val"].ToString();
-                    _values = values;
-                    _loadedFrom = path;
-                }
-                finally
-                {
-                    access.CloseConnection();
-                }
+                var access = new OleDbDataAccess(string.Format(OleDbDataAccess.JET_CONNECTION_STRING, path));
+                DataTable table = access.WithConnection(() => access.GetDataTable("SELECT [Section], [Key], [Val] FROM Settings"));
+                var values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                foreach (DataRow row in table.Rows)
+                    values[row["Section"] + "-" + row["Key"]] = row["Val"].ToString();
+                _values = values;
+                _loadedFrom = path;
                 return _values;
             }
         }

@@ -1,3 +1,5 @@
+using WelleNex.DataAccessLayer;
+
 namespace WelleNex.BusinessLayer
 {
     /// <summary>
@@ -5,8 +7,6 @@ namespace WelleNex.BusinessLayer
     /// </summary>
     public class DataController
     {
-        private const string CONNECTION_STRING = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Persist Security Info=False";
-
         public GenericManager GenericMan { get; private set; }
 
         /// <summary>
@@ -14,7 +14,7 @@ namespace WelleNex.BusinessLayer
         /// </summary>
         public void InitGenericManager(string mdbPath)
         {
-            GenericMan = new GenericManager(string.Format(CONNECTION_STRING, mdbPath));
+            GenericMan = new GenericManager(string.Format(OleDbDataAccess.JET_CONNECTION_STRING, mdbPath));
         }
     }
 }

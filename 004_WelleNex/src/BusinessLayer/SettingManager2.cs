@@ -9,7 +9,7 @@ namespace WelleNex.BusinessLayer
     {
         public SettingManager2(string db_path)
         {
-            ConnString = string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Persist Security Info=False", db_path);
+            ConnString = string.Format(JET_CONNECTION_STRING, db_path);
         }
 
         /// <summary>

@@ -11,6 +11,11 @@ namespace WelleNex.DataAccessLayer
     /// </summary>
     public class OleDbDataAccess
     {
+        /// <summary>
+        /// Jet-Verbindungszeichenfolge für den Pfad {0} einer .mdb-Datei.
+        /// </summary>
+        public const string JET_CONNECTION_STRING = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Persist Security Info=False";
+
         private OleDbConnection _connection;
         private OleDbTransaction _transaction;
 
@@ -80,6 +85,25 @@ namespace WelleNex.DataAccessLayer
                 return;
             _connection.Close();
             _connection = null;
+        }
+
+        /// <summary>
+        /// Öffnet die Verbindung, führt work aus und schließt sie danach wieder. Lässt sich die
+        /// Datenbank nicht öffnen, kommt eine Exception mit dem Fehlertext von OpenConnection.
+        /// </summary>
+        public T WithConnection<T>(Func<T> work)
+        {
+            string error = OpenConnection();
+            if (error.Length > 0)
+                throw new Exception(error);
+            try
+            {
+                return work();
+            }
+            finally
+            {
+                CloseConnection();
+            }
         }
 
         #endregion

@@ -10,7 +10,7 @@ namespace WelleNex.BusinessLayer.Distributor
     {
         public DistributorDal(string db_path)
         {
-            ConnString = string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Persist Security Info=False", db_path);
+            ConnString = string.Format(JET_CONNECTION_STRING, db_path);
         }
 
         /// <summary>
