@@ -19,6 +19,13 @@ namespace WelleNex.BrinoLix.BusinessLayer
         public List<BusinessPageData> Properties;
 
         /// <summary>
+        /// FROM and WHERE of the sales pages: the invoice lines with their product, of all invoices
+        /// except cancelled ones (Stat '2').
+        /// </summary>
+        protected const string SOLD_LINES = " FROM InRptDetails, InRptHeads, Invoices, Products WHERE InRptDetails.REID = Invoices.ID AND InRptHeads.REID = Invoices.ID"
+                                            + " AND Products.ID = InRptDetails.ProdID AND Invoices.Stat <> '2'";
+
+        /// <summary>
         /// Unless Info["ShowAllData"] is true, returns " AND InRptHeads.Datum &gt;= ? AND
         /// InRptHeads.Datum &lt; ?" for the whole days Info["FromDate"] to Info["ToDate"] and adds
         /// both bounds to Values. PeriodOfTime is "Alle Daten" or, for example,

@@ -34,9 +34,7 @@ namespace WelleNex.BrinoLix.BusinessLayer
         {
             var values = new List<object>();
             string GroupName = Info["ProductGroupName"].ToString();
-            string sqlCmd = "SELECT Products.Category, Products.Name, SUM(InRptDetails.Menge), SUM(InRptDetails.Summe)"
-                            + " FROM InRptDetails, InRptHeads, Invoices, Products WHERE InRptDetails.REID = Invoices.ID AND InRptHeads.REID = Invoices.ID"
-                            + " AND Products.ID = InRptDetails.ProdID AND Invoices.Stat <> '2'";
+            string sqlCmd = "SELECT Products.Category, Products.Name, SUM(InRptDetails.Menge), SUM(InRptDetails.Summe)" + SOLD_LINES;
             if (GroupName != "")
             {
                 sqlCmd += " AND Products.Category = ?";

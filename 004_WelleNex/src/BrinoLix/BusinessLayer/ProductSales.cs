@@ -32,8 +32,7 @@ namespace WelleNex.BrinoLix.BusinessLayer
             Properties.Add(new BusinessPageData("ProductName", Info["ProductName"].ToString(), DataType.Text));
         }
 
-        private const string FROM_WHERE = " FROM InRptDetails, InRptHeads, Invoices, Products WHERE InRptDetails.REID = Invoices.ID AND InRptHeads.REID = Invoices.ID"
-                                          + " AND Products.ID = InRptDetails.ProdID AND Invoices.Stat <> '2' AND Products.Name LIKE ?";
+        private const string FROM_WHERE = SOLD_LINES + " AND Products.Name LIKE ?";
 
         /// <summary>
         /// Columns PRODUCTS, SALES (sum of the line sums), UNIT (quantity sold), PERIOD (month

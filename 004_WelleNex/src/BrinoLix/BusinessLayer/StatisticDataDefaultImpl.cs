@@ -1,5 +1,6 @@
+using System;
 using System.Data;
-using System.Data.OleDb;
+using WelleNex.DataAccessLayer;
 
 namespace WelleNex.BrinoLix.BusinessLayer
 {
@@ -10,12 +11,11 @@ namespace WelleNex.BrinoLix.BusinessLayer
     /// </summary>
     public class StatisticDataDefaultImpl : IStatisticData
     {
-        private readonly string ConnString;
-        private OleDbConnection Connection;
+        private readonly OleDbDataAccess LowDA;
 
         public StatisticDataDefaultImpl(string oledbConnectionString)
         {
-            ConnString = oledbConnectionString;
+            LowDA = new OleDbDataAccess(oledbConnectionString);
         }
 
         public DataTable GetDataTable(string SqlQuery, bool CloseConnection)
@@ -28,15 +28,7 @@ namespace WelleNex.BrinoLix.BusinessLayer
             OpenConnection();
             try
             {
-                using (var cmd = new OleDbCommand(SqlQuery, Connection))
-                {
-                    foreach (object value in Values)
-                        cmd.Parameters.AddWithValue("?", value);
-                    var dt = new DataTable();
-                    using (var adapter = new OleDbDataAdapter(cmd))
-                        adapter.Fill(dt);
-                    return dt;
-                }
+                return LowDA.GetDataTable(SqlQuery, Values);
             }
             finally
             {
@@ -47,19 +39,14 @@ namespace WelleNex.BrinoLix.BusinessLayer
 
         public void OpenConnection()
         {
-            if (Connection != null)
-                return;
-            var connection = new OleDbConnection(ConnString);
-            connection.Open();
-            Connection = connection;
+            string error = LowDA.OpenConnection();
+            if (error.Length > 0)
+                throw new Exception(error);
         }
 
         public void CloseConnection()
         {
-            if (Connection == null)
-                return;
-            Connection.Close();
-            Connection = null;
+            LowDA.CloseConnection();
         }
     }
 }
