@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows.Forms;
 using WelleNex.Buchhaltung;
 using WelleNex.BusinessLayer;
-using WelleNex.DataAccessLayer;
 
 // Buchhaltung: the booking form for incoming invoices and, after it closes, the print dialog on the
 // stored invoices, both on the database the program finds through its settings.ini, and run in the
@@ -19,15 +18,14 @@ partial class Program
 
     static void RunBuchhaltung(string[] args)
     {
-        string bin = Path.GetDirectoryName(Path.GetDirectoryName(typeof(Program).Assembly.Location));
-        string folder = args.Length > 0 ? Path.GetFullPath(args[0]) : SampleBuchhaltung(bin);
+        string folder = args.Length > 0 ? Path.GetFullPath(args[0]) : SampleBuchhaltung();
         // [Network] Path in the settings.ini beside the program names the folder of the database
         Utility.WriteIniValue("Network", "InUse", "1", CommonCode.WELLENEX_INI_PATH);
         Utility.WriteIniValue("Network", "Path", folder, CommonCode.WELLENEX_INI_PATH);
         try
         {
             Console.WriteLine("Datenbank: " + CommonCode.FullPathDataSource);
-            Environment.CurrentDirectory = bin;
+            Environment.CurrentDirectory = Bin;
             Application.EnableVisualStyles();
             using (var form = new frmEingangsrechnungenBuchung(new EingangsrechnungenManager(CommonCode.FullPathDataSource)))
                 form.ShowDialog();
@@ -44,17 +42,10 @@ partial class Program
     /// A temporary folder with a copy of the empty bin/Database/main.mdb, a supplier, a customer and
     /// the VAT rates (19 % default, 7 %).
     /// </summary>
-    static string SampleBuchhaltung(string bin)
+    static string SampleBuchhaltung()
     {
         string folder = Path.Combine(Path.GetTempPath(), "wellenex_buchhaltung_" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(Path.Combine(folder, "Database"));
-        string mdb = Path.Combine(folder, "Database", "main.mdb");
-        File.Copy(Path.Combine(bin, "Database", "main.mdb"), mdb);
-
-        var da = new OleDbDataAccess("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + mdb + ";Persist Security Info=False");
-        string error = da.OpenConnection();
-        if (error.Length > 0)
-            throw new Exception(error);
+        var da = OpenSampleDatabase(folder);
         try
         {
             da.ExecuteNonQuery("INSERT INTO Settings ([Section], [Key], [Val]) VALUES ('VAT', 'Val1', ?)", "19");

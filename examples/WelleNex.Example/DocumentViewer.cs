@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using BrilaTix.BusinessLayer.Documents;
 using BrilaTix.DocumentViewer;
 using WelleNex.BusinessLayer;
-using WelleNex.DataAccessLayer;
 
 // Document viewer: an invoice (two VAT rates, a part payment), its reminder, or the customer list in
 // the viewer's preview, on a copy of bin/Database/main.mdb that the program finds through its
@@ -22,9 +21,8 @@ partial class Program
     static void RunDocumentViewer(string[] args)
     {
         string what = args.Length > 0 ? args[0] : "rechnung";
-        string bin = Path.GetDirectoryName(Path.GetDirectoryName(typeof(Program).Assembly.Location));
         string folder = Path.Combine(Path.GetTempPath(), "wellenex_dokumente_" + Guid.NewGuid().ToString("N"));
-        int invoiceId = SampleDocuments(bin, folder);
+        int invoiceId = SampleDocuments(folder);
         Utility.WriteIniValue("Network", "InUse", "1", CommonCode.WELLENEX_INI_PATH);
         Utility.WriteIniValue("Network", "Path", folder, CommonCode.WELLENEX_INI_PATH);
         try
@@ -112,16 +110,9 @@ partial class Program
     /// the preview zoom (100 %), two customers, the invoice RE-2024-17 (172,50) and a part payment of 100,00; returns the
     /// invoice's ID.
     /// </summary>
-    static int SampleDocuments(string bin, string folder)
+    static int SampleDocuments(string folder)
     {
-        Directory.CreateDirectory(Path.Combine(folder, "Database"));
-        string mdb = Path.Combine(folder, "Database", "main.mdb");
-        File.Copy(Path.Combine(bin, "Database", "main.mdb"), mdb);
-
-        var da = new OleDbDataAccess("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + mdb + ";Persist Security Info=False");
-        string error = da.OpenConnection();
-        if (error.Length > 0)
-            throw new Exception(error);
+        var da = OpenSampleDatabase(folder);
         try
         {
             foreach (var setting in new[] { new[] { "VAT", "Val1", "19" }, new[] { "VAT", "Val2", "7" }, new[] { "VAT", "Val3", "0" },

@@ -68,17 +68,10 @@ partial class Program
     /// </summary>
     static string SampleInstallation()
     {
-        string bin = Path.GetDirectoryName(Path.GetDirectoryName(typeof(Program).Assembly.Location));
         string folder = Path.Combine(Path.GetTempPath(), "wellenex_example_" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(Path.Combine(folder, AppInfo.WELLENEX_DATABASE_FOLDER));
-        File.Copy(Path.Combine(bin, AppInfo.WELLENEX_INI_FILE), Path.Combine(folder, AppInfo.WELLENEX_INI_FILE));
-        string mdb = Path.Combine(folder, AppInfo.WELLENEX_DATABASE_FOLDER, AppInfo.WELLENEX_DATABASE);
-        File.Copy(Path.Combine(bin, AppInfo.WELLENEX_DATABASE_FOLDER, AppInfo.WELLENEX_DATABASE), mdb);
-
-        var da = new OleDbDataAccess(string.Format(AppInfo.WELLENEX_DB_PROVIDER, mdb));
-        string error = da.OpenConnection();
-        if (error.Length > 0)
-            throw new Exception(error);
+        Directory.CreateDirectory(folder);
+        File.Copy(Path.Combine(Bin, AppInfo.WELLENEX_INI_FILE), Path.Combine(folder, AppInfo.WELLENEX_INI_FILE));
+        var da = OpenSampleDatabase(folder);
         try
         {
             da.ExecuteNonQuery("INSERT INTO Settings ([Section], [Key], [Val]) VALUES ('VAT', 'Val1', ?)", "19");

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using WelleNex.DataAccessLayer;
 
 // Example: the parts of WelleNex2012.exe (007_WelleNex), one command each.
 // Run: mono bin/examples/WelleNex.Example.exe COMMAND [ARGS]   (windows under xvfb-run -a)
@@ -16,6 +18,26 @@ partial class Program
     }
 
     static readonly SortedDictionary<string, Command> Commands = new SortedDictionary<string, Command>();
+
+    /// <summary>bin/, the program folder above bin/examples/.</summary>
+    static readonly string Bin = Path.GetDirectoryName(Path.GetDirectoryName(typeof(Program).Assembly.Location));
+
+    /// <summary>
+    /// Copies the empty bin/Database/main.mdb to FOLDER/Database/main.mdb and returns an open
+    /// connection to the copy; the caller closes it.
+    /// </summary>
+    static OleDbDataAccess OpenSampleDatabase(string folder)
+    {
+        Directory.CreateDirectory(Path.Combine(folder, "Database"));
+        string mdb = Path.Combine(folder, "Database", "main.mdb");
+        File.Copy(Path.Combine(Bin, "Database", "main.mdb"), mdb);
+
+        var da = new OleDbDataAccess("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + mdb + ";Persist Security Info=False");
+        string error = da.OpenConnection();
+        if (error.Length > 0)
+            throw new Exception(error);
+        return da;
+    }
 
     [STAThread]
     static int Main(string[] args)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -20,7 +19,6 @@ namespace JalreLia.Tests
     /// </summary>
     public class GenericTests : IDisposable
     {
-        static readonly string Bin = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(new Uri(typeof(GenericTests).Assembly.CodeBase).LocalPath), ".."));
         readonly string root, app, net, kingNotes, dest;
 
         public GenericTests()
@@ -202,7 +200,7 @@ namespace JalreLia.Tests
         static void CopyDatabase(string target)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(target));
-            File.Copy(Path.Combine(Bin, "Database", "main.mdb"), target);
+            File.Copy(TestDatabase.EmptyDatabase, target);
         }
 
         /// <summary>A database of an older version: Settings, but no DokumentAuftrag (made by jetsql.exe).</summary>
@@ -211,11 +209,7 @@ namespace JalreLia.Tests
             File.Delete(target);
             string script = Path.Combine(root, "alt.sql");
             File.WriteAllText(script, "CREATE TABLE Settings ([Section] TEXT(50), [Key] TEXT(50), [Val] MEMO);\n");
-            using (Process p = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Bin, "jetsql.exe") + "\" \"" + target + "\" \"" + script + "\"") { UseShellExecute = false }))
-            {
-                p.WaitForExit();
-                Assert.Equal(0, p.ExitCode);
-            }
+            TestDatabase.FromScript(target, script);
         }
 
         /// <summary>Entry names of the inner zip whose name ends with the suffix.</summary>

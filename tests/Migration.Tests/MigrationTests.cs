@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -44,7 +43,7 @@ public class MigrationTests : IDisposable
         Environment.CurrentDirectory = root;
         target = CommonCode.FullPathDataSource;
         Directory.CreateDirectory(Path.GetDirectoryName(target));
-        File.Copy(Path.Combine(Bin, "Database", "main.mdb"), target);
+        File.Copy(TestDatabase.EmptyDatabase, target);
 
         Note(CommonCode.REPORT_FOLDER);
         Directory.CreateDirectory(CommonCode.REPORT_FOLDER);
@@ -89,9 +88,7 @@ public class MigrationTests : IDisposable
     {
         string db = Path.Combine(folder, "database", "main.mdb");
         Directory.CreateDirectory(Path.GetDirectoryName(db));
-        var jet = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\" \"{2}\"", Path.Combine(Bin, "jetsql.exe"), db, Path.Combine(Data, "old.sql"))) { UseShellExecute = false });
-        jet.WaitForExit();
-        Assert.Equal(0, jet.ExitCode);
+        TestDatabase.FromScript(db, Path.Combine(Data, "old.sql"));
         return db;
     }
 
@@ -188,7 +185,7 @@ public class MigrationTests : IDisposable
         string von = OldInstall(Path.Combine(root, "von"));
         string nach = Path.Combine(root, "nach", "database", "main.mdb");
         Directory.CreateDirectory(Path.GetDirectoryName(nach));
-        File.Copy(Path.Combine(Bin, "Database", "main.mdb"), nach);
+        File.Copy(TestDatabase.EmptyDatabase, nach);
 
         using (var form = new frmMigration())
         {
