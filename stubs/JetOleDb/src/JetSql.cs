@@ -205,12 +205,6 @@ namespace System.Data.OleDb
                 st.Sql = CreateTable(t, g + 1, ctx);
             else if (f < t.Count && g < t.Count && IsWord(t[f], "ALTER") && IsWord(t[g], "TABLE"))
                 st.Run = AlterTable(t, g + 1, ctx);
-            else if (f < t.Count && g < t.Count && IsWord(t[f], "DROP") && IsWord(t[g], "INDEX"))
-            {
-                // Jet: DROP INDEX name ON table
-                int on = t.FindIndex(g, x => IsWord(x, "ON"));
-                st.Sql = Tr(t, f, on < 0 ? t.Count : on, ctx);
-            }
             else
                 st.Sql = Tr(t, 0, t.Count, ctx);
             st.ParameterCount = ctx.Count;
@@ -302,11 +296,10 @@ namespace System.Data.OleDb
             }
         }
 
-        private static string Ident(Tok t)
-        {
-            string n = t.Kind == K.Word || t.Kind == K.Bracket || t.Kind == K.DStr ? t.Text : t.Raw;
-            return "\"" + n.Replace("\"", "\"\"") + "\"";
-        }
+        // the name a token gives: its content if a word, [name] or "name", else as written
+        private static string Name(Tok t) => t.Kind == K.Word || t.Kind == K.Bracket || t.Kind == K.DStr ? t.Text : t.Raw;
+
+        private static string Quote(string name) => "\"" + name.Replace("\"", "\"\"") + "\"";
 
         private sealed class ColumnDef
         {
@@ -323,7 +316,7 @@ namespace System.Data.OleDb
         {
             var d = new ColumnDef();
             int i = NextSig(t, a, b);
-            d.Name = t[i].Kind == K.Word || t[i].Kind == K.Bracket || t[i].Kind == K.DStr ? t[i].Text : t[i].Raw;
+            d.Name = Name(t[i]);
             i = NextSig(t, i + 1, b);
             if (i >= b || t[i].Kind != K.Word)
                 throw new OleDbException("Syntax error in field definition.");
@@ -397,7 +390,7 @@ namespace System.Data.OleDb
                 i = stop;
             }
             var def = new StringBuilder();
-            def.Append('"').Append(d.Name.Replace("\"", "\"\"")).Append("\" ");
+            def.Append(Quote(d.Name)).Append(' ');
             if (d.Counter)
                 def.Append("INTEGER PRIMARY KEY AUTOINCREMENT");
             else
@@ -459,8 +452,8 @@ namespace System.Data.OleDb
             int n = NextSig(t, i, t.Count);
             if (n >= t.Count)
                 throw new OleDbException("Syntax error in ALTER TABLE statement.");
-            string table = t[n].Kind == K.Word || t[n].Kind == K.Bracket || t[n].Kind == K.DStr ? t[n].Text : t[n].Raw;
-            string qtable = Ident(t[n]);
+            string table = Name(t[n]);
+            string qtable = Quote(table);
             int v = NextSig(t, n + 1, t.Count);
             if (v >= t.Count)
                 throw new OleDbException("Syntax error in ALTER TABLE statement.");
@@ -478,7 +471,7 @@ namespace System.Data.OleDb
                     {
                         if (d.Counter)
                             throw new OleDbException("Cannot add an AutoNumber field to an existing table.");
-                        string q = "\"" + d.Name.Replace("\"", "\"\"") + "\"";
+                        string q = Quote(d.Name);
                         // SQLite adds neither NOT NULL without a constant default nor non-constant defaults:
                         // add the bare column (existing rows get Null, as with Jet), then set the default
                         Exec(conn, "ALTER TABLE " + qtable + " ADD COLUMN " + q + " " + d.Type);
@@ -513,26 +506,25 @@ namespace System.Data.OleDb
             return conn => Exec(conn, sql);
         }
 
+        private static SqliteCommand Command(SqliteConnection conn, string sql, object[] args)
+        {
+            var cmd = conn.CreateCommand();
+            cmd.CommandText = sql;
+            for (int i = 0; i < args.Length; i++)
+                cmd.Parameters.Add(new SqliteParameter("@a" + i, args[i]));
+            return cmd;
+        }
+
         private static int Exec(SqliteConnection conn, string sql, params object[] args)
         {
-            using (var cmd = conn.CreateCommand())
-            {
-                cmd.CommandText = sql;
-                for (int i = 0; i < args.Length; i++)
-                    cmd.Parameters.Add(new SqliteParameter("@a" + i, args[i]));
+            using (var cmd = Command(conn, sql, args))
                 return cmd.ExecuteNonQuery();
-            }
         }
 
         private static object Scalar(SqliteConnection conn, string sql, params object[] args)
         {
-            using (var cmd = conn.CreateCommand())
-            {
-                cmd.CommandText = sql;
-                for (int i = 0; i < args.Length; i++)
-                    cmd.Parameters.Add(new SqliteParameter("@a" + i, args[i]));
+            using (var cmd = Command(conn, sql, args))
                 return cmd.ExecuteScalar();
-            }
         }
 
         // rewrites one column definition in the stored CREATE TABLE text of the table
@@ -551,7 +543,7 @@ namespace System.Data.OleDb
                 var sub = new StringBuilder();
                 for (int k = a; k < b; k++) sub.Append(t[k].Raw);
                 int f = NextSig(t, a, b);
-                string name = f < b ? (t[f].Kind == K.Word || t[f].Kind == K.Bracket || t[f].Kind == K.DStr ? t[f].Text : t[f].Raw) : "";
+                string name = f < b ? Name(t[f]) : "";
                 string text = sub.ToString();
                 if (string.Equals(name, column, StringComparison.OrdinalIgnoreCase))
                     text = " " + edit(text.Trim());
@@ -572,30 +564,24 @@ namespace System.Data.OleDb
             }
         }
 
-        internal sealed class TableColumn
+        private sealed class TableColumn
         {
             public string Name;
             public string Type;
-            public int Ordinal;
-            public bool NotNull;
-            public string Default;
         }
 
-        internal static List<TableColumn> TableColumns(SqliteConnection conn, string table)
+        private static List<TableColumn> TableColumns(SqliteConnection conn, string table)
         {
             var list = new List<TableColumn>();
             using (var cmd = conn.CreateCommand())
             {
-                cmd.CommandText = "PRAGMA table_info(\"" + table.Replace("\"", "\"\"") + "\")";
+                cmd.CommandText = "PRAGMA table_info(" + Quote(table) + ")";
                 using (var r = cmd.ExecuteReader())
                     while (r.Read())
                         list.Add(new TableColumn
                         {
-                            Ordinal = Convert.ToInt32(r.GetValue(0)),
                             Name = Convert.ToString(r.GetValue(1)),
                             Type = Convert.ToString(r.GetValue(2)),
-                            NotNull = Convert.ToInt64(r.GetValue(3)) != 0,
-                            Default = r.IsDBNull(4) ? null : Convert.ToString(r.GetValue(4)),
                         });
             }
             return list;
@@ -624,13 +610,11 @@ namespace System.Data.OleDb
                         sb.Append(' ');
                         continue;
                     case K.Str:
-                        sb.Append('\'').Append(k.Text.Replace("'", "''")).Append('\'');
-                        break;
                     case K.DStr:
                         sb.Append('\'').Append(k.Text.Replace("'", "''")).Append('\'');
                         break;
                     case K.Bracket:
-                        sb.Append('"').Append(k.Text.Replace("\"", "\"\"")).Append('"');
+                        sb.Append(Quote(k.Text));
                         break;
                     case K.Date:
                         sb.Append('\'').Append(ParseDateLiteral(k.Text).ToString(DateFormat, CultureInfo.InvariantCulture)).Append('\'');
@@ -676,15 +660,12 @@ namespace System.Data.OleDb
                             i = last;
                             break;
                         }
-                        if (word == "TOP" && (prevWord == "SELECT" || prevWord == "DISTINCT" || prevWord == "ALL" || prevWord == "DISTINCTROW")
+                        if (word == "TOP" && (prevWord == "SELECT" || prevWord == "DISTINCT" || prevWord == "ALL")
                             && j < b && t[j].Kind == K.Number)
                         {
                             limits.Pop();
                             limits.Push(t[j].Text);
                             i = j;
-                            int pc = NextSig(t, j + 1, b);
-                            if (pc < b && IsWord(t[pc], "PERCENT"))
-                                i = pc; // no PERCENT in SQLite: taken as a row count
                             word = null;
                             break;
                         }
@@ -694,10 +675,6 @@ namespace System.Data.OleDb
                             sb.Append('0');
                         else if (word == "@@IDENTITY")
                             sb.Append("last_insert_rowid()");
-                        else if (word == "DISTINCTROW")
-                            sb.Append("DISTINCT");
-                        else if (word == "MOD")
-                            sb.Append('%');
                         else
                             sb.Append(k.Text);
                         break;

@@ -15,11 +15,6 @@ namespace System.Data.OleDb
 
         public OleDbCommand() { }
 
-        public OleDbCommand(string cmdText)
-        {
-            CommandText = cmdText;
-        }
-
         public OleDbCommand(string cmdText, OleDbConnection connection)
         {
             CommandText = cmdText;
@@ -89,10 +84,9 @@ namespace System.Data.OleDb
                 throw new InvalidOperationException(caller + ": Connection property has not been initialized.");
             if (connection.Inner == null)
                 throw new InvalidOperationException(caller + " requires an open and available Connection. The connection's current state is closed.");
-            string text = CommandType == CommandType.TableDirect ? "SELECT * FROM [" + commandText + "]" : commandText;
-            if (text.Trim().Length == 0)
+            if (commandText.Trim().Length == 0)
                 throw new InvalidOperationException(caller + ": CommandText property has not been initialized");
-            JetSql.Statement st = JetSql.Translate(text);
+            JetSql.Statement st = JetSql.Translate(commandText);
             if (st.ParameterCount > parameters.Count)
                 throw new OleDbException("No value given for one or more required parameters.");
             var cmd = connection.Inner.CreateCommand();

@@ -44,8 +44,6 @@ namespace System.Data.OleDb
             return b.TryGetValue(key, out object v) ? Convert.ToString(v) : "";
         }
 
-        public string Provider => Get("Provider");
-
         public override string DataSource => Get("Data Source");
 
         public override string Database => "";
@@ -138,31 +136,12 @@ namespace System.Data.OleDb
             return CreateCommand();
         }
 
-        // Schema rowsets: Tables and Columns, with the restriction columns of the OLE DB rowsets
+        // Schema rowset Tables, with the restriction columns of the OLE DB rowset
         public DataTable GetOleDbSchemaTable(Guid schema, object[] restrictions)
         {
             if (Inner == null)
                 throw new InvalidOperationException("GetOleDbSchemaTable requires an open and available Connection. The connection's current state is closed.");
             return JetSchema.Get(this, schema, restrictions);
-        }
-
-        public override DataTable GetSchema()
-        {
-            return GetSchema("MetaDataCollections", null);
-        }
-
-        public override DataTable GetSchema(string collectionName)
-        {
-            return GetSchema(collectionName, null);
-        }
-
-        public override DataTable GetSchema(string collectionName, string[] restrictionValues)
-        {
-            if (string.Equals(collectionName, "Tables", StringComparison.OrdinalIgnoreCase))
-                return GetOleDbSchemaTable(OleDbSchemaGuid.Tables, restrictionValues);
-            if (string.Equals(collectionName, "Columns", StringComparison.OrdinalIgnoreCase))
-                return GetOleDbSchemaTable(OleDbSchemaGuid.Columns, restrictionValues);
-            throw new ArgumentException("The requested collection (" + collectionName + ") is not defined.");
         }
 
         protected override void Dispose(bool disposing)

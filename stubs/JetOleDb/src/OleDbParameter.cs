@@ -22,24 +22,6 @@ namespace System.Data.OleDb
             Value = value;
         }
 
-        public OleDbParameter(string name, OleDbType dataType)
-        {
-            ParameterName = name;
-            OleDbType = dataType;
-        }
-
-        public OleDbParameter(string name, OleDbType dataType, int size)
-            : this(name, dataType)
-        {
-            Size = size;
-        }
-
-        public OleDbParameter(string name, OleDbType dataType, int size, string srcColumn)
-            : this(name, dataType, size)
-        {
-            SourceColumn = srcColumn;
-        }
-
         public OleDbType OleDbType
         {
             get => typeSet ? oleDbType : TypeOf(value);
@@ -168,38 +150,12 @@ namespace System.Data.OleDb
             set => items[index] = value;
         }
 
-        public new OleDbParameter this[string parameterName]
-        {
-            get => items[IndexOfChecked(parameterName)];
-            set => items[IndexOfChecked(parameterName)] = value;
-        }
-
         public OleDbParameter Add(OleDbParameter value)
         {
             if (value == null)
                 throw new ArgumentNullException(nameof(value));
             items.Add(value);
             return value;
-        }
-
-        public OleDbParameter Add(string parameterName, object value)
-        {
-            return Add(new OleDbParameter(parameterName, value));
-        }
-
-        public OleDbParameter Add(string parameterName, OleDbType oleDbType)
-        {
-            return Add(new OleDbParameter(parameterName, oleDbType));
-        }
-
-        public OleDbParameter Add(string parameterName, OleDbType oleDbType, int size)
-        {
-            return Add(new OleDbParameter(parameterName, oleDbType, size));
-        }
-
-        public OleDbParameter Add(string parameterName, OleDbType oleDbType, int size, string sourceColumn)
-        {
-            return Add(new OleDbParameter(parameterName, oleDbType, size, sourceColumn));
         }
 
         public OleDbParameter AddWithValue(string parameterName, object value)

@@ -164,119 +164,108 @@ namespace combit.ListLabel17.Dom
         }
     }
 
-    // Groups of properties, each a view on the dotted keys of its element.
-
-    public class DomPosition
+    /// <summary>A group of properties: a view on the dotted keys of its element that start with the prefix.</summary>
+    public abstract class DomGroup
     {
-        private readonly DomItem _item;
+        internal readonly DomItem Item;
+        internal readonly string Prefix;
 
-        internal DomPosition(DomItem item)
+        internal DomGroup(DomItem item, string prefix)
         {
-            _item = item;
+            Item = item;
+            Prefix = prefix;
         }
 
-        public string Left { get { return _item.Get("Position.Left"); } set { _item.Set("Position.Left", value); } }
-        public string Top { get { return _item.Get("Position.Top"); } set { _item.Set("Position.Top", value); } }
-        public string Width { get { return _item.Get("Position.Width"); } set { _item.Set("Position.Width", value); } }
-        public string Height { get { return _item.Get("Position.Height"); } set { _item.Set("Position.Height", value); } }
+        internal string Get(string name)
+        {
+            return Item.Get(Prefix + name);
+        }
+
+        internal void Set(string name, string value)
+        {
+            Item.Set(Prefix + name, value);
+        }
     }
 
-    public class DomFilling
+    public class DomPosition : DomGroup
     {
-        private readonly DomItem _item;
-
-        internal DomFilling(DomItem item)
+        internal DomPosition(DomItem item) : base(item, "Position.")
         {
-            _item = item;
         }
 
-        public string Style { get { return _item.Get("Filling.Style"); } set { _item.Set("Filling.Style", value); } }
+        public string Left { get { return Get("Left"); } set { Set("Left", value); } }
+        public string Top { get { return Get("Top"); } set { Set("Top", value); } }
+        public string Width { get { return Get("Width"); } set { Set("Width", value); } }
+        public string Height { get { return Get("Height"); } set { Set("Height", value); } }
     }
 
-    public class DomFont
+    public class DomFilling : DomGroup
     {
-        private readonly DomItem _item;
-        private readonly string _prefix;
-
-        internal DomFont(DomItem item, string prefix)
+        internal DomFilling(DomItem item) : base(item, "Filling.")
         {
-            _item = item;
-            _prefix = prefix;
         }
 
-        public string Bold { get { return _item.Get(_prefix + "Bold"); } set { _item.Set(_prefix + "Bold", value); } }
-        public string Default { get { return _item.Get(_prefix + "Default"); } set { _item.Set(_prefix + "Default", value); } }
-        public string Size { get { return _item.Get(_prefix + "Size"); } set { _item.Set(_prefix + "Size", value); } }
+        public string Style { get { return Get("Style"); } set { Set("Style", value); } }
     }
 
-    public class DomFrame
+    public class DomFont : DomGroup
     {
-        private readonly DomItem _item;
-        private readonly string _prefix;
-
-        internal DomFrame(DomItem item, string prefix)
+        internal DomFont(DomItem item, string prefix) : base(item, prefix)
         {
-            _item = item;
-            _prefix = prefix;
         }
 
-        public string Default { get { return _item.Get(_prefix + "Default"); } set { _item.Set(_prefix + "Default", value); } }
-        public DomFrameSide Top { get { return new DomFrameSide(_item, _prefix + "Top."); } }
-        public DomFrameSide Right { get { return new DomFrameSide(_item, _prefix + "Right."); } }
-        public DomFrameSide Bottom { get { return new DomFrameSide(_item, _prefix + "Bottom."); } }
-        public DomFrameSide Left { get { return new DomFrameSide(_item, _prefix + "Left."); } }
+        public string Bold { get { return Get("Bold"); } set { Set("Bold", value); } }
+        public string Default { get { return Get("Default"); } set { Set("Default", value); } }
+        public string Size { get { return Get("Size"); } set { Set("Size", value); } }
     }
 
-    public class DomFrameSide
+    public class DomFrame : DomGroup
     {
-        private readonly DomItem _item;
-        private readonly string _prefix;
-
-        internal DomFrameSide(DomItem item, string prefix)
+        internal DomFrame(DomItem item, string prefix) : base(item, prefix)
         {
-            _item = item;
-            _prefix = prefix;
         }
 
-        public DomFrameLine Line { get { return new DomFrameLine(_item, _prefix + "Line."); } }
+        public string Default { get { return Get("Default"); } set { Set("Default", value); } }
+        public DomFrameSide Top { get { return new DomFrameSide(Item, Prefix + "Top."); } }
+        public DomFrameSide Right { get { return new DomFrameSide(Item, Prefix + "Right."); } }
+        public DomFrameSide Bottom { get { return new DomFrameSide(Item, Prefix + "Bottom."); } }
+        public DomFrameSide Left { get { return new DomFrameSide(Item, Prefix + "Left."); } }
     }
 
-    public class DomFrameLine
+    public class DomFrameSide : DomGroup
     {
-        private readonly DomItem _item;
-        private readonly string _prefix;
-
-        internal DomFrameLine(DomItem item, string prefix)
+        internal DomFrameSide(DomItem item, string prefix) : base(item, prefix)
         {
-            _item = item;
-            _prefix = prefix;
         }
 
-        public string Visible { get { return _item.Get(_prefix + "Visible"); } set { _item.Set(_prefix + "Visible", value); } }
+        public DomFrameLine Line { get { return new DomFrameLine(Item, Prefix + "Line."); } }
     }
 
-    public class DomReservedSpace
+    public class DomFrameLine : DomGroup
     {
-        private readonly DomItem _item;
-
-        internal DomReservedSpace(DomItem item)
+        internal DomFrameLine(DomItem item, string prefix) : base(item, prefix)
         {
-            _item = item;
         }
 
-        public string Left { get { return _item.Get("ReservedSpace.Left"); } set { _item.Set("ReservedSpace.Left", value); } }
-        public string Bottom { get { return _item.Get("ReservedSpace.Bottom"); } set { _item.Set("ReservedSpace.Bottom", value); } }
+        public string Visible { get { return Get("Visible"); } set { Set("Visible", value); } }
     }
 
-    public class DomAlignment
+    public class DomReservedSpace : DomGroup
     {
-        private readonly DomItem _item;
-
-        internal DomAlignment(DomItem item)
+        internal DomReservedSpace(DomItem item) : base(item, "ReservedSpace.")
         {
-            _item = item;
         }
 
-        public string Alignment { get { return _item.Get("AlignmentHorizontal.Alignment"); } set { _item.Set("AlignmentHorizontal.Alignment", value); } }
+        public string Left { get { return Get("Left"); } set { Set("Left", value); } }
+        public string Bottom { get { return Get("Bottom"); } set { Set("Bottom", value); } }
+    }
+
+    public class DomAlignment : DomGroup
+    {
+        internal DomAlignment(DomItem item) : base(item, "AlignmentHorizontal.")
+        {
+        }
+
+        public string Alignment { get { return Get("Alignment"); } set { Set("Alignment", value); } }
     }
 }

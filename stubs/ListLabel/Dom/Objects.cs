@@ -88,17 +88,14 @@ namespace combit.ListLabel17.Dom
         public string AllowPageBreak { get { return Get("AllowPageBreak"); } set { Set("AllowPageBreak", value); } }
     }
 
-    public class RtfSource
+    public class RtfSource : DomGroup
     {
-        private readonly DomItem _item;
-
-        internal RtfSource(DomItem item)
+        internal RtfSource(DomItem item) : base(item, "Source.")
         {
-            _item = item;
         }
 
         /// <summary>The RTF text of the object.</summary>
-        public string Text { get { return _item.Get("Source.Text"); } set { _item.Set("Source.Text", value); } }
+        public string Text { get { return Get("Text"); } set { Set("Text", value); } }
     }
 
     public class ObjectDrawing : ObjectBase
@@ -110,31 +107,25 @@ namespace combit.ListLabel17.Dom
         public DrawingSource Source { get { return new DrawingSource(this); } }
     }
 
-    public class DrawingSource
+    public class DrawingSource : DomGroup
     {
-        private readonly DomItem _item;
-
-        internal DrawingSource(DomItem item)
+        internal DrawingSource(DomItem item) : base(item, "Source.")
         {
-            _item = item;
         }
 
-        public string Mode { get { return _item.Get("Source.Mode"); } set { _item.Set("Source.Mode", value); } }
+        public string Mode { get { return Get("Mode"); } set { Set("Mode", value); } }
 
-        public DrawingFileInfo FileInfo { get { return new DrawingFileInfo(_item); } }
+        public DrawingFileInfo FileInfo { get { return new DrawingFileInfo(Item); } }
     }
 
-    public class DrawingFileInfo
+    public class DrawingFileInfo : DomGroup
     {
-        private readonly DomItem _item;
-
-        internal DrawingFileInfo(DomItem item)
+        internal DrawingFileInfo(DomItem item) : base(item, "Source.FileInfo.")
         {
-            _item = item;
         }
 
         /// <summary>Path of the picture file.</summary>
-        public string FileName { get { return _item.Get("Source.FileInfo.FileName"); } set { _item.Set("Source.FileInfo.FileName", value); } }
+        public string FileName { get { return Get("FileName"); } set { Set("FileName", value); } }
     }
 
     public class ObjectReportContainer : ObjectBase
