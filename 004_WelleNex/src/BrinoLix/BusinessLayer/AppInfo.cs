@@ -11,7 +11,7 @@ namespace WelleNex.BrinoLix.BusinessLayer
         /// <summary>
         /// Jet-Verbindungszeichenfolge; {0} ist der volle Pfad der main.mdb.
         /// </summary>
-        public const string WELLENEX_DB_PROVIDER = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Persist Security Info=False";
+        public const string WELLENEX_DB_PROVIDER = WelleNex.DataAccessLayer.OleDbDataAccess.JET_CONNECTION_STRING;
         public const string WELLENEX_DATABASE = "main.mdb";
         public const string WELLENEX_DATABASE_FOLDER = "Database";
         public const string WELLENEX_INI_FILE = "settings.ini";

@@ -254,18 +254,8 @@ namespace BrilaTix.DocumentViewer
 
         private static DataTable GetData(string sql, params object[] values)
         {
-            var access = new OleDbDataAccess(string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Persist Security Info=False", CommonCode.FullPathDataSource));
-            string error = access.OpenConnection();
-            if (error.Length > 0)
-                throw new Exception(error);
-            try
-            {
-                return access.GetDataTable(sql, values);
-            }
-            finally
-            {
-                access.CloseConnection();
-            }
+            var access = new OleDbDataAccess(string.Format(OleDbDataAccess.JET_CONNECTION_STRING, CommonCode.FullPathDataSource));
+            return access.WithConnection(() => access.GetDataTable(sql, values));
         }
 
         /// <summary>

@@ -15,8 +15,6 @@ namespace WelleNex.Buchhaltung
     /// </summary>
     public class EingangsrechnungenManager
     {
-        private const string CONNECTION_STRING = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Persist Security Info=False";
-
         /// <summary>
         /// Die Eingabefelder der Buchungsmaske in ihrer Standardreihenfolge.
         /// </summary>
@@ -162,7 +160,7 @@ namespace WelleNex.Buchhaltung
         private static List<object> LoadRechnungssteller(string dataSource)
         {
             var list = new List<object>();
-            var access = new OleDbDataAccess(string.Format(CONNECTION_STRING, dataSource));
+            var access = new OleDbDataAccess(string.Format(OleDbDataAccess.JET_CONNECTION_STRING, dataSource));
             string error = access.OpenConnection();
             if (error.Length > 0)
                 throw new Exception(error);
