@@ -218,79 +218,27 @@ namespace System.Data.OleDb
             switch (type.ToUpperInvariant())
             {
                 case "COUNTER":
-                case "AUTOINCREMENT":
-                case "IDENTITY":
                     counter = true;
                     return "INTEGER";
                 case "LONG":
-                case "INTEGER":
-                case "INT":
-                case "INTEGER4":
-                    return "LONG";
                 case "SMALLINT":
-                case "SHORT":
-                case "INTEGER2":
-                    return "SMALLINT";
-                case "BYTE":
-                case "TINYINT":
-                case "INTEGER1":
-                    return "TINYINT";
+                case "DATETIME":
+                case "DOUBLE":
+                case "SINGLE":
+                    return type.ToUpperInvariant();
                 case "TEXT":
-                case "VARCHAR":
-                case "CHAR":
-                case "CHARACTER":
-                case "NCHAR":
-                case "NVARCHAR":
-                case "STRING":
-                case "ALPHANUMERIC":
                     return "TEXT" + args + " COLLATE NOCASE";
                 case "MEMO":
-                case "LONGTEXT":
-                case "NOTE":
-                case "LONGCHAR":
-                case "NTEXT":
                     return "LONGTEXT COLLATE NOCASE";
                 case "YESNO":
                 case "BIT":
-                case "LOGICAL":
-                case "LOGICAL1":
-                case "BOOLEAN":
                     return "BIT";
-                case "DATETIME":
-                case "DATE":
-                case "TIME":
-                case "TIMESTAMP":
-                    return "DATETIME";
                 // REAL: SQLite keeps these values as real numbers (not whole ones as integers), so
                 // sums over them are real numbers too; the first word keeps the type for reading
                 case "CURRENCY":
-                case "MONEY":
                     return "CURRENCY REAL";
                 case "DECIMAL":
-                case "NUMERIC":
-                case "DEC":
                     return "DECIMAL REAL" + args;
-                case "DOUBLE":
-                case "FLOAT":
-                case "FLOAT8":
-                case "NUMBER":
-                case "IEEEDOUBLE":
-                    return "DOUBLE";
-                case "SINGLE":
-                case "REAL":
-                case "FLOAT4":
-                case "IEEESINGLE":
-                    return "SINGLE";
-                case "GUID":
-                case "UNIQUEIDENTIFIER":
-                    return "GUID";
-                case "BINARY":
-                case "VARBINARY":
-                case "LONGBINARY":
-                case "OLEOBJECT":
-                case "IMAGE":
-                case "GENERAL":
-                    return "BLOB";
                 default:
                     throw new OleDbException("Syntax error in field definition: unknown type '" + type + "'.");
             }
@@ -788,77 +736,24 @@ namespace System.Data.OleDb
             switch (d)
             {
                 case "INTEGER":
-                case "INT":
                 case "LONG":
-                case "COUNTER":
-                case "AUTOINCREMENT":
-                case "INTEGER4":
-                case "MEDIUMINT":
                     return typeof(int);
-                case "BIGINT":
-                    return typeof(long);
                 case "SMALLINT":
-                case "SHORT":
-                case "INTEGER2":
                     return typeof(short);
-                case "TINYINT":
-                case "BYTE":
-                case "INTEGER1":
-                    return typeof(byte);
                 case "BIT":
-                case "YESNO":
-                case "LOGICAL":
-                case "LOGICAL1":
-                case "BOOLEAN":
-                case "BOOL":
                     return typeof(bool);
                 case "DATETIME":
-                case "DATE":
-                case "TIME":
-                case "TIMESTAMP":
-                case "SMALLDATE":
                     return typeof(DateTime);
                 case "CURRENCY":
-                case "MONEY":
                 case "DECIMAL":
-                case "NUMERIC":
-                case "DEC":
                     return typeof(decimal);
                 case "DOUBLE":
-                case "FLOAT":
-                case "FLOAT8":
-                case "NUMBER":
-                case "REAL":
-                case "IEEEDOUBLE":
                     return typeof(double);
                 case "SINGLE":
-                case "FLOAT4":
-                case "IEEESINGLE":
                     return typeof(float);
                 case "TEXT":
-                case "MEMO":
                 case "LONGTEXT":
-                case "NOTE":
-                case "CHAR":
-                case "CHARACTER":
-                case "VARCHAR":
-                case "NVARCHAR":
-                case "NCHAR":
-                case "STRING":
-                case "ALPHANUMERIC":
-                case "LONGCHAR":
-                case "NTEXT":
-                case "CLOB":
-                case "GUID":
                     return typeof(string);
-                case "BLOB":
-                case "BINARY":
-                case "VARBINARY":
-                case "LONGBINARY":
-                case "OLEOBJECT":
-                case "IMAGE":
-                case "GENERAL":
-                    return typeof(byte[]);
                 default:
                     return null;
             }
