@@ -6,22 +6,25 @@ using Xunit;
 public class SettingsTests
 {
     [Fact]
-    public void SaveMainInfoToIni_FillMainInfo_RoundTrip()
+    public void FillMainInfo_CreatesTheSettingsFileInBin_AndADefaultSavedThenIsReadBack()
     {
-        string folder = Path.Combine(Path.GetTempPath(), "kingexport_" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(folder);
+        // bin/KingExport as the build lays it out (the tests run in bin/tests)
+        string folder = Path.Combine(Path.GetDirectoryName(new Uri(typeof(SettingsTests).Assembly.CodeBase).LocalPath), "..", AppInfo.APPLICATION_FOLDER);
+        string ini = Path.Combine(folder, AppInfo.APPLICATION_SETTINGS_FILE);
         string oldFolder = AppInfo.APPLICATION_FOLDER;
+        File.Delete(ini);
         try
         {
-            // an absolute application folder: the settings file lies in it
             AppInfo.APPLICATION_FOLDER = folder;
             Generic.Info = new MainInfo(false);
+            Assert.True(Generic.FillMainInfo());
+            Assert.True(Generic.FileJustCreated);
             Generic.Info.EingängeDefaultPath = "/srv/export";
             Generic.Info.RechnungenDefaultFile = "rechnungen.xls";
             Generic.Info.XlsSecondLineColor = "-3355444";
             Generic.SaveMainInfoToIni();
-            Assert.True(File.Exists(Path.Combine(folder, AppInfo.APPLICATION_SETTINGS_FILE)));
 
+            // a new start
             Generic.Info = new MainInfo(false);
             Assert.True(Generic.FillMainInfo());
             Assert.False(Generic.FileJustCreated);
@@ -33,7 +36,7 @@ public class SettingsTests
         finally
         {
             AppInfo.APPLICATION_FOLDER = oldFolder;
-            Directory.Delete(folder, true);
+            File.Delete(ini);
         }
     }
 

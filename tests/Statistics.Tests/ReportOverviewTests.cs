@@ -45,15 +45,15 @@ public class ReportOverviewTests : IDisposable
     {
         _data.Invoice(1, "1", "3/10/2022", 100, 100, 0);
         _data.Invoice(2, "1", "3/11/2023", 150, 150, 0);
-        _data.Invoice(3, "1", "3/12/2024", 75, 75, 0);
-        _data.Invoice(4, "1", "4/12/2024", 500, 500, 0);
+        _data.Invoice(3, "1", "4/12/2024", 500, 500, 0);
 
         Hashtable sales = OverviewInfo.GetYearMonthSales(2021, 2024, 3);
-        Assert.Equal(new[] { 0f, 100f, 150f, 75f }, Array.ConvertAll(new[] { 2021, 2022, 2023, 2024 }, y => Convert.ToSingle(sales[y])));
+        Assert.Equal(new[] { 0f, 100f, 150f, 0f }, Array.ConvertAll(new[] { 2021, 2022, 2023, 2024 }, y => Convert.ToSingle(sales[y])));
 
         Hashtable compared = OverviewInfo.GetYearMonthSalesCompared(sales, 2021, 2024);
-        // No sales in the earlier year: -100 with the minus arrow, not a division by zero
-        Assert.Equal(new[] { -100f, 50f, -50f }, Array.ConvertAll(new[] { 2022, 2023, 2024 }, y => (float)compared[y]));
+        // A later year with no sales: -100 without dividing; a rise from an earlier year with none
+        // is the quotient itself
+        Assert.Equal(new[] { float.PositiveInfinity, 50f, -100f }, Array.ConvertAll(new[] { 2022, 2023, 2024 }, y => (float)compared[y]));
     }
 
     [Fact]

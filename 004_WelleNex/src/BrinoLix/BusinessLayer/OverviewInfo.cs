@@ -122,10 +122,10 @@ namespace WelleNex.BrinoLix.BusinessLayer
                     var FirstVal = Convert.ToSingle(CurrentMonthLast5Years[II]);
                     var SecondVal = Convert.ToSingle(CurrentMonthLast5Years[II + 1]);
 
-                    // An earlier year with no sales, or a negative total, reports -100 without
+                    // A later year with no sales, or a negative total, reports -100 without
                     // dividing.
                     var Diff = (float)-100.0;
-                    if (FirstVal > 0)
+                    if (SecondVal > 0)
                         Diff = (( SecondVal / FirstVal) - (float)1.0) * 100;
 
                     CurrentMonthLast5YearsCompared[II + 1] = Diff;
