@@ -21,5 +21,7 @@ Alter Table DokumentAuftrag add column Template text(255)
 update DokumentAuftrag set Template='' where Template Is Null
 Alter Table DokumentGutschrift add column Template text(255)
 update DokumentGutschrift set Template='' where Template Is Null
+Alter Table InRptDetails add column Einheit text(255)
+Alter Table InRptDetails add column Betrag currency
 DELETE FROM Settings WHERE [Section]='Database' AND [Key]='Version'
 INSERT INTO Settings ([Section], [Key], [Val]) VALUES ('Database', 'Version', '7')

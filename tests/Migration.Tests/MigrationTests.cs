@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using WelleNex.BusinessLayer;
@@ -107,6 +109,26 @@ public class MigrationTests : IDisposable
         finally { da.CloseConnection(); }
     }
 
+    /// <summary>Every table.column of the database, tables from the stand-in's SQLite catalog.</summary>
+    static IEnumerable<string> Schema(string mdb)
+    {
+        var da = new OleDbDataAccess(string.Format(OleDbDataAccess.JET_CONNECTION_STRING, mdb));
+        da.OpenConnection();
+        try
+        {
+            return da.GetDataTable("SELECT name FROM sqlite_master WHERE type='table' AND name NOT LIKE 'sqlite_%'").Rows.Cast<DataRow>()
+                .SelectMany(t => da.GetDataTable("SELECT * FROM [" + t[0] + "] WHERE 1=0").Columns.Cast<DataColumn>().Select(c => t[0] + "." + c.ColumnName))
+                .ToList();
+        }
+        finally { da.CloseConnection(); }
+    }
+
+    /// <summary>The tables and columns of the built bin/Database/main.mdb that mdb lacks.</summary>
+    static IEnumerable<string> MissingSchema(string mdb)
+    {
+        return Schema(TestDatabase.EmptyDatabase).Except(Schema(mdb), StringComparer.OrdinalIgnoreCase);
+    }
+
     static T Field<T>(object obj, string name)
     {
         return (T)obj.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obj);
@@ -148,6 +170,7 @@ public class MigrationTests : IDisposable
         }
 
         Assert.Equal("7", Sql(target, VERSION));
+        Assert.Empty(MissingSchema(target));
         Assert.Equal("Meier", Sql(target, "SELECT Nachname FROM Employees"));
         Assert.Equal("Stammkunde", Sql(target, "SELECT [Val] FROM Lists WHERE [Section]='CustomerGroup'"));
         Assert.Equal("1042", Sql(target, "SELECT [Val] FROM Settings WHERE [Key]='StartInvoiceNr'"));
@@ -170,10 +193,15 @@ public class MigrationTests : IDisposable
         {
             SetField(form, "_selectedVersion", Selection(KB_Version.KB_10, old));
             Call(form, "MigrateSelection");
+            Call(form, "MigrateReport");
         }
 
+        // the old "database" folder under the name WelleNex 2012 reads
+        netDb = Path.Combine(net, PublicConst.WELLENEX_DATABASE_FOLDER, PublicConst.WELLENEX_DATABASE);
         Assert.Equal("7", Sql(netDb, VERSION));
+        Assert.Empty(MissingSchema(netDb));
         Assert.Null(Sql(netDb + ".bak", VERSION));
+        Assert.Contains("Kunde.Firma", File.ReadAllText(CommonCode.MAIN_REPORT_FILE));
         Assert.Null(Sql(target, "SELECT Nachname FROM Employees"));
         Assert.Equal("1", Utility.GetIniValue("Network", "InUse", Path.Combine(root, "settings.ini")));
         Assert.Equal(net, Utility.GetIniValue("Network", "Path", Path.Combine(root, "settings.ini")));

@@ -33,11 +33,19 @@ namespace WelleNex.BusinessLayer.Upgrade
 
         /// <summary>
         /// Stellt eine Datenbank an ihrem Platz um (Netzwerk-Datenbank); die Sicherung liegt in
-        /// backupPath.
+        /// backupPath. Der Ordner "database" der alten Versionen heißt danach "Database", wie
+        /// WelleNex 2012 ihn liest (unter Windows ist das derselbe Ordner).
         /// </summary>
         public static void Migrate(string databasePath, string backupPath)
         {
             Migrate(databasePath, databasePath, backupPath, true);
+            if (!Directory.Exists(Folder2012(databasePath)))
+                Directory.Move(Path.GetDirectoryName(databasePath), Folder2012(databasePath));
+        }
+
+        private static string Folder2012(string databasePath)
+        {
+            return Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(databasePath)), PublicConst.WELLENEX_DATABASE_FOLDER);
         }
 
         /// <summary>
@@ -78,12 +86,16 @@ namespace WelleNex.BusinessLayer.Upgrade
 
         /// <summary>
         /// Aktive Vorlage von WelleNex 2010: steht in der Tabelle Settings der alten (oder ihrer
-        /// Netzwerk-) Datenbank; "" wenn keine eingetragen ist.
+        /// Netzwerk-) Datenbank, die nach ihrer Umstellung im Ordner "Database" liegt; "" wenn
+        /// keine eingetragen ist.
         /// </summary>
         public static string KB2010ActiveReport(string oldDatabasePath)
         {
+            string database = GetNetworkPath(oldDatabasePath) ?? oldDatabasePath;
+            if (!File.Exists(database))
+                database = Path.Combine(Folder2012(database), PublicConst.WELLENEX_DATABASE);
             var dataController = new DataController();
-            dataController.InitGenericManager(GetNetworkPath(oldDatabasePath) ?? oldDatabasePath);
+            dataController.InitGenericManager(database);
             return Convert.ToString(dataController.GenericMan.GetSingleResult(SELECT_ACTIVE_REPORT));
         }
 
