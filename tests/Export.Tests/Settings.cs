@@ -9,7 +9,7 @@ public class SettingsTests
     public void FillMainInfo_CreatesTheSettingsFileInBin_AndADefaultSavedThenIsReadBack()
     {
         // bin/KingExport as the build lays it out (the tests run in bin/tests)
-        string folder = Path.Combine(Path.GetDirectoryName(new Uri(typeof(SettingsTests).Assembly.CodeBase).LocalPath), "..", AppInfo.APPLICATION_FOLDER);
+        string folder = Path.Combine(TestDatabase.Bin, AppInfo.APPLICATION_FOLDER);
         string ini = Path.Combine(folder, AppInfo.APPLICATION_SETTINGS_FILE);
         string oldFolder = AppInfo.APPLICATION_FOLDER;
         File.Delete(ini);

@@ -24,7 +24,7 @@ using Xunit;
 public class MigrationTests : IDisposable
 {
     static readonly string Tests = Path.GetDirectoryName(new Uri(typeof(MigrationTests).Assembly.CodeBase).LocalPath);
-    static readonly string Bin = Path.GetFullPath(Path.Combine(Tests, ".."));
+    static readonly string Bin = TestDatabase.Bin;
     static readonly string Data = Path.Combine(Tests, "MigrationData");
     const string VERSION = "SELECT [Val] FROM Settings WHERE [Section]='Database' AND [Key]='Version'";
 
@@ -113,14 +113,9 @@ public class MigrationTests : IDisposable
     static IEnumerable<string> Schema(string mdb)
     {
         var da = new OleDbDataAccess(string.Format(OleDbDataAccess.JET_CONNECTION_STRING, mdb));
-        da.OpenConnection();
-        try
-        {
-            return da.GetDataTable("SELECT name FROM sqlite_master WHERE type='table' AND name NOT LIKE 'sqlite_%'").Rows.Cast<DataRow>()
-                .SelectMany(t => da.GetDataTable("SELECT * FROM [" + t[0] + "] WHERE 1=0").Columns.Cast<DataColumn>().Select(c => t[0] + "." + c.ColumnName))
-                .ToList();
-        }
-        finally { da.CloseConnection(); }
+        return da.WithConnection(() => da.GetDataTable("SELECT name FROM sqlite_master WHERE type='table' AND name NOT LIKE 'sqlite_%'").Rows.Cast<DataRow>()
+            .SelectMany(t => da.GetDataTable("SELECT * FROM [" + t[0] + "] WHERE 1=0").Columns.Cast<DataColumn>().Select(c => t[0] + "." + c.ColumnName))
+            .ToList());
     }
 
     /// <summary>The tables and columns of the built bin/Database/main.mdb that mdb lacks.</summary>

@@ -11,7 +11,7 @@ using Xunit;
 public sealed class TestDatabase : IDisposable
 {
     /// <summary>bin/, found from the test assembly in bin/tests/ (its code base, not the shadow copy).</summary>
-    static readonly string Bin = Path.GetFullPath(Path.Combine(
+    public static readonly string Bin = Path.GetFullPath(Path.Combine(
         Path.GetDirectoryName(new Uri(typeof(TestDatabase).Assembly.CodeBase).LocalPath), ".."));
 
     /// <summary>bin/Database/main.mdb.</summary>

@@ -39,8 +39,9 @@ namespace WelleNex.BusinessLayer.Upgrade
         public static void Migrate(string databasePath, string backupPath)
         {
             Migrate(databasePath, databasePath, backupPath, true);
-            if (!Directory.Exists(Folder2012(databasePath)))
-                Directory.Move(Path.GetDirectoryName(databasePath), Folder2012(databasePath));
+            string folder2012 = Folder2012(databasePath);
+            if (!Directory.Exists(folder2012))
+                Directory.Move(Path.GetDirectoryName(databasePath), folder2012);
         }
 
         private static string Folder2012(string databasePath)
