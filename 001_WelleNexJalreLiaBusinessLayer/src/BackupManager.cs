@@ -64,14 +64,17 @@ namespace WelleNex.JalreLia.BusinessLayer
         public bool CreateZip(BackupData BackData)
         {
             bool CreationSuccessfull = true;
+            string TempFileName = "";
+            C1ZipFile LocalTempZip = null;
+            C1ZipFile NetworkTempZip = null;
+            C1ZipFile ZipFile = null;
 
             try
             {
                 //TempBackupFolder
-                string TempFileName = Path.Combine(BackData.LocalDestinationPath, BackData.ZIPFileName);
+                TempFileName = Path.Combine(BackData.LocalDestinationPath, BackData.ZIPFileName);
 
                 //alle File-Entries der LokalenFolders rein
-                C1ZipFile LocalTempZip = null;
                 LocalTempZip = new C1ZipFile();
                 LocalTempZip.Progress += new ZipProgressEventHandler(ZipProgress);
                 LocalTempZip.Create(BuildLocalName(TempFileName));
@@ -83,7 +86,6 @@ namespace WelleNex.JalreLia.BusinessLayer
 
                 if (BackData.NetworkSourcePath != "")
                 {
-                    C1ZipFile NetworkTempZip = null;
                     NetworkTempZip = new C1ZipFile();
                     NetworkTempZip.Progress += new ZipProgressEventHandler(ZipProgress);
                     NetworkTempZip.Create(BuildNetworkName(TempFileName));
@@ -102,7 +104,7 @@ namespace WelleNex.JalreLia.BusinessLayer
 
                 //alle ZIP-File-Entries hinzu. zweiten Zip-File anlegen.
                 //Dabei nur die erstellten WelleNex_Lokal.ZIP und WelleNex_Netzwerk.ZIP
-                C1ZipFile ZipFile = new C1ZipFile();
+                ZipFile = new C1ZipFile();
                 ZipFile.Create(TempFileName);
                 if (BackData.NetworkSourcePath != "")
                 {
@@ -129,6 +131,14 @@ namespace WelleNex.JalreLia.BusinessLayer
                 CreationSuccessfull = false;
                 _ErrorString = ex.Message;
                 PublicCode.WriteErrorLog(ex.Message, ModulName, "CreateZip");
+                // Closes what is still open (a closed zip stays closed) so that the inner zips
+                // can be deleted; the first error is the one reported.
+                foreach (C1ZipFile OpenZip in new C1ZipFile[] { LocalTempZip, NetworkTempZip, ZipFile })
+                {
+                    try { if (OpenZip != null) OpenZip.Close(); }
+                    catch (Exception) { }
+                }
+                DeleteTempBackupFiles(TempFileName);
             }
 
             return CreationSuccessfull;
@@ -285,6 +295,7 @@ namespace WelleNex.JalreLia.BusinessLayer
                         Result++;
                     }
                 }
+                ZipFile.Close();
             }
             catch (Exception ex)
             {
@@ -362,9 +373,9 @@ namespace WelleNex.JalreLia.BusinessLayer
 
             string TempDir = Path.Combine(Path.Combine(Application.StartupPath, PublicConst.APPLICATION_FOLDER), PublicConst.RECOVERY_TEMP_FOLDER);
 
+            C1ZipFile ZipFile = new C1ZipFile();
             try
             {
-                C1ZipFile ZipFile = new C1ZipFile();
                 ZipFile.OverwriteReadOnly = true;
                 ZipFile.Progress += new ZipProgressEventHandler(ExtractProgress);
 
@@ -405,9 +416,9 @@ namespace WelleNex.JalreLia.BusinessLayer
                     while (j < ZipFile.Entries.Count)
                     {
                         C1ZipEntry aZipEntry = ZipFile.Entries[j];
-                        // Matches by case-insensitive prefix, so an element named "Data" also
-                        // matches "Database".
-                        if (aZipEntry.FileName.ToLower().StartsWith(TempElements[i].Name.ToLower()))
+                        // Matches the element itself or an entry below it, ignoring case; an element
+                        // named "Data" does not match "Database".
+                        if ((aZipEntry.FileName.ToLower() + "/").StartsWith(TempElements[i].Name.ToLower() + "/"))
                         {
                             if (aZipEntry.Attributes.ToString().Contains(FileAttributes.Directory.ToString()))
                             {
@@ -505,6 +516,10 @@ namespace WelleNex.JalreLia.BusinessLayer
                 _ErrorString = ex.Message;
                 RestoreSuccess = false;
             }
+            finally
+            {
+                ZipFile.Close();
+            }
             return RestoreSuccess;
         }
 
@@ -560,15 +575,15 @@ namespace WelleNex.JalreLia.BusinessLayer
 
         #region DeleteTempDb
         /// <summary>
-        /// Expects &lt;db&gt;_temp.mdb, the compacted copy. On success it replaces the database
-        /// with that copy. In every case the temp file is deleted afterwards.
+        /// Expects &lt;db&gt;_temp.mdb, the compacted copy. On success, and only when that copy
+        /// exists, it replaces the database with it. In every case the temp file is deleted afterwards.
         /// </summary>
         public void DeleteTempDb(bool Success, string Database)
         {
             try
             {
-                FileInfo temp = new FileInfo(Database.Replace(".mdb", "_temp.mdb"));
-                if (Success)
+                FileInfo temp = new FileInfo(Path.ChangeExtension(Database, null) + "_temp" + Path.GetExtension(Database));
+                if (Success && temp.Exists)
                 {
                     FileInfo main = new FileInfo(Database);
                     if (main.Exists)

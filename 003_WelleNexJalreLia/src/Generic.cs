@@ -382,9 +382,8 @@ namespace WelleNex.JalreLia
 
 				string _sourceConnection = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + DBPath;
 				// Compaction target sits beside the source, e.g. C:\App\Database\main.mdb becomes
-				// C:\App\Database\main_temp.mdb; Replace hits every ".mdb" in the path, not only
-				// the extension.
-				string _destiConnection = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + DBPath.Replace( ".mdb", "_temp.mdb" );
+				// C:\App\Database\main_temp.mdb, the name DeleteTempDb expects.
+				string _destiConnection = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.ChangeExtension( DBPath, null ) + "_temp" + Path.GetExtension( DBPath );
 
 				#region Multithreading without cross-thread inf
 				string[] ConnectionStr = new string[ 2 ] { _sourceConnection, _destiConnection };

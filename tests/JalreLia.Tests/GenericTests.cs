@@ -111,6 +111,37 @@ namespace JalreLia.Tests
         }
 
         [Fact]
+        public void Optimize_KeepsTheDatabaseWithoutItsCompactedCopy()
+        {
+            string db = Path.Combine(net, "Database", "main.mdb");
+            Generic.BackupMan.DeleteTempDb(true, db);
+            Assert.True(File.Exists(db));
+
+            string upper = Path.Combine(net, "Database", "MAIN.MDB");
+            File.Move(db, upper);
+            Generic.BackupMan.DeleteTempDb(false, upper);
+            Assert.True(File.Exists(upper));
+        }
+
+        [Fact]
+        public void Recovery_RestoresOnlyTheChosenFolders()
+        {
+            string inner = Path.Combine(root, "Alt_Lokal.zip");
+            using (ZipArchive zip = ZipFile.Open(inner, ZipArchiveMode.Create))
+                foreach (string name in new[] { "reports/", "reports/RptMain.lst", "reports_alt/", "reports_alt/RptMain.lst" })
+                    using (StreamWriter writer = new StreamWriter(zip.CreateEntry(name).Open()))
+                        writer.Write(name.EndsWith("/") ? "" : name);
+            string archive = Path.Combine(dest, "Alt.zip");
+            using (ZipArchive zip = ZipFile.Open(archive, ZipArchiveMode.Create))
+                zip.CreateEntryFromFile(inner, "Alt_Lokal.zip");
+
+            Generic.Recovery(archive, "WelleNex", "Template", false);
+            Assert.Equal(TaskState.FinishedWithSuccess, Generic.CurrentProgressState);
+            Assert.Equal("reports/RptMain.lst", Read(app, "reports/RptMain.lst"));
+            Assert.False(Directory.Exists(Path.Combine(app, "reports_alt")));
+        }
+
+        [Fact]
         public void Backup_AsksBeforeOverwritingTheArchive()
         {
             File.WriteAllText(Archive, "alt");
