@@ -90,4 +90,56 @@ public class INIFileTests : IDisposable
         Write("# header", "[A]", "x = 1   # note");
         Assert.Equal("1", new INIFile(_path).getValue("A", "x", ""));
     }
+
+    [Fact]
+    public void InlineCommentHoldingTheCommentCharSurvivesARewrite()
+    {
+        Write("[A]", "x = 1   # see #5");
+        new INIFile(_path).setValue("A", "y", "2");
+        Assert.Contains("see #5", File.ReadAllText(_path));
+    }
+
+    [Fact]
+    public void NonAsciiTextIsReadAndWrittenAsLatin1()
+    {
+        File.WriteAllBytes(_path, new byte[] { (byte)'[', (byte)'A', (byte)']', (byte)'\n', (byte)'x', (byte)'=', 0xE4 });
+        var ini = new INIFile(_path);
+        Assert.Equal("\u00e4", ini.getValue("A", "x", ""));
+        ini.setValue("A", "Name", "M\u00fcller");
+        Assert.Equal("\u00e4", new INIFile(_path).getValue("A", "x", ""));
+        Assert.Equal("M\u00fcller", new INIFile(_path).getValue("A", "Name", ""));
+    }
+
+    [Fact]
+    public void FailedWriteIsThrownAndNotAnnounced()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "ini_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        var ini = new INIFile(Path.Combine(dir, "settings.ini"));
+        bool told = false;
+        ini.INIFileChanged += (s, e) => told = true;
+        Directory.Delete(dir, true);
+        Assert.ThrowsAny<IOException>(() => ini.setValue("A", "x", "1"));
+        Assert.False(told);
+    }
+
+    [Fact]
+    public void WithoutCachingTheContentsAreReadAgainAfterAnUpdate()
+    {
+        var ini = new INIFile(_path, false);
+        ini.setValue("A", "x", "1");
+        Assert.Equal("1", ini.getINISection("A").getINIKey("x").GetValue);
+        ini.setValue("A", "x", "2");
+        Assert.Single(ini.getINISections());
+        ini.setValue("A", "x", "3");
+        Assert.Contains(ini.getINIContents(), l => l is INISection && ((INISection)l).GetSectionName == "A");
+    }
+
+    [Fact]
+    public void BlankObjectHoldsValuesInMemory()
+    {
+        var ini = new INIFile();
+        ini.setValue("A", "x", "1");
+        Assert.Equal("1", ini.getValue("A", "x", ""));
+    }
 }

@@ -94,11 +94,12 @@ namespace WelleNex.IniSettings
 		/// <param name="e">describes the change</param>
 		protected internal virtual void fireINIFileUpdated(INIFileEventArgs e) 
 		{
-			// A listener removed on another thread between this check and the call can still throw
-			// a null reference.
-			if (changed != null) 
+			// The listeners are read once, so a listener removed on another thread between the
+			// check and the call cannot cause a null reference.
+			INIFileChangedHandler handler = changed;
+			if (handler != null) 
 			{
-				changed(this, e);
+				handler(this, e);
 			}
 		}
 
@@ -221,9 +222,8 @@ namespace WelleNex.IniSettings
 
 			headerLines = getHeaderLines(recreate);
 
-			// Opens in append mode with ASCII encoding, so characters outside ASCII are written as
-			// '?'.
-			StreamWriter bw =new StreamWriter(INIFileName, true, System.Text.Encoding.ASCII);
+			// Opens in append mode with ISO-8859-1 encoding, the encoding the file is read with.
+			StreamWriter bw =new StreamWriter(INIFileName, true, System.Text.Encoding.GetEncoding("iso-8859-1"));
 
 			if (!headerLines.Equals("")) 
 			{
@@ -273,6 +273,11 @@ namespace WelleNex.IniSettings
 			{
 				if (INIFileName.Equals("")) 
 				{
+					// Without a file name the contents are kept in memory only.
+					if (this._oINIContents == null) 
+					{
+						this._oINIContents = new INIContents();
+					}
 					return false;
 				}
 
@@ -292,7 +297,7 @@ namespace WelleNex.IniSettings
 				}
 
 				String line = "";
-				bf = new StreamReader(INIFileName, Encoding.ASCII);
+				bf = new StreamReader(INIFileName, Encoding.GetEncoding("iso-8859-1"));
 				while ((line = bf.ReadLine())!= null) 
 				{
 					this._oINIContents.appendLine(line);
@@ -318,15 +323,15 @@ namespace WelleNex.IniSettings
 		/// Writes an INI file out by reading the working ini cache.
 		/// </summary>
 		/// <returns>
-		///  true if the ini file was written; false if not or if the
-		///  cache is empty.
+		///  true if the ini file was written; false if the cache is empty
+		///  or no file name is set. Write errors are thrown.
 		/// </returns>
 		private bool writeINIFile() 
 		{
 			StreamWriter bw = null;
 			bool fileCreated = false;
-			if (_oINIContents == null) 
-			{ // there are no contents.
+			if ((_oINIContents == null)||(INIFileName.Equals(""))) 
+			{ // there are no contents, or no file to write them to.
 				return fileCreated;
 			}
 			try 
@@ -362,13 +367,15 @@ namespace WelleNex.IniSettings
 			catch (System.IO.IOException ex) 
 			{
 				outputExc(ex.Message, ex.StackTrace);
-				// Write errors are swallowed: the dirty flag stays set and the caller is not told.
+				// Write errors reach the caller; the dirty flag stays set and listeners are not told.
 				fileCreated = false;
+				throw;
 			}
 			catch (System.Exception ex) 
 			{
 				outputExc(ex.Message, ex.StackTrace);
 				fileCreated = false;
+				throw;
 			}
 			finally 
 			{
@@ -436,7 +443,7 @@ namespace WelleNex.IniSettings
 			this.resetCache();
 			if (dirty) 
 			{
-				// Listeners are told even when the write failed.
+				// Not reached when the write failed, since the failure is thrown to the caller.
 				fireINIFileUpdated(this._oINIEventArgs);
 			}
 		}
@@ -712,8 +719,7 @@ namespace WelleNex.IniSettings
 		/// <returns>all the top-level lines found in this INI file.</returns>
 		public INILine[] getINIContents () 
 		{
-			// Throws when nothing is loaded yet, e.g. caching is off and no other call has read
-			// the file; this method does not load the cache.
+			initCache();
 			IEnumerator iter = _oINIContents.getINIContents();
 			INILine[] lines = new INILine[_oINIContents.getCount()];
 			int i = 0;
@@ -731,7 +737,7 @@ namespace WelleNex.IniSettings
 		/// <returns>null if section cannot be found, INISection object if the section is found.</returns>
 		public INISection getINISection (string section) 
 		{
-			// Does not load the cache, so it returns null until something has read the file.
+			initCache();
 			if (_oINIContents != null) 
 			{
 				return _oINIContents.getINISection(section);
@@ -746,6 +752,7 @@ namespace WelleNex.IniSettings
 		public INISection[] getINISections () 
 		{
 			INISection[] secs = null;
+			initCache();
 			if (_oINIContents != null) 
 			{
 				INILine[] sections = _oINIContents.getAllSections();

@@ -61,10 +61,9 @@ namespace WelleNex.IniSettings
 			}
 			else
 			{
-				// Every occurrence of CommentChar splits the line, so only the text before the
-				// first one is kept as the value and only the piece between the first and second
-				// becomes the comment; anything after a second comment char is dropped.
-				string[] vals = line.Split(CommentChar);
+				// The first CommentChar splits the line: the text before it is the value and
+				// everything after it is the comment.
+				string[] vals = line.Split(new char[] { CommentChar }, 2);
 				LineValue = vals[0].Trim();
 				if (vals.Length > 1)
 				{

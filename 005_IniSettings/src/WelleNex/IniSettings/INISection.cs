@@ -30,7 +30,7 @@ namespace WelleNex.IniSettings
 		/// <param name="keyValue">of the key</param>
 		protected internal void addKey(string key, string keyValue)
 		{
-			// Stored as "key = value"; a key containing '=' or a value containing '=' or the
+			// Stored as "key = value"; a key containing '=' or a key or value containing the
 			// comment char will not read back the same.
 			INIKey keyString = new INIKey(key + " = " + keyValue);
 			this.addLine(keyString);
