@@ -100,8 +100,11 @@ namespace WelleNex.Migration
             //check for main.mdb
             if (File.Exists(WELLENEX_2010_DB_FILE))
             {
-                // Unlike the reports folder, the target database folder is not created here, so
-                // File.Copy throws if it is missing.
+                // Like the reports folder, the target database folder is created if it is missing.
+                if (!Directory.Exists(WELLENEX_2011_DB_DIRECTORY))
+                {
+                    Directory.CreateDirectory(WELLENEX_2011_DB_DIRECTORY);
+                }
                 File.Copy(WELLENEX_2010_DB_FILE, WELLENEX_2011_DB_FILE, true);
             }
 

@@ -238,6 +238,38 @@ public class MigrationTests : IDisposable
     }
 
     [Fact]
+    public void DoQueryJob_IntoAFolderWithADatabase_BacksItUpAndConvertsIntoIt()
+    {
+        string old = OldInstall(Path.Combine(root, "von"));
+        string folder = Path.GetDirectoryName(target);
+        DbUpgrade.LogDelegate logger = m => { };
+        DbUpgrade.LogEvent += logger;
+        try { Assert.True(DbUpgrade.DoQueryJob(old, folder)); }
+        finally { DbUpgrade.LogEvent -= logger; }
+
+        Assert.Equal("Meier", Sql(target, "SELECT Nachname FROM Employees"));
+        Assert.True(File.Exists(Path.Combine(folder, "main_Alte2010.mdb")));
+    }
+
+    [Fact]
+    public void MigrateResources_CreatesTheMissingDatabaseFolderOfTheNewInstallation()
+    {
+        string old = OldInstall(Path.Combine(root, "alt"));
+        string neu = Path.Combine(root, "neu");
+        StaticMigrationFunctions.WELLENEX_2011_LIC = Path.Combine(neu, "WelleNex2012.lic");
+        StaticMigrationFunctions.WELLENEX_2011_DB_DIRECTORY = Path.Combine(neu, "database");
+        StaticMigrationFunctions.WELLENEX_2011_DB_FILE = Path.Combine(neu, "database", "main.mdb");
+        StaticMigrationFunctions.WELLENEX_2011_SETTINGS_INI = Path.Combine(neu, "settings.ini");
+        StaticMigrationFunctions.WELLENEX_2011_REPORT_DIRECTORY = Path.Combine(neu, "reports");
+        Directory.CreateDirectory(neu);
+
+        StaticMigrationFunctions.MigrateResources(old);
+
+        Assert.Equal("41", Convert.ToString(Sql(StaticMigrationFunctions.WELLENEX_2011_DB_FILE, "SELECT ReNr FROM Invoices")));
+        Assert.True(File.Exists(Path.Combine(neu, "reports", "RptMain.lst")));
+    }
+
+    [Fact]
     public void Migrate_IntoAMissingFolder_ThrowsDirectoryNotFound()
     {
         string old = OldDatabase(Path.Combine(root, "alt"));
@@ -283,9 +315,14 @@ public class MigrationTests : IDisposable
         OldTarget();
         new ProvisionDal(target).CheckTable();
         Sql(target, "INSERT INTO TeamworkProvision (InvoiceId, InRptDetailId, Prozent, Provisionsbetrag, ProvisionTyp, Verrechnet) VALUES (1, 1, 5, 0, 1, False)");
+        // provisions on a deleted invoice item and a deleted invoice
+        Sql(target, "INSERT INTO TeamworkProvision (InvoiceId, InRptDetailId, Prozent, Provisionsbetrag, ProvisionTyp, Verrechnet) VALUES (1, 7, 5, 0, 1, False)");
+        Sql(target, "INSERT INTO TeamworkProvision (InvoiceId, InRptDetailId, Prozent, Provisionsbetrag, ProvisionTyp, Verrechnet) VALUES (9, 8, 5, 0, 1, False)");
         Sql(target, "INSERT INTO InRptDetails (REID, Summe) VALUES (1, 200)");
         Sql(target, "CREATE TABLE BuchhaltungKassenbuch (Datum DATETIME, Nummer long, Kasse text(255), Buchungstext text(255), Bearbeiter text(255), Einnahmen currency, Ausgaben currency, Umsatzsteuer currency)");
         Sql(target, "INSERT INTO BuchhaltungKassenbuch (Nummer, Kasse, Buchungstext) VALUES (1, 'Hauptkasse', 'Bareinnahme')");
+        // a register that is no longer in the list
+        Sql(target, "INSERT INTO BuchhaltungKassenbuch (Nummer, Kasse, Buchungstext) VALUES (2, 'Nebenkasse', 'Barausgabe')");
         Sql(target, "INSERT INTO Lists ([Section], [Val]) VALUES ('BuchhaltungKasse', 'Hauptkasse')");
         var errors = new List<Exception>();
         var updater = new DatabaseUpdater();
@@ -295,12 +332,26 @@ public class MigrationTests : IDisposable
 
         Assert.Equal("7", Sql(target, VERSION));
         Assert.Equal(0, Convert.ToInt32(Sql(target, "SELECT count(*) FROM Ansprechpartner")));
-        Assert.Equal(10m, Convert.ToDecimal(Sql(target, "SELECT Provisionsbetrag FROM TeamworkProvision")));
+        Assert.Equal(10m, Convert.ToDecimal(Sql(target, "SELECT Provisionsbetrag FROM TeamworkProvision WHERE InRptDetailId=1")));
         Assert.Equal(Sql(target, "SELECT ID FROM BuchhaltungKassenbuchKasse WHERE [Name]='Hauptkasse'"), Sql(target, "SELECT Kasse FROM BuchhaltungKassenbuchEintrag WHERE Buchungstext='Bareinnahme'"));
+        Assert.Equal(Sql(target, "SELECT ID FROM BuchhaltungKassenbuchKasse WHERE [Name]='Nebenkasse'"), Sql(target, "SELECT Kasse FROM BuchhaltungKassenbuchEintrag WHERE Buchungstext='Barausgabe'"));
+        Assert.Equal(2, Convert.ToInt32(Sql(target, "SELECT count(*) FROM BuchhaltungKassenbuchEintrag")));
         Assert.ThrowsAny<Exception>(() => Sql(target, "SELECT count(*) FROM BuchhaltungKassenbuch"));
         Assert.NotEqual("", Utility.GetIniValue("kryptonPanel.customerGrid", "GridInfo", CommonCode.WELLENEX_INI_PATH));
         // steps on tables this layout does not have are reported and skipped
         Assert.Contains(errors, e => e.Message.Contains("OffRptHeads"));
+    }
+
+    [Fact]
+    public void UpdateDatabase_KeepsTheOldCashBookWhenItsEntriesCannotBeCopied()
+    {
+        OldTarget();
+        Sql(target, "CREATE TABLE BuchhaltungKassenbuch (Datum DATETIME, Nummer long, Kasse text(255), Buchungstext text(255))");
+        Sql(target, "INSERT INTO BuchhaltungKassenbuch (Nummer, Kasse, Buchungstext) VALUES (1, 'Hauptkasse', 'Bareinnahme')");
+
+        new DatabaseUpdater().UpdateDatabase(new Version(7, 0));
+
+        Assert.Equal("Bareinnahme", Sql(target, "SELECT Buchungstext FROM BuchhaltungKassenbuch"));
     }
 
     [Fact]

@@ -64,8 +64,13 @@ namespace WelleNex.BusinessLayer.Upgrade
             string connectionString = String.Format(CONNECTION_STRING, CommonCode.FullPathDataSource);
             var conn = new OleDbConnection(connectionString);
             var scriptCommand = new OleDbCommand { Connection = conn };
+            bool previousFailed = false;
             foreach (string sql in sqls)
             {
+                // A table is dropped only when the statement before it, which copies its rows,
+                // succeeded.
+                if (previousFailed && sql.StartsWith("DROP TABLE")) continue;
+                previousFailed = false;
                 // The connection is opened inside the try, so a failure to open is reported
                 // through OnUpdateException like a failing statement, and the loop moves on to the
                 // next statement.
@@ -78,7 +83,9 @@ namespace WelleNex.BusinessLayer.Upgrade
                 catch (Exception ex)
                 {
                     // A failing statement does not stop the loop. The remaining statements still
-                    // run, and the version is still written below.
+                    // run (a DROP TABLE right after it excepted), and the version is still written
+                    // below.
+                    previousFailed = true;
                     if (OnUpdateException != null)
                         OnUpdateException(this, ex);
                 }
@@ -390,9 +397,8 @@ namespace WelleNex.BusinessLayer.Upgrade
                 Invoices invoice = dal.GetInvoiceByID(provision.InvoiceId);
                 // The loop variable is copied into a local so the lambda below captures that copy.
                 Provision provision1 = provision;
-                // First() throws InvalidOperationException if the invoice has no item with the
-                // provision's InRptDetailId. That exception escapes UpdateDatabase before any
-                // statement runs.
+                // A provision whose invoice or invoice item was deleted keeps its amount.
+                if (invoice == null || !invoice.ItemList.Any(i => i.ID == provision1.InRptDetailId)) continue;
                 decimal summe = invoice.ItemList.Where(i => i.ID == provision1.InRptDetailId).Select(i => i.Summe).First();
                 // Prozent is applied to the item sum. For example, Prozent 5 on a Summe of 200
                 // gives 5 * (200 / 100) = 10.
@@ -413,17 +419,17 @@ namespace WelleNex.BusinessLayer.Upgrade
             kassenbuchEintragDal.CheckTable();
 
             // The order of these statements matters. Cash registers are created from the old list
-            // entries first, null ResetStyle and Anfangssaldo values are set to 0, and only then
-            // are the list entries removed.
+            // entries and from the names of old entries that no list entry names, null ResetStyle
+            // and Anfangssaldo values are set to 0, and only then are the list entries removed.
             sqls.Add("INSERT INTO BuchhaltungKassenbuchKasse ([Name]) SELECT [Val] FROM Lists WHERE [Section]='BuchhaltungKasse'");
+            sqls.Add("INSERT INTO BuchhaltungKassenbuchKasse ([Name]) SELECT DISTINCT Kasse FROM BuchhaltungKassenbuch WHERE Kasse NOT IN (SELECT [Name] FROM BuchhaltungKassenbuchKasse)");
             sqls.Add("UPDATE BuchhaltungKassenbuchKasse SET ResetStyle=0, Anfangssaldo=0 WHERE (ResetStyle Is Null OR  Anfangssaldo Is Null)");
             sqls.Add("DELETE FROM Lists WHERE Section='BuchhaltungKasse'");
             // Old entries are copied by joining their Kasse text to the new register Name and
-            // storing the register ID instead. An entry whose Kasse matches no register name is
-            // not copied, and it is lost when the old table is dropped next.
+            // storing the register ID instead. An entry without a Kasse matches no register name;
+            // it is not copied and is lost when the old table is dropped next.
             sqls.Add("INSERT INTO BuchhaltungKassenbuchEintrag (Datum, Nummer, Kasse, Buchungstext, Bearbeiter, Einnahmen, Ausgaben, Umsatzsteuer) SELECT BuchhaltungKassenbuch.Datum, BuchhaltungKassenbuch.Nummer, BuchhaltungKassenbuchKasse.ID AS Kasse, BuchhaltungKassenbuch.Buchungstext, BuchhaltungKassenbuch.Bearbeiter, BuchhaltungKassenbuch.Einnahmen, BuchhaltungKassenbuch.Ausgaben, BuchhaltungKassenbuch.Umsatzsteuer FROM BuchhaltungKassenbuch INNER JOIN BuchhaltungKassenbuchKasse ON BuchhaltungKassenbuch.Kasse=BuchhaltungKassenbuchKasse.Name");
-            // The drop runs even if the copy above failed, because UpdateDatabase continues after
-            // failing statements.
+            // UpdateDatabase skips the drop if the copy above failed.
             sqls.Add("DROP TABLE BuchhaltungKassenbuch");
 
             return sqls;

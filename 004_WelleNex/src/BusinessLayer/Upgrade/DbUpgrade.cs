@@ -141,12 +141,12 @@ namespace WelleNex.BusinessLayer.Upgrade
                     }
 
                     File.Copy(dbPathNew, dbPathNew.Replace("main.mdb", BACKUP_DB_NAME), true);
-                    if (pDbPathOld != pDbPathNew) File.Delete(dbPathNew);
+                    if (pDbPathOld != dbPathNew) File.Delete(dbPathNew);
                 }
                 
                 // With equal paths, as in the network case, the file is upgraded in place after
                 // the backup.
-                if (pDbPathOld != pDbPathNew)
+                if (pDbPathOld != dbPathNew)
                 {
                     File.Copy(pDbPathOld, dbPathNew);
                     LogEvent(String.Format("Die alte Datenbank liegt nun in '{0}'", dbPathNew));
@@ -281,13 +281,16 @@ namespace WelleNex.BusinessLayer.Upgrade
                 // is not left half upgraded.
                 LogEvent(string.Format("FEHLER:{0}{1}{0}", Environment.NewLine, ex.Message));
                 conn.Close();
-                RevertDB(dbPathNew);
+                if (!RevertDB(dbPathNew))
+                    LogEvent("Die Sicherungskopie konnte nicht wiederhergestellt werden!");
                 return false;
             }
             finally
             {
-                // Also runs after the return true, so the connection is always closed.
+                // Also runs after the return true, so the connection and the last reader are
+                // always closed.
                 if (!conn.State.Equals(ConnectionState.Closed)) conn.Close();
+                queryReader.Dispose();
             }
         }
 
@@ -421,6 +424,7 @@ namespace WelleNex.BusinessLayer.Upgrade
             finally
             {
                 if (!conn.State.Equals(ConnectionState.Closed)) conn.Close();
+                queryReader.Dispose();
             }
         }
     }
