@@ -55,6 +55,14 @@ public class TemplateTests : IDisposable
         Assert.Equal("LastPage() AND FaelligkeitsDatum<>\"\"", Lines(proj, "Artikelliste", l => l.Footer)[1].Condition);
         Assert.Equal("Unterkapitel", ((TableLineGroupHeader)Lines(proj, "Artikelliste", l => l.GroupHeader)[0]).GroupBy);
         Assert.Equal("Mahnung.EingangsBetrag<>0", Lines(proj, "Zahlungen", l => l.Data)[0].Fields[1].Condition);
+        Assert.Equal("Str$(Cond(Einzelpreis=\"0\",\"\",Fstr$(Summe,\"-##,###,##&.##\")))", Lines(proj, "Artikelliste", l => l.GroupFooter)[0].Fields[0].Contents);
+        // Line conditions, RTF cell conditions, footers and group lines of the other tables
+        Assert.Equal("Mahnung.EingangsBetrag<>0", Lines(proj, "Zahlungen", l => l.Data)[0].Condition);
+        Assert.Equal("Mahnung.SummeEingaenge<>0", Lines(proj, "Zahlungen", l => l.Header)[0].Fields[0].Condition);
+        Assert.Equal("Mahnung.SummeEingaenge<>0", Lines(proj, "Zahlungen", l => l.Header)[0].Condition);
+        Assert.Equal("Mahnung.OffeneForderung<>0", Lines(proj, "Zahlungen", l => l.Footer)[0].Condition);
+        Assert.Equal("Waehrung + \" \" + Mahnung.OffeneForderung", Lines(proj, "Zahlungen", l => l.Footer)[0].Fields[0].Contents);
+        Assert.Equal("Mahnung.Rechnungsdatum", ((TableLineGroupHeader)Lines(proj, "Zahlungen", l => l.GroupHeader)[0]).GroupBy);
         Assert.Contains(proj.SumVariables, v => v.Name == "@Kapitelsumme" && v.Contents == "Summe");
         proj.Close();
         Assert.Contains("Cond(Val(Einzelpreis)=0,\"\", Fstr$(Summe,\"-##,###,##&.##\"))", File.ReadAllText(file));
@@ -101,5 +109,8 @@ public class TemplateTests : IDisposable
         Assert.True(LlJobs.ClearContents(text, "K", "[", "]"));
         Assert.Equal("A[1]K[]x", File.ReadAllText(text));
         Assert.False(LlJobs.ClearContents(text, "Z", "[", "]"));
+        Assert.False(LlJobs.ClearContents(text, "K", "<", "]"));
+        Assert.False(LlJobs.ClearContents(text, "K", "[", ">"));
+        Assert.Equal("A[1]K[]x", File.ReadAllText(text));
     }
 }

@@ -139,11 +139,14 @@ namespace WelleNex.BusinessLayer.LLDomApi
         public static bool ClearContents(string file, string key, string startPoint, string endPoint)
         {
             string text = File.ReadAllText(file, System.Text.Encoding.Default);
-            // The file is not rewritten when the key is absent.
+            // The file is not rewritten when the key or a marker after it is absent.
             if (!text.Contains(key)) return false;
             int keyPos = text.IndexOf(key) + key.Length;
-            int pos1 = text.IndexOf(startPoint, keyPos) + startPoint.Length;
+            int pos1 = text.IndexOf(startPoint, keyPos);
+            if (pos1 < 0) return false;
+            pos1 += startPoint.Length;
             int pos2 = text.IndexOf(endPoint, pos1);
+            if (pos2 < 0) return false;
             text = text.Remove(pos1, pos2 - pos1);
             File.WriteAllText(file, text, System.Text.Encoding.Default);
             return true;

@@ -3,6 +3,7 @@ using combit.ListLabel17.Dom;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace WelleNex.BusinessLayer.Upgrade
 {
@@ -432,6 +433,7 @@ namespace WelleNex.BusinessLayer.Upgrade
 								{
 									foreach (TableLineBase line in table.Lines.Data)
 									{
+										line.Condition = SearchAndReplace(line.Condition, Migration2012Values());
 										foreach (TableFieldBase field in line.Fields)
 										{
 											if (field is TableFieldRtf)
@@ -446,8 +448,13 @@ namespace WelleNex.BusinessLayer.Upgrade
 											}
 										}
 									}
-									foreach (TableLineBase line in table.Lines.Header)
+									// Footer and group lines are renamed like the header lines; group
+									// lines also carry field names in GroupBy and GroupSums.
+									foreach (TableLineBase line in table.Lines.Header.Concat(table.Lines.Footer).Concat(table.Lines.GroupHeader).Concat(table.Lines.GroupFooter))
 									{
+										line.Condition = SearchAndReplace(line.Condition, Migration2012Values());
+										ObjectReflection(line, "GroupBy", Migration2012Values());
+										ObjectReflection(line, "GroupSums", Migration2012Values());
 										foreach (TableFieldBase field in line.Fields)
 										{
 											if (field is TableFieldRtf)
@@ -759,9 +766,9 @@ namespace WelleNex.BusinessLayer.Upgrade
 			}
 		}
 		/// <summary>
-		/// Replaces a string property found by name on any field type, so Contents, Condition and
-		/// Name are reached without a cast per field class. A missing property, or a value that is
-		/// not a string, is ignored.
+		/// Replaces a string property found by name on any field or line type, so Contents, Condition,
+		/// Name and GroupBy are reached without a cast per class. A missing property, or a value that
+		/// is not a string, is ignored.
 		/// </summary>
 		static void ObjectReflection(object obj, string propertyName, List<KeyValuePair<string, string>> values)
 		{
@@ -782,6 +789,7 @@ namespace WelleNex.BusinessLayer.Upgrade
 		/// Rewrites only the text outside double-quoted string literals; quoted text is copied
 		/// unchanged. For example, Category + "Category" becomes Kapitelname + "Category". Each
 		/// quote toggles the state, so an unbalanced quote leaves the rest of the string untouched.
+		/// Only a key that itself holds quotes is matched across them.
 		/// </summary>
 		static string SearchAndReplace(this string value, List<KeyValuePair<string, string>> values)
 		{
@@ -816,6 +824,12 @@ namespace WelleNex.BusinessLayer.Upgrade
 			// handled entirely here.
 			old_text = SearchAndReplaceText(old_text, values);
 			new_text = new_text + old_text;
+			// A key that holds quotes spans several segments, so it is applied to the whole
+			// result, after the names inside it have been renamed.
+			foreach (KeyValuePair<string, string> replacement in values)
+			{
+				if (replacement.Key.Contains("\"")) new_text = new_text.Replace(replacement.Key, replacement.Value);
+			}
 			return new_text;
 
 
