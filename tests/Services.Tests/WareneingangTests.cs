@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using WelleNex.BusinessLayer;
 using Xunit;
 
@@ -48,6 +50,20 @@ public class WareneingangTests : IDisposable
         Assert.Equal(1, dal.delete_wareneingang(id, true));
         Assert.Null(dal.Get(id));
         Assert.Equal(0, dal.delete_all_products(id));
+    }
+
+    [Fact]
+    public void AQuantityWithAFractionIsSavedUnderACommaCulture()
+    {
+        CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            var dal = new WareneingangDal(_db.MdbPath);
+            int id = dal.save(NewReceipt());
+            Assert.Equal(new[] { 2.5m, 1m }, dal.Get(id).Produkte.OrderBy(p => p.Produkt_ID).Select(p => p.Menge));
+        }
+        finally { Thread.CurrentThread.CurrentCulture = culture; }
     }
 
     [Fact]

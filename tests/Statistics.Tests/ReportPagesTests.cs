@@ -84,6 +84,18 @@ public class ReportPagesTests : IDisposable
         Assert.Equal(Environment.NewLine + "119,00", Prop(page, "SummeProLand"));
     }
 
+    [Fact]
+    public void CancelledAndCountrySumsOverAMillionKeepTheirCents()
+    {
+        _data.Invoice(1, "1", "3/10/2024", 1037452.01m, 1234567.89m, 0);
+        _data.Invoice(2, "2", "3/11/2024", 1234567.89m, 1469135.79m, 0);
+
+        BusinessPage page = Page("Ausgangsrechnungen", InvoiceOptions());
+
+        Assert.Equal(new[] { "1234567,89", "1469135,79" }, new[] { Prop(page, "StornoAmountNett"), Prop(page, "StornoAmountGross") });
+        Assert.Equal(Environment.NewLine + "1.234.567,89", Prop(page, "SummeProLand"));
+    }
+
     private void OpenItems()
     {
         _data.Invoice(1, "0", "2/10/2024", 100, 119, 19, 1, "Alpha GmbH");

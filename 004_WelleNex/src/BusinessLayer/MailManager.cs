@@ -63,25 +63,26 @@ namespace WelleNex.BusinessLayer
                 mail.IsBodyHtml = false;
                 mail.Body = string.Format("Diese eMail wurde von WelleNex ONLINE versendet.\r\n\r\nAbsender: {0}",smtp.MailAddress);
 
-                SmtpClient smtpClient = new SmtpClient(smtp.SmtpAddress, smtp.Port)
+                using (SmtpClient smtpClient = new SmtpClient(smtp.SmtpAddress, smtp.Port)
                 {
                     UseDefaultCredentials = false,
                     Credentials = new System.Net.NetworkCredential(smtp.User, smtp.Password),
                     EnableSsl = smtp.Ssl
-                };
-                smtpClient.Send(mail);
+                })
+                    smtpClient.Send(mail);
             }
             catch (Exception)
             {
                 isSend = false;
             }
 
+            mail.Dispose();
             return isSend;
         }
 
         /// <summary>
         /// Returns true only when the mail was sent. Argument and invalid-operation errors return
-        /// false at once, with their message in error. SMTP errors also give their message. Any
+        /// false with their message in error. SMTP errors also give their message. Any
         /// other exception returns false and leaves error empty.
         /// </summary>
         public static bool SendMail(List<string> to, List<string> copy, List<string> blindcopy, string subject, string body, string attachment, out string error)
@@ -143,13 +144,13 @@ namespace WelleNex.BusinessLayer
                 mail.IsBodyHtml = true;
                 mail.Body = body;
 
-                SmtpClient smtpClient = new SmtpClient(smtp.SmtpAddress, smtp.Port)
+                using (SmtpClient smtpClient = new SmtpClient(smtp.SmtpAddress, smtp.Port)
                 {
                     UseDefaultCredentials = false,
                     Credentials = new System.Net.NetworkCredential(smtp.User, smtp.Password),
                     EnableSsl = smtp.Ssl
-                };
-                smtpClient.Send(mail);
+                })
+                    smtpClient.Send(mail);
             }
             catch (System.Net.Mail.SmtpException smtpEx)
             {
@@ -159,20 +160,19 @@ namespace WelleNex.BusinessLayer
             catch (ArgumentException argEx)
             {
                 error = argEx.Message;
-                return false;
+                isSend = false;
             }
             catch (InvalidOperationException ioe)
             {
                 error = ioe.Message;
-                return false;
+                isSend = false;
             }
             catch (Exception)
             {
                 isSend = false;
             }
 
-            // Reached after success and after SMTP or unknown failures. The ArgumentException and
-            // InvalidOperationException branches return before this point.
+            // Reached after success and after every failure, so the attachment is always released.
             mail.Dispose();
             mail = null;
             GC.Collect();

@@ -299,8 +299,8 @@ namespace WelleNex.BusinessLayer
         /// </summary>
         private int Save_product(WareneingangProdukt pro)
         {
-            string sql = string.Format("INSERT INTO WareneingangProdukte ([Wareneingang_ID],[Produkt_ID],[Menge]) VALUES ({0},'{1}','{2}');",
-                pro.Wareneingang_ID, pro.Produkt_ID, pro.Menge);
+            string sql = string.Format("INSERT INTO WareneingangProdukte ([Wareneingang_ID],[Produkt_ID],[Menge]) VALUES ({0},'{1}',{2});",
+                pro.Wareneingang_ID, pro.Produkt_ID, pro.Menge.ToString(System.Globalization.CultureInfo.InvariantCulture));
             return base.ExecuteTransactionNonQuery(sql);
         }
         public int save(Wareneingang war)

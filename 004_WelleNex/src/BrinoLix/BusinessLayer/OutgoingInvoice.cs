@@ -151,10 +151,10 @@ namespace WelleNex.BrinoLix.BusinessLayer
             if (FromMonth != ToMonth) PeriodOfTime = MyDateFormat.GetMonthName(FromMonth) + " " + FromYear + " - " + MyDateFormat.GetMonthName(ToMonth) + " " + ToYear;
             else if (FromYear != ToYear) PeriodOfTime = MyDateFormat.GetMonthName(FromMonth) + " " + FromYear + " - " + MyDateFormat.GetMonthName(ToMonth) + " " + ToYear;
 
-            float StornoAmountVAT1 = 0f;
-            float StornoAmountVAT2 = 0f;
-            float StornoAmountNett = 0f;
-            float StornoAmountGross = 0f;
+            double StornoAmountVAT1 = 0.0;
+            double StornoAmountVAT2 = 0.0;
+            double StornoAmountNett = 0.0;
+            double StornoAmountGross = 0.0;
             DataTable dtStornoSumme = GetStornoSumme(InvoicesFromDate, InvoicesToDate, ProdMwSt1, ProdMwSt2);
             if (dtStornoSumme != null)
             {
@@ -164,10 +164,10 @@ namespace WelleNex.BrinoLix.BusinessLayer
                     {
                         // NULL sums come from invoices with no detail line at that rate. They are
                         // skipped so they add nothing instead of failing the conversion.
-                        if (dtStornoSumme.Rows[i].ItemArray[0] != DBNull.Value) StornoAmountNett = StornoAmountNett + Convert.ToSingle(dtStornoSumme.Rows[i].ItemArray[0]);
-                        if (dtStornoSumme.Rows[i].ItemArray[1] != DBNull.Value) StornoAmountVAT1 = StornoAmountVAT1 + Convert.ToSingle(dtStornoSumme.Rows[i].ItemArray[1]);
-                        if (dtStornoSumme.Rows[i].ItemArray[2] != DBNull.Value) StornoAmountVAT2 = StornoAmountVAT2 + Convert.ToSingle(dtStornoSumme.Rows[i].ItemArray[2]);
-                        if (dtStornoSumme.Rows[i].ItemArray[3] != DBNull.Value) StornoAmountGross = StornoAmountGross + Convert.ToSingle(dtStornoSumme.Rows[i].ItemArray[3]);
+                        if (dtStornoSumme.Rows[i].ItemArray[0] != DBNull.Value) StornoAmountNett = StornoAmountNett + Convert.ToDouble(dtStornoSumme.Rows[i].ItemArray[0]);
+                        if (dtStornoSumme.Rows[i].ItemArray[1] != DBNull.Value) StornoAmountVAT1 = StornoAmountVAT1 + Convert.ToDouble(dtStornoSumme.Rows[i].ItemArray[1]);
+                        if (dtStornoSumme.Rows[i].ItemArray[2] != DBNull.Value) StornoAmountVAT2 = StornoAmountVAT2 + Convert.ToDouble(dtStornoSumme.Rows[i].ItemArray[2]);
+                        if (dtStornoSumme.Rows[i].ItemArray[3] != DBNull.Value) StornoAmountGross = StornoAmountGross + Convert.ToDouble(dtStornoSumme.Rows[i].ItemArray[3]);
                     }
                 }
             }
@@ -267,7 +267,7 @@ namespace WelleNex.BrinoLix.BusinessLayer
                                 // aligned.
                                 Land = Land + "-";
                             }
-                            dSumLand = Convert.ToSingle(dt.Rows[i].ItemArray[1]);
+                            dSumLand = Convert.ToDouble(dt.Rows[i].ItemArray[1]);
                             // Formatted with the current culture's separators, for example 1234.5
                             // becomes "1.234,50" under a German culture.
                             SumLand = SumLand + Environment.NewLine + dSumLand.ToString("#,##0.00");
