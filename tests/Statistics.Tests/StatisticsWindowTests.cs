@@ -134,6 +134,41 @@ public class StatisticsWindowTests : IDisposable
         }
     }
 
+    private static object Call(MainForm form, string method, params object[] args)
+    {
+        return typeof(MainForm).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+    }
+
+    private static T Field<T>(MainForm form, string name)
+    {
+        return (T)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+    }
+
+    [Fact]
+    public void GridKeepsOneRowPerPeriodWhenRebuiltWithoutFreshData()
+    {
+        _data.Invoice(1, "1", "3/5/2024", 100, 120, 0);
+        using (var form = new MainForm())
+        {
+            // The combined sales and payment report rebuilds the grid from the data just fetched
+            Call(form, "UpdateMainInfoTable", true, Period(3, 2024, 3, 2024, 'd'));
+            Call(form, "UpdateMainInfoTable", false, Period(3, 2024, 3, 2024, 'd'));
+            Assert.Equal(31, Field<DataGridView>(form, "dgvMainInfoTable").Rows.Count);
+        }
+    }
+
+    [Fact]
+    public void FailedReportGivesTheRibbonBack()
+    {
+        using (var form = new MainForm())
+        {
+            Call(form, "InitRibbonDateComboControls");
+            PublicCode.MainInfo.WelleNexDatabasePath = Path.Combine(_data.Db.Folder, "fehlt");
+            Call(form, "ExecuteAction", ActionType.Umsatz);
+            Assert.True(Field<Control>(form, "c1Ribbon1").Enabled);
+        }
+    }
+
     [Fact]
     public void WindowOffersTheBossOverviewOnlyWithItsLayout()
     {

@@ -3,6 +3,8 @@ using System.Collections;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using combit.ListLabel17;
 using WelleNex.BrinoLix;
 using WelleNex.BrinoLix.BusinessLayer;
 using Xunit;
@@ -61,6 +63,16 @@ public class ViewerReportTests : IDisposable, IClassFixture<ViewerReportTests.La
         viewer.SaveAs();
         return File.ReadAllLines(Path.Combine(AppFolder, AppInfo.LST_TEMPLATE_FOLDER, layout + ".txt"))
             .TakeWhile(l => l != "").Select(l => l.Split('\t')).ToArray();
+    }
+
+    /// <summary>The type the last preview declared for a variable, as the designer lists it.</summary>
+    private static LlFieldType VariableType(ContainerViewer viewer, string name)
+    {
+        const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+        var ll = (ListLabel)typeof(ContainerViewer).GetField("LL", Hidden).GetValue(viewer);
+        var items = (IEnumerable)typeof(ElementCollection).GetField("Items", Hidden).GetValue(ll.Variables);
+        object variable = items.Cast<object>().Single(v => (string)v.GetType().GetField("Name", Hidden).GetValue(v) == name);
+        return (LlFieldType)variable.GetType().GetField("Type", Hidden).GetValue(variable);
     }
 
     private static PeriodInfo FirstQuarter2024(char period)
@@ -150,6 +162,7 @@ public class ViewerReportTests : IDisposable, IClassFixture<ViewerReportTests.La
         Assert.Equal(new[] { "Subject", "AdviceStatus", "DocDate", "Client", "Amount", "CurSymbol", "PeriodOfTime" }, saved[0]);
         Assert.Equal(new[] { "RE-2", "RE-1" }, saved.Skip(1).Select(r => r[0]));
         Assert.Equal(new[] { "Beta KG", 19m.ToString(), "EUR", "Alle Daten" }, saved[1].Skip(3));
+        Assert.Equal(LlFieldType.Text, VariableType(viewer, "PeriodOfTime"));
     }
 
     [Fact]
@@ -175,6 +188,7 @@ public class ViewerReportTests : IDisposable, IClassFixture<ViewerReportTests.La
             string[][] saved = Saved(viewer, "StatistikChefübersicht");
             int column = Array.IndexOf(saved[0], "OffenePosten.Brutto");
             Assert.Equal(269m.ToString(), saved[1][column]);
+            Assert.Equal(LlFieldType.Numeric, VariableType(viewer, "StornoAmountNett"));
         }
         finally { File.Delete(ini); }
     }

@@ -25,7 +25,8 @@ namespace WelleNex.BrinoLix
 
         /// <summary>
         /// These four are static and shared by all instances. ShowOverviewValues fills them and
-        /// InitOverviewForecast reads them, so the constructor must call the two in that order.
+        /// InitOverviewForecast reads them, so the constructor must call the two in that order, and
+        /// the forecast only when the values were read.
         /// </summary>
         private static float ValueSM0 = 0;
         private static float ValueSM1 = 0;
@@ -43,8 +44,8 @@ namespace WelleNex.BrinoLix
             if (GetData == true)
             {
                 InitOverviewHeaders();
-                ShowOverviewValues();
-                InitOverviewForecast();
+                if (ShowOverviewValues())
+                    InitOverviewForecast();
             }
         }
 
@@ -70,10 +71,10 @@ namespace WelleNex.BrinoLix
 
         }
 
-        private void ShowOverviewValues()
+        private bool ShowOverviewValues()
         {
-            // Any failure logs only the message and leaves the labels not yet reached at their
-            // designer text.
+            // Any failure logs only the message, leaves the labels not yet reached at their
+            // designer text and returns false, so no forecast is made from older values.
             try
             {
                 // The requested range starts one year before the oldest shown year, CurrentYear -
@@ -196,8 +197,9 @@ namespace WelleNex.BrinoLix
                 lblSTM2.Text = string.Format(MyCulture, "{0:n2}", Values[dtStrings[2]]);
                 lblSTM1.Text = string.Format(MyCulture, "{0:n2}", Values[dtStrings[3]]);
                 lblSTM0.Text = string.Format(MyCulture, "{0:n2}", Values[dtStrings[4]]);
+                return true;
             }
-            catch (Exception ex) { PublicCode.WriteErrorLog(ex.Message, ModulName, "ShowOverviewValues"); }
+            catch (Exception ex) { PublicCode.WriteErrorLog(ex.Message, ModulName, "ShowOverviewValues"); return false; }
         }
 
         /// <summary>
