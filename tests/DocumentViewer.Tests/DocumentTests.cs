@@ -94,6 +94,11 @@ public class DocumentTests : ViewerTest
         Assert.Equal("0,00", v["Mahnung.Verzugszinsen"]);
         Assert.Equal("Y", v["ZeigeFaelligkeitsDatum"]);
         Assert.Equal("01.04.2024", v["FaelligkeitsDatum"]);
+
+        // a reminder that hides the amounts still prints its due date
+        reminder.ShowAmount = false;
+        Viewer.ShowMahnung(reminder);
+        Assert.Equal(new[] { "", "01.04.2024" }, new[] { Vars()["BruttoSumme"], Vars()["FaelligkeitsDatum"] });
     }
 
     [Fact]

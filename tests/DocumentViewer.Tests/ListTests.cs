@@ -1,5 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BrilaTix.DocumentViewer;
 using BrilaTix.Products.UserControls;
 using WelleNex.BusinessLayer;
 using Xunit;
@@ -57,6 +62,35 @@ public class ListTests : ViewerTest
         var v = records[0];
         Assert.Equal(new[] { "10001", "Muster GmbH", "Hauptstraße 1" }, new[] { v["KundenNummer"], v["Firma"], v["Straße"] });
         Assert.Equal(new[] { "357", "119", "2" }, new[] { v["Umsatz"], v["Offen"], v["DurchschnittlicherMahnstatus"] });
+    }
+
+    [Fact]
+    public void CustomerDetailPrintsAnInvoiceWithoutSubjectAsEmptyText()
+    {
+        int customer = Customer("10001", "Muster GmbH");
+        int id = Insert("INSERT INTO Invoices (ReNr, Stat, KundeID, GesamtBetrag, OffeneBetrag, MahnStatus) VALUES (1, '0', ?, 119, 119, -1)", customer);
+        Insert("INSERT INTO InRptHeads (REID, Datum) VALUES (?, ?)", id, new DateTime(2024, 1, 1));
+
+        // each message box is answered, and the row then gets a subject so that the print ends
+        var messages = new List<string>();
+        using (var timer = new Timer { Interval = 50 })
+        {
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    messages.Add(box.Text);
+                    var rows = (DataTable)typeof(LL15ViewerV2).GetField("_customerFields", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Viewer);
+                    rows.Rows[0]["Betreff"] = "";
+                    box.DialogResult = DialogResult.OK;
+                }
+            };
+            timer.Start();
+            Viewer.ShowCustomerDetail(customer);
+        }
+
+        Assert.Empty(messages);
+        Assert.Equal(new[] { "" }, Records().Select(r => r["Rechnungen.Betreff"]));
     }
 
     [Fact]

@@ -85,9 +85,8 @@ namespace BrilaTix.DocumentViewer
                     int row = _rows;
                     DataRow r = _customerFields.Rows[row];
 
-                    // Betreff is cast rather than converted, so the column must hold a string. Any
-                    // other value throws and ends in the message box.
-                    _listLabel.Fields.Add("Rechnungen.Betreff", (String)r["Betreff"], LlFieldType.Text);
+                    // A missing Betreff prints as empty text.
+                    _listLabel.Fields.Add("Rechnungen.Betreff", r["Betreff"].ToString(), LlFieldType.Text);
 
                     // A missing date prints as empty text. Otherwise the date is printed in the
                     // short date format of the current culture.

@@ -274,7 +274,8 @@ namespace BrilaTix.DocumentViewer
                     this._listLabel.Variables.Add("MwSt.Summe", "", LlFieldType.Text);
 
                     this._listLabel.Variables.Add("BruttoText", "", LlFieldType.Text);
-                    this._listLabel.Variables.Add("FaelligkeitsDatum", "", LlFieldType.Text);
+                    if (_documentType != Wizard.DocumentType.Mahnung)
+                        this._listLabel.Variables.Add("FaelligkeitsDatum", "", LlFieldType.Text);
                     this._listLabel.Variables.Add("NettoSumme", "", LlFieldType.Text);
                     this._listLabel.Variables.Add("MwSt.Text", "", LlFieldType.Text);
                     this._listLabel.Variables.Add("BruttoSumme", "", LlFieldType.Text);
