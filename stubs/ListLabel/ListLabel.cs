@@ -69,7 +69,7 @@ namespace combit.ListLabel17
         }
     }
 
-    public class ListLabel
+    public class ListLabel : IDisposable
     {
         public ListLabel()
         {
@@ -113,6 +113,14 @@ namespace combit.ListLabel17
         public event DefineVariablesHandler DefineVariables;
 
         public event DefineFieldsHandler DefineFields;
+
+        /// <summary>Lets go of the handlers and the preview control; a shown preview keeps its table.</summary>
+        public void Dispose()
+        {
+            DefineVariables = null;
+            DefineFields = null;
+            PreviewControl = null;
+        }
 
         /// <summary>
         /// Prints <see cref="DataSource"/> with <see cref="AutoProjectFile"/> to <see cref="AutoDestination"/>.

@@ -342,6 +342,7 @@ namespace WelleNex.BusinessLayer.Upgrade
 					{
 					}
 				}
+				if (ll != null) ll.Dispose();
 			}
 
 		}
@@ -704,6 +705,7 @@ namespace WelleNex.BusinessLayer.Upgrade
 						throw x;
 					}
 				}
+				if (ll != null) ll.Dispose();
 			}
 
 

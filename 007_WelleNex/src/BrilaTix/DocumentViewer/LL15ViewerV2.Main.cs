@@ -236,6 +236,7 @@ namespace BrilaTix.DocumentViewer
         {
             _rows = 0;
             _firstTime = true;
+            if (_listLabel != null) _listLabel.Dispose();
             _listLabel = new ListLabel();
             _listLabel.PreviewControl = listLabelPreviewControl1;
             try

@@ -283,7 +283,8 @@ namespace WelleNex.BrinoLix
             try
             {
                 // A fresh ListLabel is created for every run, so handlers from earlier runs are
-                // never attached twice.
+                // never attached twice; the engine of the earlier run is disposed.
+                if (LL != null) LL.Dispose();
                 LL = new ListLabel();
                 LL.LicensingInfo = "YOUR_LL_LICENSE_KEY";
                 LL.PreviewControl = listLabelPreviewControl1;

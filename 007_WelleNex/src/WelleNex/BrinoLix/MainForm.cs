@@ -375,15 +375,15 @@ namespace WelleNex.BrinoLix {
         }
 
         private void btnChooseCustomer_Click(object sender, EventArgs e) {
-            using (frmCustomers frmCustomer = new frmCustomers(Path.Combine(PublicCode.MainInfo.WelleNexDatabasePath, AppInfo.WELLENEX_DATABASE), false, false)) {
-                // Cancelling keeps the previously chosen customer.
-                if (frmCustomer.ShowDialog() == DialogResult.OK) {
-                    //Label-Text 
-                    lblCustomer.Text = frmCustomer.WelleNexCustomer.Firma;
-                    lblCustomer.Visible = true;
-                    CurrentCustomerID = frmCustomer.WelleNexCustomer.ID;
-                }
+            frmCustomers frmCustomer = new frmCustomers(Path.Combine(PublicCode.MainInfo.WelleNexDatabasePath, AppInfo.WELLENEX_DATABASE), false, false);
+            // Cancelling keeps the previously chosen customer.
+            if (frmCustomer.ShowDialog() == DialogResult.OK) {
+                //Label-Text 
+                lblCustomer.Text = frmCustomer.WelleNexCustomer.Firma;
+                lblCustomer.Visible = true;
+                CurrentCustomerID = frmCustomer.WelleNexCustomer.ID;
             }
+            frmCustomer.Dispose();
         }
 
         private void MainForm_Resize(object sender, EventArgs e) {

@@ -109,6 +109,7 @@ namespace WelleNex.Buchhaltung
 
             try
             {
+                if (LL != null) LL.Dispose();
                 LL = new ListLabel();
                 // The List project extension has to stay "lsr" to match AutoProjectFile below.
                 LL.FileExtensions.SetFileExtension(LlProject.List, LlFileType.Project, "lsr");
