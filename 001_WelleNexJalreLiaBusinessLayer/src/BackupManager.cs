@@ -575,6 +575,14 @@ namespace WelleNex.JalreLia.BusinessLayer
 
         #region DeleteTempDb
         /// <summary>
+        /// The compacted copy beside the database, e.g. main.mdb gives main_temp.mdb.
+        /// </summary>
+        public static string TempDbName(string Database)
+        {
+            return Path.ChangeExtension(Database, null) + "_temp" + Path.GetExtension(Database);
+        }
+
+        /// <summary>
         /// Expects &lt;db&gt;_temp.mdb, the compacted copy. On success, and only when that copy
         /// exists, it replaces the database with it. In every case the temp file is deleted afterwards.
         /// </summary>
@@ -582,7 +590,7 @@ namespace WelleNex.JalreLia.BusinessLayer
         {
             try
             {
-                FileInfo temp = new FileInfo(Path.ChangeExtension(Database, null) + "_temp" + Path.GetExtension(Database));
+                FileInfo temp = new FileInfo(TempDbName(Database));
                 if (Success && temp.Exists)
                 {
                     FileInfo main = new FileInfo(Database);

@@ -383,7 +383,7 @@ namespace WelleNex.JalreLia
 				string _sourceConnection = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + DBPath;
 				// Compaction target sits beside the source, e.g. C:\App\Database\main.mdb becomes
 				// C:\App\Database\main_temp.mdb, the name DeleteTempDb expects.
-				string _destiConnection = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.ChangeExtension( DBPath, null ) + "_temp" + Path.GetExtension( DBPath );
+				string _destiConnection = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + BackupManager.TempDbName( DBPath );
 
 				#region Multithreading without cross-thread inf
 				string[] ConnectionStr = new string[ 2 ] { _sourceConnection, _destiConnection };
