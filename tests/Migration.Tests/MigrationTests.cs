@@ -323,6 +323,8 @@ public class MigrationTests : IDisposable
         Sql(target, "INSERT INTO BuchhaltungKassenbuch (Nummer, Kasse, Buchungstext) VALUES (1, 'Hauptkasse', 'Bareinnahme')");
         // a register that is no longer in the list
         Sql(target, "INSERT INTO BuchhaltungKassenbuch (Nummer, Kasse, Buchungstext) VALUES (2, 'Nebenkasse', 'Barausgabe')");
+        // an entry without a register
+        Sql(target, "INSERT INTO BuchhaltungKassenbuch (Nummer, Buchungstext) VALUES (3, 'Ohne Kasse')");
         Sql(target, "INSERT INTO Lists ([Section], [Val]) VALUES ('BuchhaltungKasse', 'Hauptkasse')");
         var errors = new List<Exception>();
         var updater = new DatabaseUpdater();
@@ -335,7 +337,7 @@ public class MigrationTests : IDisposable
         Assert.Equal(10m, Convert.ToDecimal(Sql(target, "SELECT Provisionsbetrag FROM TeamworkProvision WHERE InRptDetailId=1")));
         Assert.Equal(Sql(target, "SELECT ID FROM BuchhaltungKassenbuchKasse WHERE [Name]='Hauptkasse'"), Sql(target, "SELECT Kasse FROM BuchhaltungKassenbuchEintrag WHERE Buchungstext='Bareinnahme'"));
         Assert.Equal(Sql(target, "SELECT ID FROM BuchhaltungKassenbuchKasse WHERE [Name]='Nebenkasse'"), Sql(target, "SELECT Kasse FROM BuchhaltungKassenbuchEintrag WHERE Buchungstext='Barausgabe'"));
-        Assert.Equal(2, Convert.ToInt32(Sql(target, "SELECT count(*) FROM BuchhaltungKassenbuchEintrag")));
+        Assert.Equal(3, Convert.ToInt32(Sql(target, "SELECT count(*) FROM BuchhaltungKassenbuchEintrag")));
         Assert.ThrowsAny<Exception>(() => Sql(target, "SELECT count(*) FROM BuchhaltungKassenbuch"));
         Assert.NotEqual("", Utility.GetIniValue("kryptonPanel.customerGrid", "GridInfo", CommonCode.WELLENEX_INI_PATH));
         // steps on tables this layout does not have are reported and skipped

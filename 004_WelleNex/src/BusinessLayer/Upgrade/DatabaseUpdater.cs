@@ -427,8 +427,8 @@ namespace WelleNex.BusinessLayer.Upgrade
             sqls.Add("DELETE FROM Lists WHERE Section='BuchhaltungKasse'");
             // Old entries are copied by joining their Kasse text to the new register Name and
             // storing the register ID instead. An entry without a Kasse matches no register name;
-            // it is not copied and is lost when the old table is dropped next.
-            sqls.Add("INSERT INTO BuchhaltungKassenbuchEintrag (Datum, Nummer, Kasse, Buchungstext, Bearbeiter, Einnahmen, Ausgaben, Umsatzsteuer) SELECT BuchhaltungKassenbuch.Datum, BuchhaltungKassenbuch.Nummer, BuchhaltungKassenbuchKasse.ID AS Kasse, BuchhaltungKassenbuch.Buchungstext, BuchhaltungKassenbuch.Bearbeiter, BuchhaltungKassenbuch.Einnahmen, BuchhaltungKassenbuch.Ausgaben, BuchhaltungKassenbuch.Umsatzsteuer FROM BuchhaltungKassenbuch INNER JOIN BuchhaltungKassenbuchKasse ON BuchhaltungKassenbuch.Kasse=BuchhaltungKassenbuchKasse.Name");
+            // it is copied with an empty Kasse.
+            sqls.Add("INSERT INTO BuchhaltungKassenbuchEintrag (Datum, Nummer, Kasse, Buchungstext, Bearbeiter, Einnahmen, Ausgaben, Umsatzsteuer) SELECT BuchhaltungKassenbuch.Datum, BuchhaltungKassenbuch.Nummer, BuchhaltungKassenbuchKasse.ID AS Kasse, BuchhaltungKassenbuch.Buchungstext, BuchhaltungKassenbuch.Bearbeiter, BuchhaltungKassenbuch.Einnahmen, BuchhaltungKassenbuch.Ausgaben, BuchhaltungKassenbuch.Umsatzsteuer FROM BuchhaltungKassenbuch LEFT JOIN BuchhaltungKassenbuchKasse ON BuchhaltungKassenbuch.Kasse=BuchhaltungKassenbuchKasse.Name");
             // UpdateDatabase skips the drop if the copy above failed.
             sqls.Add("DROP TABLE BuchhaltungKassenbuch");
 
