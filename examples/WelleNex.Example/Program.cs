@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using WelleNex.DataAccessLayer;
 
-// Example: the parts of WelleNex2012.exe (007_WelleNex), one command each.
+// Example: the parts of WelleNex2012.exe (BrilaTix/WelleNex.csproj), one command each.
 // Run: mono bin/examples/WelleNex.Example.exe COMMAND [ARGS]   (windows under xvfb-run -a)
 // Each part is a file of its own (partial class Program) with an Add<Part>() method that adds its
 // command, Commands.Add("name", new Command("usage", Run)); Main calls each Add<Part>().
