@@ -262,8 +262,7 @@ namespace WelleNex.IniSettings
 				INILine line = (INILine)iter.Current;
 				if (line.GetLineType == INILine.LINE_TYPE_SECTION) 
 				{
-					INISection section = (INISection)line;
-					sections.Add(section);
+					sections.Add(line);
 				}
 			}
 

@@ -11,7 +11,6 @@ namespace WelleNex.IniSettings
 	/// </summary>
 	public class INIFile 
 	{
-		private INIFileChangedHandler changed = null;
 		private INIFileEventArgs _oINIEventArgs = null;
 		
 		private INIContents _oINIContents = null;
@@ -60,33 +59,7 @@ namespace WelleNex.IniSettings
 		/// <summary>
 		///  Adds a listener.   This listener will be notified when the INI file changes.
 		/// </summary>
-		public event INIFileChangedHandler INIFileChanged 
-		{
-			add
-			{
-				INIFileChangedHandler newChanged = changed;
-				INIFileChangedHandler oldChanged;
-				do {
-					oldChanged = newChanged;
-					// Adding and removing listeners uses a lock-free compare-and-swap loop, so
-					// concurrent subscribers are not lost.
-					INIFileChangedHandler combined = (INIFileChangedHandler)System.Delegate.Combine(oldChanged, value);
-					newChanged = System.Threading.Interlocked.CompareExchange(ref changed, combined, oldChanged);
-				}
-				while (newChanged != oldChanged);
-			}
-			remove
-			{
-				INIFileChangedHandler newChanged = changed;
-				INIFileChangedHandler oldChanged;
-				do {
-					oldChanged = newChanged;
-					INIFileChangedHandler removed = (INIFileChangedHandler)System.Delegate.Remove(oldChanged, value);
-					newChanged = System.Threading.Interlocked.CompareExchange(ref changed, removed, oldChanged);
-				}
-				while (newChanged != oldChanged);
-			}
-		}
+		public event INIFileChangedHandler INIFileChanged;
 		
 		/// <summary>
 		/// Notifies all listeners that the INI file has changed.
@@ -96,7 +69,7 @@ namespace WelleNex.IniSettings
 		{
 			// The listeners are read once, so a listener removed on another thread between the
 			// check and the call cannot cause a null reference.
-			INIFileChangedHandler handler = changed;
+			INIFileChangedHandler handler = INIFileChanged;
 			if (handler != null) 
 			{
 				handler(this, e);
@@ -218,9 +191,7 @@ namespace WelleNex.IniSettings
 		/// <returns>a StreamWriter appending to the file.</returns>
 		private StreamWriter createINIFile(bool recreate) 
 		{
-			string headerLines = "";
-
-			headerLines = getHeaderLines(recreate);
+			string headerLines = getHeaderLines(recreate);
 
 			// Opens in append mode with ISO-8859-1 encoding, the encoding the file is read with.
 			StreamWriter bw =new StreamWriter(INIFileName, true, System.Text.Encoding.GetEncoding("iso-8859-1"));
@@ -368,13 +339,11 @@ namespace WelleNex.IniSettings
 			{
 				outputExc(ex.Message, ex.StackTrace);
 				// Write errors reach the caller; the dirty flag stays set and listeners are not told.
-				fileCreated = false;
 				throw;
 			}
 			catch (System.Exception ex) 
 			{
 				outputExc(ex.Message, ex.StackTrace);
-				fileCreated = false;
 				throw;
 			}
 			finally 
@@ -698,8 +667,7 @@ namespace WelleNex.IniSettings
 		{
 			bool deleted = false;
 			initCache();
-			INISection iniSection = null;
-			iniSection = _oINIContents.removeSection(section);
+			INISection iniSection = _oINIContents.removeSection(section);
 			if (iniSection != null) 
 			{
 				this.setDirty(true);

@@ -127,7 +127,7 @@ namespace WelleNex.IniSettings
 		public override bool equals(string lineValue) 
 		{
 			INIKey key = new INIKey(lineValue);
-			return 	this.equals((INILine)key);
+			return 	this.equals(key);
 		}
 
 		/// <summary>

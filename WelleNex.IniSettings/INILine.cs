@@ -36,7 +36,7 @@ namespace WelleNex.IniSettings
 		/// </summary>
 		public const int LINE_TYPE_KEY_VALUE = 3;
 		
-		private int _nType = 0;
+		private int _nType = LINE_TYPE_BLANK;
 		private string _sValue = "";
 		private string _sComment = "";
 

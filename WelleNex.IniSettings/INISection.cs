@@ -331,7 +331,6 @@ namespace WelleNex.IniSettings
 			else 
 			{
 				keyStr.setValue(keyValue);
-				keyStr = null;
 			}
 		}
 
