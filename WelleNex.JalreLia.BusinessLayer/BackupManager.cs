@@ -47,13 +47,13 @@ namespace WelleNex.JalreLia.BusinessLayer
         /// Puts the suffix in front of the last 4 characters, so the path must end in ".zip". For
         /// example, a.zip becomes a_Netzwerk.zip.
         /// </summary>
-        private string BuildNetworkName(string GeneralNetworkPath)
+        private string BuildNetworkName(string ZipPath)
         {
-            return GeneralNetworkPath.Insert(GeneralNetworkPath.Length - 4, "_Netzwerk");
+            return ZipPath.Insert(ZipPath.Length - 4, "_Netzwerk");
         }
-        private string BuildLocalName(string GeneralNetworkPath)
+        private string BuildLocalName(string ZipPath)
         {
-            return GeneralNetworkPath.Insert(GeneralNetworkPath.Length - 4, "_Lokal");
+            return ZipPath.Insert(ZipPath.Length - 4, "_Lokal");
         }
 
         /// <summary>
@@ -166,8 +166,7 @@ namespace WelleNex.JalreLia.BusinessLayer
                             // Level 0 stores each folder under its own name at the root of the
                             // zip. This is what UnzipEntries relies on when it matches entries by
                             // the element name.
-                            int addCount = AddEntriesRecursive(ref TempZip, CurDir, 0);
-                            result += addCount;
+                            result += AddEntriesRecursive(ref TempZip, CurDir, 0);
                             break;
                         case "File":
                             string CurFile = Path.Combine(DataLocation, element.Name);
@@ -209,8 +208,7 @@ namespace WelleNex.JalreLia.BusinessLayer
                 string[] dirs = Directory.GetDirectories(CurFolder);
                 for (int i = 0; i < dirs.Length; i++)
                 {
-                    int ii = AddEntriesRecursive(ref TempZip, dirs[i], PathLevel);
-                    result += ii;
+                    result += AddEntriesRecursive(ref TempZip, dirs[i], PathLevel);
                 }
             }
             catch (Exception ex)
@@ -627,8 +625,7 @@ namespace WelleNex.JalreLia.BusinessLayer
         {
             try
             {
-                string[] TempArguments = new string[2];
-                TempArguments = (string[])ThreadData;
+                string[] TempArguments = (string[])ThreadData;
 
                 JRO.JetEngine dB = new JRO.JetEngine();
                 dB.CompactDatabase(TempArguments[0], TempArguments[1]);
