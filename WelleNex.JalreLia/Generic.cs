@@ -37,45 +37,45 @@ namespace WelleNex.JalreLia
 
 		private static List<BackupElement> GetLocalElements( string Application )
 		{
-			List<BackupElement> localBckpElemets = new List<BackupElement>();
+			List<BackupElement> localElements = new List<BackupElement>();
 
 			if( Application == "WelleNex" )
 			{
-				localBckpElemets.Add( new BackupElement( "Database", "Folder", "Data" ) );
-				localBckpElemets.Add( new BackupElement( "list", "Folder", "Data" ) );
-				localBckpElemets.Add( new BackupElement( "reports", "Folder", "Template" ) );
-				localBckpElemets.Add( new BackupElement( "templates", "Folder", "Template" ) );
-				localBckpElemets.Add( new BackupElement( "Artikelbilder", "Folder", "Data" ) );
-				localBckpElemets.Add( new BackupElement( "settings.ini", "File", "Data" ) );
+				localElements.Add( new BackupElement( "Database", "Folder", "Data" ) );
+				localElements.Add( new BackupElement( "list", "Folder", "Data" ) );
+				localElements.Add( new BackupElement( "reports", "Folder", "Template" ) );
+				localElements.Add( new BackupElement( "templates", "Folder", "Template" ) );
+				localElements.Add( new BackupElement( "Artikelbilder", "Folder", "Data" ) );
+				localElements.Add( new BackupElement( "settings.ini", "File", "Data" ) );
 			}
 
 			if( Application == "KingNotes" )
 			{
-				localBckpElemets.Add( new BackupElement( "briefe", "Folder", "Data" ) );
-				localBckpElemets.Add( new BackupElement( "textbausteine", "Folder", "Data" ) );
-				localBckpElemets.Add( new BackupElement( "vorlagen", "Folder", "Data" ) );
+				localElements.Add( new BackupElement( "briefe", "Folder", "Data" ) );
+				localElements.Add( new BackupElement( "textbausteine", "Folder", "Data" ) );
+				localElements.Add( new BackupElement( "vorlagen", "Folder", "Data" ) );
 
-				localBckpElemets.Add( new BackupElement( "briefdaten.mdb", "File", "Data" ) );
+				localElements.Add( new BackupElement( "briefdaten.mdb", "File", "Data" ) );
 			}
-			return localBckpElemets;
+			return localElements;
 		}
 
 		private static List<BackupElement> GetNetworkElements( string Application )
 		{
-			List<BackupElement> networkBckpElements = new List<BackupElement>();
+			List<BackupElement> networkElements = new List<BackupElement>();
 
 			if( Application == "WelleNex" )
 			{
-				networkBckpElements.Add( new BackupElement( "Database", "Folder", "Data" ) );
-				networkBckpElements.Add( new BackupElement( "list", "Folder", "Data" ) );
-				networkBckpElements.Add( new BackupElement( "Artikelbilder", "Folder", "Data" ) );
+				networkElements.Add( new BackupElement( "Database", "Folder", "Data" ) );
+				networkElements.Add( new BackupElement( "list", "Folder", "Data" ) );
+				networkElements.Add( new BackupElement( "Artikelbilder", "Folder", "Data" ) );
 			}
 			if( Application == "KingNotes" )
 			{
-				networkBckpElements.Add( new BackupElement( "briefdaten.mdb", "File", "Data" ) );
+				networkElements.Add( new BackupElement( "briefdaten.mdb", "File", "Data" ) );
 			}
 
-			return networkBckpElements;
+			return networkElements;
 		}
 
 		#endregion
@@ -118,8 +118,8 @@ namespace WelleNex.JalreLia
 				ProgressControlsData( ApplicationTask.Backup, TaskState.InProgress, BackupKingNotesData, "" );
 				//
 				// backup WelleNex 
-				List<BackupElement> list_local_bckelmt = GetLocalElements( "WelleNex" );
-				List<BackupElement> list_ntw_bckelmt = GetNetworkElements( "WelleNex" );
+				List<BackupElement> localElements = GetLocalElements( "WelleNex" );
+				List<BackupElement> networkElements = GetNetworkElements( "WelleNex" );
 
 				BackupData bkData = new BackupData( "WelleNex" );
 
@@ -127,8 +127,8 @@ namespace WelleNex.JalreLia
 				bkData.NetworkSourcePath = PublicCode.MainInfo.NetworkPath;
 				bkData.LocalDestinationPath = LocalBackupPath;
 				bkData.ZIPFileName = PublicCode.ZIPFileName;
-				bkData.LocalElement = list_local_bckelmt;
-				bkData.NetworkElement = list_ntw_bckelmt;
+				bkData.LocalElement = localElements;
+				bkData.NetworkElement = networkElements;
 
 				//ANTI- DEADLOCK WHEN COLLECTING FILES
 				// The target counts as inside the WelleNex folder when its full path starts with that
@@ -161,21 +161,19 @@ namespace WelleNex.JalreLia
 				// backup KingNotes 
 				if( BackupKingNotesData )
 				{
-					list_local_bckelmt = GetLocalElements( "KingNotes" );
-					list_ntw_bckelmt = GetNetworkElements( "KingNotes" );
+					localElements = GetLocalElements( "KingNotes" );
+					networkElements = GetNetworkElements( "KingNotes" );
 
 					// The same BackupData object is reused, so every field the KingNotes run
 					// depends on is overwritten here.
 					bkData.Application = "KingNotes";
 
-					string _appPath = System.IO.Path.Combine(GetApplicationPath("KingNotes"), "Daten");
-
-					bkData.LocalSourcePath = _appPath;
+					bkData.LocalSourcePath = System.IO.Path.Combine(GetApplicationPath("KingNotes"), "Daten");
 					bkData.NetworkSourcePath = PublicCode.MainInfo.ValneRiaNetworkPath;
 					bkData.LocalDestinationPath = LocalBackupPath;
 					bkData.ZIPFileName = PublicCode.ZIPFileNameValneRia;
-					bkData.LocalElement = list_local_bckelmt;
-					bkData.NetworkElement = list_ntw_bckelmt;
+					bkData.LocalElement = localElements;
+					bkData.NetworkElement = networkElements;
 					
 					if( !Generic.BackupMan.CreateZip( bkData ) )
 					{
@@ -195,17 +193,17 @@ namespace WelleNex.JalreLia
 
 		internal static void Recovery( string ZipRecoveryPath, string Application, string Category, bool NetworkCopy )
 		{
-			List<BackupElement> list_local_bckelmt = null;
+			List<BackupElement> localElements = null;
 			// An empty Category means no local elements are restored, leaving the list null.
 			if( Category != "" )
 			{
-				list_local_bckelmt = GetLocalElements( Application );
+				localElements = GetLocalElements( Application );
 			}
 
-			List<BackupElement> list_ntw_bckelmt = null;
+			List<BackupElement> networkElements = null;
 			if( NetworkCopy )
 			{
-				list_ntw_bckelmt = GetNetworkElements( Application );
+				networkElements = GetNetworkElements( Application );
 			}
 
 			// the RecoveryPath
@@ -219,23 +217,21 @@ namespace WelleNex.JalreLia
 				// of that category, e.g. "Template" keeps reports and templates.
 				if( Category != "All" && Category != "" )
 				{
-					List<BackupElement> all_list_local_bckelmt = new List<BackupElement>();
-					foreach( BackupElement item in list_local_bckelmt )
+					List<BackupElement> categoryElements = new List<BackupElement>();
+					foreach( BackupElement item in localElements )
 					{
 						if( item.Category == Category )
 						{
-							all_list_local_bckelmt.Add( item );
+							categoryElements.Add( item );
 						}
 					}
-					list_local_bckelmt = all_list_local_bckelmt;
+					localElements = categoryElements;
 				}
 
 			}
 			else if( Application == "KingNotes" )
 			{
-				string _appPath = System.IO.Path.Combine(GetApplicationPath("KingNotes"), "Daten");
-
-				LocalRecoveryPath = _appPath;
+				LocalRecoveryPath = System.IO.Path.Combine(GetApplicationPath("KingNotes"), "Daten");
 			}
 
 			BackupData bkData = new BackupData( Application );
@@ -243,8 +239,8 @@ namespace WelleNex.JalreLia
 			//PARAMETERS//
 			bkData.LocalDestinationPath = LocalRecoveryPath;
 			bkData.ZIPFileName = ZipRecoveryPath;
-			bkData.LocalElement = list_local_bckelmt;
-			bkData.NetworkElement = list_ntw_bckelmt;
+			bkData.LocalElement = localElements;
+			bkData.NetworkElement = networkElements;
 
 			mainForm.ManageControls( true, false, false );
 			ProgressControlsData( ApplicationTask.Recovery, TaskState.InProgress, true, "" );
@@ -258,14 +254,14 @@ namespace WelleNex.JalreLia
 			if( isSuccess )	// backup recovered successfully
 			{
 				//REVERSE OLD BUG FIXES START// 
-				bool IsPlatformTemplate_RptMain_lt = false;
-				// Only reached after a successful recovery; list_local_bckelmt is null when
+				bool reportsRecovered = false;
+				// Only reached after a successful recovery; localElements is null when
 				// Category was empty (network only), then there is nothing local to check.
-				for( int i = 0; list_local_bckelmt != null && i < list_local_bckelmt.Count; i++ )
+				for( int i = 0; localElements != null && i < localElements.Count; i++ )
 				{
-					if( list_local_bckelmt[ i ].Category == "Template" && list_local_bckelmt[ i ].Name == "reports" )
+					if( localElements[ i ].Category == "Template" && localElements[ i ].Name == "reports" )
 					{
-						IsPlatformTemplate_RptMain_lt = true;
+						reportsRecovered = true;
 						break;
 					}
 				}
@@ -273,7 +269,7 @@ namespace WelleNex.JalreLia
 
 				// After reports are restored, RptMain.lst is copied to machine-specific names,
 				// e.g. PC01_RptMain_1.lst and PC01_RptMain_2.lst, overwriting existing copies.
-				if( IsPlatformTemplate_RptMain_lt )
+				if( reportsRecovered )
 				{
 					try
 					{
@@ -324,8 +320,7 @@ namespace WelleNex.JalreLia
 			// "{0}\Database\main.mdb".
 			string currentDBPath = Path.Combine( Path.Combine( "{0}", "Database" ), "main.mdb" );
 			// localPath
-			string currentLocalDB = "";
-			currentLocalDB = String.Format( currentDBPath, PublicConst.WELLENEX_APP_PATH );
+			string currentLocalDB = String.Format( currentDBPath, PublicConst.WELLENEX_APP_PATH );
 			if( File.Exists( currentLocalDB ) )
 			{
 				// Keys are the names shown to the user; only files that exist are queued, so
@@ -388,8 +383,7 @@ namespace WelleNex.JalreLia
 				#region Multithreading without cross-thread inf
 				string[] ConnectionStr = new string[ 2 ] { _sourceConnection, _destiConnection };
 
-				WaitCallback _myThreadObject = new WaitCallback( BackupMan.Optimize );
-				ThreadPool.QueueUserWorkItem( _myThreadObject, ConnectionStr );
+				ThreadPool.QueueUserWorkItem( new WaitCallback( BackupMan.Optimize ), ConnectionStr );
 
 				// Busy-waits on the UI thread while the pool thread compacts; DoEvents keeps the
 				// form painting, and OptFlag is the only completion signal, so the loop never ends
@@ -551,9 +545,9 @@ namespace WelleNex.JalreLia
 		{
 			// The close button and the info text are visible only once a task has finished,
 			// whether it succeeded or failed.
-			mainForm.btnCloseAll.Visible = ( ShowPicSuccess ? true : ShowPicFailure );
+			mainForm.btnCloseAll.Visible = ( ShowPicSuccess || ShowPicFailure );
 
-			mainForm.lblProgressInfo.Visible = ( ShowPicSuccess ? true : ShowPicFailure );
+			mainForm.lblProgressInfo.Visible = ( ShowPicSuccess || ShowPicFailure );
 			mainForm.picFailure.Visible = ShowPicFailure;
 			mainForm.picSuccess.Visible = ShowPicSuccess;
 			mainForm.progressIndicator1.Visible = ShowProgressIndicator;
