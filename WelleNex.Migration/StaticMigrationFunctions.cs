@@ -119,7 +119,7 @@ namespace WelleNex.Migration
                 var files = Directory.GetFiles(WELLENEX_2010_REPORT_DIRECTORY, "*.lst", SearchOption.TopDirectoryOnly);
                 foreach (var file in files)
                 {
-                    var fileName = Path.GetFileName(file) as string;
+                    var fileName = Path.GetFileName(file);
                     File.Copy(file, Path.Combine(WELLENEX_2011_REPORT_DIRECTORY, fileName), true);
                 }
             }
@@ -136,9 +136,9 @@ namespace WelleNex.Migration
 
             // The network path is read from the old settings.ini, not the copied one; if it is
             // empty, the old local database is queried.
-            var fNetworkPath = Utility.GetIniValue("Network", "Path", WELLENEX_2010_SETTINGS_INI);
+            var networkPath = Utility.GetIniValue("Network", "Path", WELLENEX_2010_SETTINGS_INI);
             var dataController = new DataController();
-            if (string.IsNullOrEmpty(fNetworkPath))
+            if (string.IsNullOrEmpty(networkPath))
             {
                 dataController.InitGenericManager(WELLENEX_2010_DB_FILE);
                 string activeDocumentPath = Convert.ToString(dataController.GenericMan.GetSingleResult(@"select [Val] from Settings where [Section]='Document' and [Key]='AktiveVorlage'"));
@@ -155,7 +155,7 @@ namespace WelleNex.Migration
             {
                 // Plain concatenation, so a network path ending in a separator yields a doubled
                 // separator.
-                dataController.InitGenericManager(fNetworkPath + Path.DirectorySeparatorChar + Path.Combine("database", "main.mdb"));
+                dataController.InitGenericManager(networkPath + Path.DirectorySeparatorChar + Path.Combine("database", "main.mdb"));
                 string activeDocumentPath = Convert.ToString(dataController.GenericMan.GetSingleResult(@"select [Val] from Settings where [Section]='Document' and [Key]='AktiveVorlage'"));
                 if (!String.IsNullOrEmpty(activeDocumentPath))
                 {
