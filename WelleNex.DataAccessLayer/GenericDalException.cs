@@ -29,10 +29,9 @@ namespace WelleNex.DataAccessLayer
 
         public override string ToString()
         {
-            String s = "";
             // Prepends the failed query so logs show it before the message and stack trace; a null
             // QueryCode prints as empty.
-            s = "Betroffene Abfrage:\n" + QueryCode + "\n\n";
+            String s = "Betroffene Abfrage:\n" + QueryCode + "\n\n";
             s += base.ToString();
             return s;
         }
