@@ -303,10 +303,10 @@ namespace WelleNex.BusinessLayer
                 // The Settings row stores the category name in [Key] and the text name in [Val].
                 // Those names must match Categorys.ToString() and StandardTexts.Key as written by
                 // SaveDefaultText, or no row is found.
-                string sqlDeleteKey = string.Format("select * from Settings where [Key]='{0}' and [Val]='{1}'", EscapeSql(text.Category), EscapeSql(text.Key));
+                string sql = string.Format("select * from Settings where [Key]='{0}' and [Val]='{1}'", EscapeSql(text.Category), EscapeSql(text.Key));
                 
                 LowDA.OpenConnection();
-                DataTable table = LowDA.GetDataTable(sqlDeleteKey);
+                DataTable table = LowDA.GetDataTable(sql);
                 if (table.Rows.Count > 0)
                     return true;
                 else

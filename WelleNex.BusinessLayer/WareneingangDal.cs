@@ -15,12 +15,12 @@ namespace WelleNex.BusinessLayer
     /// </summary>
     public class WareneingangDal : OleDbDataAccess
     {
-        private const string WARENEINGNG_TABLE_NAME = "Wareneingang";
+        private const string WARENEINGANG_TABLE_NAME = "Wareneingang";
         private const string WProdukte_TABLE_NAME = "WareneingangProdukte";
         public string WareneingangTablename 
         { 
             get { 
-                return WARENEINGNG_TABLE_NAME;
+                return WARENEINGANG_TABLE_NAME;
             } 
         }
         public string WProdukteTablename
@@ -47,7 +47,7 @@ namespace WelleNex.BusinessLayer
             string sql = "create table WareneingangProdukte (ID COUNTER CONSTRAINT PrimaryKey PRIMARY KEY,Wareneingang_ID long,Produkt_ID long,Menge decimal(9,4))";
             try
             {
-                string strConnString = base.OpenConnection();
+                base.OpenConnection();
                 base.BeginTrans();
                 base.ExecuteTransactionNonQuery(sql);
                 base.CommitTrans();
@@ -70,7 +70,7 @@ namespace WelleNex.BusinessLayer
             string sql = "create table Wareneingang (ID COUNTER CONSTRAINT PrimaryKey PRIMARY KEY,Bestellung_ID long,Datum DATETIME NOT NULL DEFAULT NOW(),[Kommentar] text(255),[Lieferant] text(255))";
             try
             {
-                string strConnString = base.OpenConnection();
+                base.OpenConnection();
                 base.BeginTrans();
                 base.ExecuteTransactionNonQuery(sql);
                 base.CommitTrans();
@@ -95,7 +95,7 @@ namespace WelleNex.BusinessLayer
         {
             try
             {
-                bool exist_wareneingang = base.table_exist(WARENEINGNG_TABLE_NAME);
+                bool exist_wareneingang = base.table_exist(WARENEINGANG_TABLE_NAME);
                 bool exist_produkte = base.table_exist(WProdukte_TABLE_NAME);
 
                 if (!exist_wareneingang) create_table_wareneingang();
@@ -115,7 +115,7 @@ namespace WelleNex.BusinessLayer
             try
             {
                 string sql = string.Format("select * from Wareneingang");
-                string connString = base.OpenConnection();
+                base.OpenConnection();
                 DataTable table = base.GetDataTable(sql);
                 l = get_wareneingang(table);
                 // Product lines are loaded while the connection opened above is still open,
@@ -142,7 +142,7 @@ namespace WelleNex.BusinessLayer
             try
             {
                 string sql = string.Format("select * from Wareneingang where ID={0}", id);
-                string connString = base.OpenConnection();
+                base.OpenConnection();
                 DataTable table = base.GetDataTable(sql);
                 List<Wareneingang> list = get_wareneingang(table);
                 // An unknown id returns null. The finally block still closes the connection.
@@ -178,7 +178,7 @@ namespace WelleNex.BusinessLayer
             try
             {
                 string sql = string.Format("delete from {0} where ID ={1}", WProdukte_TABLE_NAME, id);
-                string connString = base.OpenConnection();
+                base.OpenConnection();
                 base.BeginTrans();
                 ret = base.ExecuteTransactionNonQuery(sql);
                 base.CommitTrans();
@@ -201,7 +201,7 @@ namespace WelleNex.BusinessLayer
             try
             {
                 string sql = string.Format("delete from {0} where Wareneingang_ID={1}", WProdukte_TABLE_NAME, wid);
-                string connString = base.OpenConnection();
+                base.OpenConnection();
                 base.BeginTrans();
                 ret = base.ExecuteTransactionNonQuery(sql);
                 base.CommitTrans();
@@ -223,12 +223,12 @@ namespace WelleNex.BusinessLayer
             int ret = -1;
             try
             {
-                string sql = string.Format("delete from {0} where ID ={1}", WARENEINGNG_TABLE_NAME, id);
+                string sql = string.Format("delete from {0} where ID ={1}", WARENEINGANG_TABLE_NAME, id);
                 // The product lines are deleted and committed in their own transaction and
                 // connection before the delivery row. If the delivery delete then fails, the
                 // rollback does not bring the lines back.
                 if (products) delete_all_products(id);
-                string connString = base.OpenConnection();
+                base.OpenConnection();
                 base.BeginTrans();
                 ret = base.ExecuteTransactionNonQuery(sql);
                 base.CommitTrans();
@@ -264,7 +264,7 @@ namespace WelleNex.BusinessLayer
             int ret = -1;
             try
             {
-                string connString = base.OpenConnection();
+                base.OpenConnection();
                 string sql = string.Format("UPDATE Wareneingang SET [Bestellung_ID]={0},[Datum]={1},[Kommentar]='{2}',[Lieferant]='{3}' WHERE [ID]={4}",
                     war.Bestellung_ID, war.Datum.ToSQLDateLong(), war.Kommentar.CleanSql(), war.Lieferant.CleanSql(), war.ID);
 
@@ -311,7 +311,7 @@ namespace WelleNex.BusinessLayer
             this.check_table();
             try
             {
-                string connString = base.OpenConnection();
+                base.OpenConnection();
                 string sql = string.Format("INSERT INTO Wareneingang ([Bestellung_ID],[Datum],[Kommentar],[Lieferant]) VALUES ({0},{1},'{2}','{3}');",
                     war.Bestellung_ID, war.Datum.ToSQLDateLong(), war.Kommentar.CleanSql(), war.Lieferant.CleanSql());
 
@@ -354,24 +354,24 @@ namespace WelleNex.BusinessLayer
                 // table.
                 foreach (DataRow row in table.Rows)
                 {
-                    Wareneingang anrede = new Wareneingang();
+                    Wareneingang wareneingang = new Wareneingang();
                     try
                     {
-                        anrede.ID = (int)row["ID"];
-                        anrede.Bestellung_ID = (int)row["Bestellung_ID"];
-                        anrede.Datum = (DateTime)row["Datum"];
-                        anrede.Kommentar = (string)row["Kommentar"];
-                        anrede.Lieferant = (string)row["Lieferant"];
+                        wareneingang.ID = (int)row["ID"];
+                        wareneingang.Bestellung_ID = (int)row["Bestellung_ID"];
+                        wareneingang.Datum = (DateTime)row["Datum"];
+                        wareneingang.Kommentar = (string)row["Kommentar"];
+                        wareneingang.Lieferant = (string)row["Lieferant"];
                     }
                     catch (Exception ex)
                     {
                         // If the ID cast itself failed, the message shows ID=0.
-                        string msg = string.Format("Fehler in table '{0}' mit der ID={1}", WARENEINGNG_TABLE_NAME, anrede.ID);
+                        string msg = string.Format("Fehler in table '{0}' mit der ID={1}", WARENEINGANG_TABLE_NAME, wareneingang.ID);
                         Handler.HandleException(msg, ex, false);  
                         continue;
                     }
 
-                    list.Add(anrede);
+                    list.Add(wareneingang);
                 }
             }
             catch

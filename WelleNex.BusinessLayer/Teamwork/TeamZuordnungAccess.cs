@@ -43,7 +43,7 @@ namespace WelleNex . BusinessLayer . Teamwork
                 // and token gets the new Community_ID; the SET of Token and Entry_ID just writes
                 // back the same values.
                 string query = string . Format ( "update TeamworkZuordnung set Token={0},Entry_ID={1},Community_id={2} where Token={0} AND Entry_ID={1}" , ( int ) obj . Token , obj . Entry_ID , obj . Community_ID );
-                string msg = base . OpenConnection ( );
+                base . OpenConnection ( );
                 base . BeginTrans ( );
 
                 result = base . ExecuteTransactionNonQuery ( query );
@@ -95,7 +95,7 @@ namespace WelleNex . BusinessLayer . Teamwork
             try
             {
                 string query = string . Format ( "delete from {0} where ID ={1}" , TABLE_NAME , id );
-                string msg = base . OpenConnection ( );
+                base . OpenConnection ( );
                 base . BeginTrans ( );
                 result = base . ExecuteTransactionNonQuery ( query );
                 base . CommitTrans ( );
@@ -123,7 +123,7 @@ namespace WelleNex . BusinessLayer . Teamwork
             try
             {
                 string query = string . Format ( "delete from {0} where Entry_ID ={1}" , TABLE_NAME , entry_id );
-                string msg = base . OpenConnection ( );
+                base . OpenConnection ( );
                 base . BeginTrans ( );
                 result = base . ExecuteTransactionNonQuery ( query );
                 base . CommitTrans ( );
@@ -150,7 +150,7 @@ namespace WelleNex . BusinessLayer . Teamwork
             try
             {
                 string query = string . Format ( "select * from {0} where Entry_ID={1}" , TABLE_NAME , entry_id );
-                string msg = base . OpenConnection ( );
+                base . OpenConnection ( );
 
                 DataTable table = base . GetDataTable ( query );
                 result = get ( table );
@@ -174,9 +174,9 @@ namespace WelleNex . BusinessLayer . Teamwork
             string query = "create table TeamworkZuordnung (ID COUNTER CONSTRAINT PrimaryKey PRIMARY KEY,Token long,Entry_ID long,Community_ID long)";
             try
             {
-                string msg = base . OpenConnection ( );
+                base . OpenConnection ( );
                 base . BeginTrans ( );
-                int result = base . ExecuteTransactionNonQuery ( query );
+                base . ExecuteTransactionNonQuery ( query );
                 base . CommitTrans ( );
             }
             catch
@@ -235,7 +235,7 @@ namespace WelleNex . BusinessLayer . Teamwork
 
             try
             {
-                string msg = base . OpenConnection ( );
+                base . OpenConnection ( );
                 // Token is cast to int so the enum is written as its number, matching the long
                 // column and the cast back when reading.
                 string query = string . Format ( "insert into TeamworkZuordnung (Token,Entry_ID,Community_ID) values ({0},{1},{2});" ,
@@ -342,41 +342,41 @@ namespace WelleNex . BusinessLayer . Teamwork
                             // All three group kinds load their value the same way, through
                             // get_list_value with the Community_ID.
                             case Communitys . CustomerGroup:
-                                SettingManager2 lstDaoCRades = null;
+                                SettingManager2 settingManager = null;
                                 try
                                 {
-                                    lstDaoCRades = new SettingManager2 ( CommonCode . FullPathDataSource );
-                                    zuordnung . Value = lstDaoCRades . get_list_value ( zuordnung . Community_ID );                                  
+                                    settingManager = new SettingManager2 ( CommonCode . FullPathDataSource );
+                                    zuordnung . Value = settingManager . get_list_value ( zuordnung . Community_ID );                                  
                                 }
                                 finally
                                 {
-                                    lstDaoCRades = null;
+                                    settingManager = null;
                                 }
                                 break;
 
                             case Communitys . ProductGroup:
-                                lstDaoCRades = null;
+                                settingManager = null;
                                 try
                                 {
-                                    lstDaoCRades = new SettingManager2 ( CommonCode . FullPathDataSource );
-                                    zuordnung . Value = lstDaoCRades . get_list_value ( zuordnung . Community_ID ); 
+                                    settingManager = new SettingManager2 ( CommonCode . FullPathDataSource );
+                                    zuordnung . Value = settingManager . get_list_value ( zuordnung . Community_ID ); 
                                 }
                                 finally
                                 {
-                                    lstDaoCRades = null;
+                                    settingManager = null;
                                 }
                                 break;
 
                             case Communitys . DistributorGroup:
-                                lstDaoCRades = null;
+                                settingManager = null;
                                 try
                                 {
-                                    lstDaoCRades = new SettingManager2 ( CommonCode . FullPathDataSource );
-                                    zuordnung . Value = lstDaoCRades . get_list_value ( zuordnung . Community_ID );                                                                      
+                                    settingManager = new SettingManager2 ( CommonCode . FullPathDataSource );
+                                    zuordnung . Value = settingManager . get_list_value ( zuordnung . Community_ID );                                                                      
                                 }
                                 finally
                                 {
-                                    lstDaoCRades = null;
+                                    settingManager = null;
                                 }
                                 break;
                         }

@@ -289,11 +289,11 @@ namespace WelleNex.BusinessLayer.Teamwork
                     {
                         // ID may still be 0 in the message if the failure happened on the ID cast
                         // itself.
-                        string msg_1 = String.Format("Fehler in table '{0}' mit der ID={1}",
+                        string msg = String.Format("Fehler in table '{0}' mit der ID={1}",
                                                         TABLE_NAME,
                                                         item.ID);
 
-                        WelleNex.ExceptionHandler.Handler.HandleException(msg_1, ex, false);
+                        WelleNex.ExceptionHandler.Handler.HandleException(msg, ex, false);
                         // The skipped row is left out of the result, so the list can be shorter
                         // than table.Rows.
                         continue;

@@ -290,8 +290,8 @@ namespace WelleNex.BusinessLayer.Teamwork
         {
             try
             {
-                bool flag = table_exist(TABLE_NAME);
-                if (!flag)
+                bool exist = table_exist(TABLE_NAME);
+                if (!exist)
                 {
                     create_table();
                 }
@@ -307,18 +307,16 @@ namespace WelleNex.BusinessLayer.Teamwork
 
         private List<TeamworkTimePerEntry> get(DataTable table)
         {
-            // The comments below refer to a database adjustment step. This method converts rows
-            // one at a time, and a row that fails is logged and skipped rather than failing the
-            // whole read.
+            // This method converts rows one at a time, and a row that fails is logged and skipped
+            // rather than failing the whole read.
             List<TeamworkTimePerEntry> TimeList = new List<TeamworkTimePerEntry>();
 
             //Datenbank anpassung:
-            //Punkt 1.3.3.01
             try
             {
                 // This must run before the loop, because the row loop casts Bill_ID and would fail
                 // on every row of an older table that lacks the column.
-                UpdateBillId(table);
+                EnsureBillIdColumn(table);
 
                 foreach (DataRow row in table.Rows)
                 {
@@ -361,7 +359,7 @@ namespace WelleNex.BusinessLayer.Teamwork
         /// with -1. It only checks the DataTable that was passed in, so a query without that column
         /// would also trigger it.
         /// </summary>
-        private void UpdateBillId(DataTable table) {
+        private void EnsureBillIdColumn(DataTable table) {
             if (!Utility.ColumnExistsInTable(table, "Bill_ID")) {
                 try {
                     OpenConnection();

@@ -395,11 +395,9 @@ namespace WelleNex.BusinessLayer.Upgrade
             foreach (Provision provision in notBilledProvisions)
             {
                 Invoices invoice = dal.GetInvoiceByID(provision.InvoiceId);
-                // The loop variable is copied into a local so the lambda below captures that copy.
-                Provision provision1 = provision;
                 // A provision whose invoice or invoice item was deleted keeps its amount.
-                if (invoice == null || !invoice.ItemList.Any(i => i.ID == provision1.InRptDetailId)) continue;
-                decimal summe = invoice.ItemList.Where(i => i.ID == provision1.InRptDetailId).Select(i => i.Summe).First();
+                if (invoice == null || !invoice.ItemList.Any(i => i.ID == provision.InRptDetailId)) continue;
+                decimal summe = invoice.ItemList.Where(i => i.ID == provision.InRptDetailId).Select(i => i.Summe).First();
                 // Prozent is applied to the item sum. For example, Prozent 5 on a Summe of 200
                 // gives 5 * (200 / 100) = 10.
                 provision.Provisionsbetrag = provision.Prozent * Decimal.Divide(summe, 100);

@@ -121,19 +121,19 @@ namespace WelleNex.BusinessLayer.Upgrade
 			}
 			if (!reminder_table)
 			{
-				ObjectReportContainer subject = new ObjectReportContainer(proj.Objects);
-				subject.Name = "Mahnung";
-				subject.Position.Left = "18000";
-				subject.Position.Top = "115000";
-				subject.Position.Width = "176000";
-				subject.Position.Height = "145000";
-				subject.DefaultFont.Default = "False";
-				subject.DefaultFont.Size = "11";
-				subject.Condition = "DokumentTyp.Mahnung";
-				subject.Filling.Style = "0";
-				if (layer_id > -1) subject.LayerId = layer_id;
+				ObjectReportContainer container = new ObjectReportContainer(proj.Objects);
+				container.Name = "Mahnung";
+				container.Position.Left = "18000";
+				container.Position.Top = "115000";
+				container.Position.Width = "176000";
+				container.Position.Height = "145000";
+				container.DefaultFont.Default = "False";
+				container.DefaultFont.Size = "11";
+				container.Condition = "DokumentTyp.Mahnung";
+				container.Filling.Style = "0";
+				if (layer_id > -1) container.LayerId = layer_id;
 				#region Tabelle
-				SubItemTable table = new SubItemTable(subject.SubItems);
+				SubItemTable table = new SubItemTable(container.SubItems);
 				table.DefaultFrame.Top.Line.Visible = "False";
 				table.DefaultFrame.Right.Line.Visible = "False";
 				table.DefaultFrame.Bottom.Line.Visible = "False";
@@ -360,7 +360,7 @@ namespace WelleNex.BusinessLayer.Upgrade
 			{
 				// Runs on the raw file before the project is opened, so the DOM loads the project
 				// without the old identifier list.
-				ClearUsedIndetifiers(file);
+				ClearUsedIdentifiers(file);
 				ll = new ListLabel();
 				proj = new ProjectList(ll);
 				ll.LicensingInfo = "YOUR_LICENSING_INFO";
@@ -742,7 +742,7 @@ namespace WelleNex.BusinessLayer.Upgrade
 		/// The section header itself stays. Without the section the file is left as is. Read or
 		/// write errors are swallowed and the file stays unchanged.
 		/// </summary>
-		static void ClearUsedIndetifiers(string file)
+		static void ClearUsedIdentifiers(string file)
 		{
 			try
 			{

@@ -156,16 +156,16 @@ namespace BrilaTix.BusinessLayer.Documents
                 string accessCon = string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Persist Security Info=False", WelleNex.BusinessLayer.CommonCode.FullPathDataSource);
                 var payMgr = new InvoiceDataDefaultImpl(accessCon);
                 DataTable dt = payMgr.GetPayments(ID);
-                decimal amonut = new decimal(0);
+                decimal amount = 0m;
                 foreach (DataRow row in dt.Rows)
                 {
                     // A cash discount (Skonto) settles the invoice just like a payment. For
                     // example, Brutto 100 with a payment of 97 and a Skonto of 3 leaves an open
                     // amount of 0.
-                    amonut += Convert.ToDecimal(row["Betrag"].ToString()) + (row["Skonto"] == DBNull.Value ? 0m : Convert.ToDecimal(row["Skonto"]));
+                    amount += Convert.ToDecimal(row["Betrag"].ToString()) + (row["Skonto"] == DBNull.Value ? 0m : Convert.ToDecimal(row["Skonto"]));
                     
                 }
-                OffenerBetrag = Brutto - amonut;
+                OffenerBetrag = Brutto - amount;
 
                 // And now calc the anzahlung
                 string anzahlung = string.Empty;
@@ -187,7 +187,7 @@ namespace BrilaTix.BusinessLayer.Documents
                     }                    
                 }
                 AnzahlungText = anzahlung;
-                AnzahlungAmount = anzahlungamount.ToString();
+                AnzahlungAmount = anzahlungamount;
             }
             catch (Exception e)
             {

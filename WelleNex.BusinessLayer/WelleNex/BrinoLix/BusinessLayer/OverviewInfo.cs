@@ -124,9 +124,9 @@ namespace WelleNex.BrinoLix.BusinessLayer
 
                     // A later year with no sales, or a negative total, reports -100 without
                     // dividing.
-                    var Diff = (float)-100.0;
+                    var Diff = -100f;
                     if (SecondVal > 0)
-                        Diff = (( SecondVal / FirstVal) - (float)1.0) * 100;
+                        Diff = (( SecondVal / FirstVal) - 1f) * 100;
 
                     CurrentMonthLast5YearsCompared[II + 1] = Diff;
                 }
@@ -279,7 +279,7 @@ namespace WelleNex.BrinoLix.BusinessLayer
         /// </summary>
         private static float FetchData(string Type, int Year)
         {
-            var YearTotal = (float)0.0;
+            var YearTotal = 0f;
 
             try
             {
