@@ -49,7 +49,7 @@ namespace BrilaTix.DocumentViewer
                     else
                         _rows = _rows + 1;
 
-                    e.IsLastRecord = (_reorder.Count == _rows) ? true : false;
+                    e.IsLastRecord = (_reorder.Count == _rows);
                 }
                 else
                 {
@@ -124,7 +124,7 @@ namespace BrilaTix.DocumentViewer
                     else
                         _rows = _rows + 1;
 
-                    e.IsLastRecord = (_customerFields.Rows.Count == _rows) ? true : false;
+                    e.IsLastRecord = (_customerFields.Rows.Count == _rows);
                 }
                 else
                 {
@@ -294,7 +294,7 @@ namespace BrilaTix.DocumentViewer
                     else
                         _rows = _rows + 1;
 
-                    e.IsLastRecord = (_customerFields.Rows.Count == _rows) ? true : false;
+                    e.IsLastRecord = (_customerFields.Rows.Count == _rows);
                 }
                 else
                 {
@@ -358,10 +358,10 @@ namespace BrilaTix.DocumentViewer
                     // A DBNull amount or quantity is sent as "0", so the numeric field never
                     // receives empty text.
                     value = r["Summe"] != DBNull.Value ? r["Summe"].ToString() : "0";
-                    _listLabel.Fields.Add("Betrag", value.ToString(), LlFieldType.Numeric);
+                    _listLabel.Fields.Add("Betrag", value, LlFieldType.Numeric);
 
                     value = r["Menge"] != DBNull.Value ? r["Menge"].ToString() : "0";
-                    _listLabel.Fields.Add("Menge", value.ToString(), LlFieldType.Numeric);
+                    _listLabel.Fields.Add("Menge", value, LlFieldType.Numeric);
 
                     _listLabel.Fields.Add("RechnungStatus", r["Stat"].ToString(), LlFieldType.Text);
 
@@ -375,7 +375,7 @@ namespace BrilaTix.DocumentViewer
                     else
                         _rows = _rows + 1;
 
-                    e.IsLastRecord = (_productFields.Rows.Count == _rows) ? true : false;
+                    e.IsLastRecord = (_productFields.Rows.Count == _rows);
                 }
                 else
                 {
@@ -396,7 +396,7 @@ namespace BrilaTix.DocumentViewer
         /// <param name="e">The <see cref="combit.ListLabel17.DefineElementsEventArgs"/> instance containing event data.</param>
         private void DefineProductDetailVariables(Object sender, DefineElementsEventArgs e)
         {
-            float totalAmount = 0;
+            float totalQuantity = 0;
             decimal totalSum = 0;
 
             // This is the only place where _productFields is checked for null.
@@ -404,16 +404,16 @@ namespace BrilaTix.DocumentViewer
             {
                 // The quantity total is built only if Betreff in row 0 is set. The amount total is
                 // built only if Datum in row 0 is set. Otherwise each stays 0.
-                if (!(DBNull.Value == ((DataRow)_productFields.Rows[0])["Betreff"]))
+                if (!(DBNull.Value == _productFields.Rows[0]["Betreff"]))
                 {
                     // Only row 0 is checked for DBNull. Every row is then unboxed with (decimal),
                     // so Menge must hold a non-null decimal in all rows, or the cast throws. This
                     // method has no catch. Example: quantities 2 and 3 give TotalMenge 5.
                     decimal total = _productFields.Rows.Cast<DataRow>().Select(r => (decimal)r["Menge"]).Sum();
-                    totalAmount = Convert.ToSingle(total);
+                    totalQuantity = Convert.ToSingle(total);
                 }
 
-                if (!(DBNull.Value == ((DataRow)_productFields.Rows[0])["Datum"]))
+                if (!(DBNull.Value == _productFields.Rows[0]["Datum"]))
                 {
                     // Summe is unboxed the same way, so it must be a non-null decimal in every
                     // row.
@@ -466,7 +466,7 @@ namespace BrilaTix.DocumentViewer
             _listLabel.Variables.Add("NichtVerfügbar", GetLLBooleanValue(_product.Unavailability), LlFieldType.Boolean);
             _listLabel.Variables.Add("NichtVerfügbarDatum", _product.UnavailabilityDate.ToShortDateString());
             _listLabel.Variables.Add("Kommentar", _product.ShortComment);
-            _listLabel.Variables.Add("TotalMenge", totalAmount);
+            _listLabel.Variables.Add("TotalMenge", totalQuantity);
             _listLabel.Variables.Add("TotalBetrag", totalSum);
             _listLabel.Variables.Add("Subject", _product.Name); // Überschrift
             _listLabel.Variables.Add("Product.Field1", _product.Field1);

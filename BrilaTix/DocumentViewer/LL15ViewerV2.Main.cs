@@ -307,7 +307,7 @@ namespace BrilaTix.DocumentViewer
                     else
                         _rows = _rows + 1;
 
-                    e.IsLastRecord = (items.Count == _rows) ? true : false;
+                    e.IsLastRecord = (items.Count == _rows);
                 }
                 else
                 {

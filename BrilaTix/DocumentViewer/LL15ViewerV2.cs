@@ -123,7 +123,7 @@ namespace BrilaTix.DocumentViewer
                     _listLabel.Variables.Add("Mahnung.Verzugszinsen", _mahnung.Verzugszinsen.ToString("N2"), LlFieldType.Text);
                     _listLabel.Variables.Add("Mahnung.OffeneForderung", _mahnung.OffeneForderung.ToString("N2"), LlFieldType.Text);
                     _listLabel.Variables.Add("Mahnung.SummeEingaenge", _mahnung.SummeEingaenge.ToString("N2"), LlFieldType.Text);
-                    _listLabel.Variables.Add("ZusatzVorlage", ((BrilaTix.BusinessLayer.Documents.Document)_mahnung).Template, LlFieldType.Text);
+                    _listLabel.Variables.Add("ZusatzVorlage", _mahnung.Template, LlFieldType.Text);
                     // The due date is printed only when the reminder asks for it.
                     if (_mahnung.ShowFaelligkeitsDatum)
                         _listLabel.Variables.Add("FaelligkeitsDatum", _mahnung.FaelligkeitsDatum.ToShortDateString(), LlFieldType.Text);
@@ -149,19 +149,19 @@ namespace BrilaTix.DocumentViewer
                 // entry per chapter, and the last entry also ends in "\r". For groups A (net 100)
                 // and B (net 50.5) in EUR: Nummer "1\r2\r", Name "A\rB\r", Summe "EUR 100.00\rEUR
                 // 50.50\r", with separators from the current culture.
-                var distinctGroups = this._document.DocumentItems.Cast<DocumentItem>().
+                var distinctGroups = this._document.DocumentItems.
                             Select(i => i.MainGroup).Distinct().ToList();
                 for (int counter = 0; counter < distinctGroups.Count; counter++)
                 {
                     // Every chapter scans all items again, so the cost grows with chapters times
                     // items.
-                    var subGroup = this._document.DocumentItems.Cast<DocumentItem>()
+                    var chapterSum = this._document.DocumentItems
                         .Where(i => i.MainGroup == distinctGroups[counter])
                         .Sum(i => _document.UseNettoAmout ? i.AmountNetto : i.AmountBrutto);
                     Kapitelnummer += ((counter + 1).ToString()) + "\r";
                     Kapitelbezeichnung += distinctGroups[counter] + "\r";
                     // The currency precedes each chapter sum, separated by one space.
-                    KapitelSumme += _document.Currency + " " + subGroup.ToString("N2") + "\r";
+                    KapitelSumme += _document.Currency + " " + chapterSum.ToString("N2") + "\r";
                 }
                 _listLabel.Variables.Add("Kapitel.Name", Kapitelbezeichnung, LlFieldType.Text);
                 _listLabel.Variables.Add("Kapitel.Nummer", Kapitelnummer, LlFieldType.Text);

@@ -255,16 +255,16 @@ namespace WelleNex.BrinoLix
 
         private void SetComboGoToPage()
         {
-            int CuurentPage;
+            int currentPage;
             string msgFormat;
             try
             {
                 int TotalPages = listLabelPreviewControl1.PageCount;
                 // CurrentPage is zero-based and the text shows it one-based, e.g. "Seite 3 von 10"
                 // for index 2.
-                CuurentPage = listLabelPreviewControl1.CurrentPage + 1;
+                currentPage = listLabelPreviewControl1.CurrentPage + 1;
                 msgFormat = "Seite {0} von " + TotalPages;
-                _ComboBoxPages.Text = string.Format(msgFormat, CuurentPage);
+                _ComboBoxPages.Text = string.Format(msgFormat, currentPage);
             }
             catch
             {
@@ -635,8 +635,7 @@ namespace WelleNex.BrinoLix
                 DataTable AufträgeTable = SetAufträgeTable();
                 DataTable LagerTable = SetLagerTable();
 
-                int rowCount = 0;
-                rowCount = RechnungenTable.Rows.Count;
+                int rowCount = RechnungenTable.Rows.Count;
 
                 int rc = 0;
                 if (RechnungenTable.Rows.Count != 0)
@@ -786,10 +785,10 @@ namespace WelleNex.BrinoLix
             // -------- Brutto Summe
             query = "SELECT Sum(i.GesamtBetrag) AS [Summe] FROM Invoices AS i WHERE Stat='0';";
 
-            decimal balangeGross = sda.GetScalar(CommonCode.FullPathDataSource, query).ToString() == string.Empty ? 0 : decimal.Parse(sda.GetScalar(CommonCode.FullPathDataSource, query).ToString());
+            decimal balanceGross = sda.GetScalar(CommonCode.FullPathDataSource, query).ToString() == string.Empty ? 0 : decimal.Parse(sda.GetScalar(CommonCode.FullPathDataSource, query).ToString());
             // Open balance is the gross total of invoices with Stat '0' minus the payments booked
             // against them, e.g. 1000 gross and 350 paid gives 650.
-            return balangeGross - sumPayments;
+            return balanceGross - sumPayments;
         }
 
         private static DataTable SetLagerTable()
@@ -811,7 +810,7 @@ namespace WelleNex.BrinoLix
                 if (cat1 == null)
                     continue;
 
-                var row1 = ProdTable.AsEnumerable().Where(p => p["Category"].ToString() == cat1.ToString()).ToList();
+                var row1 = ProdTable.AsEnumerable().Where(p => p["Category"].ToString() == cat1).ToList();
 
                 foreach (DataRow prod1 in row1)
                 {
@@ -878,7 +877,7 @@ namespace WelleNex.BrinoLix
                 if (cat1 == null)
                     continue;
 
-                var row1 = ProdTable.AsEnumerable().Where(p => p["Category"].ToString() == cat1.ToString()).ToList();
+                var row1 = ProdTable.AsEnumerable().Where(p => p["Category"].ToString() == cat1).ToList();
 
                 foreach (DataRow prod1 in row1)
                 {
@@ -892,11 +891,9 @@ namespace WelleNex.BrinoLix
                         if (prod2 == null)
                             continue;
 
-                        DataRow docDetRow = prod2;
-
                         DataRow newAufträgeRow = auftragsTable.NewRow();
                         newAufträgeRow["Artikelgruppe"] = cat1;
-                        newAufträgeRow["Netto"] = decimal.Parse(docDetRow["SummeNetto"].ToString());
+                        newAufträgeRow["Netto"] = decimal.Parse(prod2["SummeNetto"].ToString());
 
                         auftragsTable.Rows.Add(newAufträgeRow);
                     }
@@ -954,7 +951,7 @@ namespace WelleNex.BrinoLix
                 if (cat1 == null)
                     continue;
 
-                var row1 = ProdTable.AsEnumerable().Where(p => p["Category"].ToString() == cat1.ToString()).ToList();
+                var row1 = ProdTable.AsEnumerable().Where(p => p["Category"].ToString() == cat1).ToList();
 
                 foreach (DataRow prod1 in row1)
                 {
@@ -1230,10 +1227,9 @@ namespace WelleNex.BrinoLix
         {
             // Option must hold a bool under "ShowDiscount"; a missing key or another type throws
             // here, outside any handler.
-            bool _showDiscount = (bool)Option["ShowDiscount"];
             // Set before the preview because both InitListAndLabel and PreviewProductSales choose
             // the discount handler and layout from it.
-            _ShowProductsDiscount = _showDiscount;
+            _ShowProductsDiscount = (bool)Option["ShowDiscount"];
             _GenericData = bp.Fields;
             PageVariables = bp.Properties;
             PreviewProductSales();

@@ -813,8 +813,8 @@ namespace WelleNex.BrinoLix {
         private void InitRibbonDateComboControls() {
             int MinYear = 2000;
             try {
-                DateTime Da1 = DateTime.Today;
-                int MaxYear = Da1.Year;
+                DateTime today = DateTime.Today;
+                int MaxYear = today.Year;
                 for (int i = MaxYear; i >= MinYear; i--) {
                     cboFromYear.Items.Add(i.ToString());
                     cboToYear.Items.Add(i.ToString());
@@ -829,10 +829,10 @@ namespace WelleNex.BrinoLix {
                 cboToMonth.Text = cboFromMonth.Text;
                 cboToYear.Text = cboFromYear.Text;
                 btnDay.Pressed = true;
-                daeFromDate.Value = new DateTime(Da1.Year, Da1.Month, 1);
+                daeFromDate.Value = new DateTime(today.Year, today.Month, 1);
                 // The date pickers default to the whole current month. For February 2024 that is 1
                 // to 29 February.
-                daeToDate.Value = new DateTime(Da1.Year, Da1.Month, DateTime.DaysInMonth(Da1.Year, Da1.Month));
+                daeToDate.Value = new DateTime(today.Year, today.Month, DateTime.DaysInMonth(today.Year, today.Month));
             } catch (Exception ex) {
                 PublicCode.WriteErrorLog(ex.Message, ModulName, "InitRibbonDateComboControls");
             }

@@ -10,8 +10,8 @@ namespace WelleNex.Buchhaltung
     /// </summary>
     class ColumnComparer : IComparer<BetterListViewColumnHeader>
     {
-        private List<EingangsrechnungEingabefelder> lw;
-        public List<EingangsrechnungEingabefelder> Eingabefelder { get => lw; set => lw = value; }
+        private List<EingangsrechnungEingabefelder> _eingabefelder;
+        public List<EingangsrechnungEingabefelder> Eingabefelder { get => _eingabefelder; set => _eingabefelder = value; }
         int IComparer<BetterListViewColumnHeader>.Compare(BetterListViewColumnHeader headerA, BetterListViewColumnHeader headerB)
         {
             // Every column caption needs a field with the same FeldName, and Eingabefelder must be

@@ -185,10 +185,9 @@ namespace WelleNex.Buchhaltung
             // FeldName, or one named "ID", makes Columns.Add throw.
             foreach (EingangsrechnungEingabefelder eingabefeld in _manager.Eingabefelder)
             {
-                EingangsrechnungEingabefelder tmp = eingabefeld;
-                if (tmp.Visible == false) continue;
-                if (tmp.FeldName == "Vorlage") continue;
-                mainTable.Columns.Add(tmp.FeldName);
+                if (eingabefeld.Visible == false) continue;
+                if (eingabefeld.FeldName == "Vorlage") continue;
+                mainTable.Columns.Add(eingabefeld.FeldName);
             }
 
             foreach (Eingangsrechnung eingangsrechnung in Entrys)
@@ -197,12 +196,11 @@ namespace WelleNex.Buchhaltung
                 row["ID"] = eingangsrechnung.ID;
                 foreach (EingangsrechnungEingabefelder eingabefeld in _manager.Eingabefelder)
                 {
-                    EingangsrechnungEingabefelder tmp = eingabefeld;
                     // These skip rules must stay identical to the column loop above, or
-                    // row[tmp.FeldName] throws for a column that was never added.
-                    if (tmp.Visible == false) continue;
-                    if (tmp.FeldName == "Vorlage") continue;
-                    row[tmp.FeldName] = GetFeld(eingangsrechnung, tmp.FeldName);
+                    // row[eingabefeld.FeldName] throws for a column that was never added.
+                    if (eingabefeld.Visible == false) continue;
+                    if (eingabefeld.FeldName == "Vorlage") continue;
+                    row[eingabefeld.FeldName] = GetFeld(eingangsrechnung, eingabefeld.FeldName);
                 }
                 mainTable.Rows.Add(row);
             }

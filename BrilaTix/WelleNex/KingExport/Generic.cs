@@ -261,16 +261,16 @@ namespace WelleNex.KingExport
 
                 // {0} is the key name, and the template is reused for Val1 and Val2.
                 string SelectSQL = "SELECT [Val] FROM Settings WHERE [Section] = 'VAT' AND [Key] = '{0}'";
-                string SelectSQLWithoutDates = String.Format(SelectSQL,"Val1");
+                string query = String.Format(SelectSQL,"Val1");
 
-                object val = c.GetSingleResult(SelectSQLWithoutDates);
+                object val = c.GetSingleResult(query);
                 if (val != null)
                     vat[0] = val.ToString();
 
 
-                SelectSQLWithoutDates = String.Format(SelectSQL, "Val2");
+                query = String.Format(SelectSQL, "Val2");
 
-                val = c.GetSingleResult(SelectSQLWithoutDates);
+                val = c.GetSingleResult(query);
                 if (val != null)
                     vat[1] = val.ToString();
 
