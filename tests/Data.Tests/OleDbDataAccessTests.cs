@@ -59,7 +59,7 @@ public class OleDbDataAccessTests : IDisposable
     [Fact]
     public void UpdateDataCountsTheChangedRows()
     {
-        // 001 WriteDefaultOrder inserts when the update changed nothing
+        // JalreLia's PublicCode.WriteDefaultOrder inserts when the update changed nothing
         Assert.Equal(0, _da.UpdateData("UPDATE Settings SET Val = 'x' WHERE [Section] = 'Folder' AND [Key] = 'Backup'"));
         Assert.Equal(1, _da.UpdateData("INSERT INTO Settings ([Val], [Section], [Key]) VALUES ('x', 'Folder', 'Backup')"));
     }
